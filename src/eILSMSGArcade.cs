@@ -1,0 +1,11 @@
+/// <summary>
+/// Two arcade fields.
+/// </summary>
+public enum eILSMSGArcade
+{
+    ID = 0,
+
+    CompleteProgress,
+
+    Num
+}

@@ -1,0 +1,25 @@
+/// <summary>
+/// Nine tender fields.
+/// </summary>
+public enum eILSMSGAuctionTender
+{
+    ID = 0,
+
+    AuctionID,
+
+    ClubID,
+
+    ClubName,
+
+    ClubNation,
+
+    ClubLevel,
+
+    ClubEmblem,
+
+    Tender,
+
+    RegTime,
+
+    Num
+}

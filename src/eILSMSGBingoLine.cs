@@ -1,0 +1,11 @@
+/// <summary>
+/// Two bingo line fields.
+/// </summary>
+public enum eILSMSGBingoLine
+{
+    Line = 0,
+
+    Complete,
+
+    Num
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// Two bingo player fields.
+/// </summary>
+public enum eILSMSGBingoPlayer
+{
+    License = 0,
+
+    Complete,
+
+    Num
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// Three buff event fields.
+/// </summary>
+public enum eILSMSGBuffEventInfo
+{
+    BuffEventID = 0,
+
+    BuffEventCool,
+
+    BuffEventAddValue,
+
+    Num
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Carries only one field.
+/// </summary>
+public enum eILSMSGChatInfo
+{
+    UpdateMannerPoint = 0,
+
+    Num
+}

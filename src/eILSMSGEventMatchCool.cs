@@ -1,0 +1,11 @@
+/// <summary>
+/// Two cooldown fields.
+/// </summary>
+public enum eILSMSGEventMatchCool
+{
+    ArcadeEvent = 0,
+
+    ATeamEvent,
+
+    Num
+}

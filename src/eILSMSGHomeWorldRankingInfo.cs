@@ -1,0 +1,29 @@
+/// <summary>
+/// Eleven ranking fields.
+/// </summary>
+public enum eILSMSGHomeWorldRankingInfo
+{
+    Year = 0,
+
+    Round,
+
+    Off,
+
+    Join,
+
+    Point,
+
+    Rank,
+
+    Win,
+
+    Draw,
+
+    Lose,
+
+    MatchCount,
+
+    PrevPoint,
+
+    Num
+}

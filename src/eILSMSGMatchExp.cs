@@ -1,0 +1,11 @@
+/// <summary>
+/// Two experience fields.
+/// </summary>
+public enum eILSMSGMatchExp
+{
+    ClubExp = 0,
+
+    PlayerExp,
+
+    Num
+}
