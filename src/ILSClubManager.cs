@@ -333,7 +333,7 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 	{
 		// Only the role slots from 0 up to, but not including, Reserve are searched. The role
 		// player IDs sit in consecutive params starting at RollPlayerID.
-		for(int i=0; i<(int)eILSRollPos.Reserve; i++)
+		for(int i=0; i<(int)eILSRollPos.Num; i++)
 		{
 			int rollID = Convert.ToInt32(m_cMyClubInfo.param[(int)eILSMyClub.RollPlayerID + i]);
 			if( rollID == playerID)
@@ -348,7 +348,7 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 
 	public eILSRollPos GetPlayerRollPos(CClubInfo cClubInfo, int playerID)
 	{
-		for(int i=0; i<(int)eILSRollPos.Reserve; i++)
+		for(int i=0; i<(int)eILSRollPos.Num; i++)
 		{
 			int rollID = Convert.ToInt32(cClubInfo.param[(int)eILSMyClub.RollPlayerID + i]);
 			if( rollID == playerID)
@@ -663,12 +663,12 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 		
 		// Only the Default and Current tactics slots are filled; the other entries stay 0.
 		int[] tacticsArray = new int[(int)eILSTactics.MaxTactics];
-		int[] rollArray = new int[(int)eILSRollPos.Reserve];
+		int[] rollArray = new int[(int)eILSRollPos.Num];
 		
 		tacticsArray[(int)eILSTactics.Default] = Convert.ToInt32(m_cMyClubInfo.param[(int)eILSMyClub.DefaultTactics]);
 		tacticsArray[(int)eILSTactics.Current] = Convert.ToInt32(m_cMyClubInfo.param[(int)eILSMyClub.CurrentTactics]);
 		
-		for( int i=0; i<(int)eILSRollPos.Reserve; i++)
+		for( int i=0; i<(int)eILSRollPos.Num; i++)
 		{
 			rollArray[i] = Convert.ToInt32(m_cMyClubInfo.param[(int)eILSMyClub.RollPlayerID + i]);
 		}

@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class ILSCtrlContextMenu : ILSCtrl
 {
+    public enum eButtonType { Club, Message, Notice, Search, Option }
+
     public UISprite[] m_sprNewAlarm;
 
     void DisableCtrl()

@@ -66,7 +66,7 @@ public class ILSCtrlItemShop : ILSCtrl
 	        {
 				m_lblPrice.text = string.Format("{0}", ILSSingleton<ILSDataManager>.inst.GetString("item", szKeyPay));
 	        }        
-	        else if (ILSDataManager.m_eCurrentLang == LanguageCode.Korean)
+	        else if (ILSDataManager.m_eCurrentLang == eLang.KR)
 	        {
 		        m_lblPrice.text = string.Format("{0:n0}{1}", iPrice, ILSSingleton<ILSDataManager>.inst.GetString("item", szKeyPay));
 	        }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System;
 using System.Collections.Generic;
 
@@ -162,7 +163,7 @@ public class ILSCtrlPopupChatting : ILSCtrl
         }
         m_szWhisperName = string.Empty;
         int nChannel = ILSClubManager.inst.GetChannelID();
-        eILSChatType eType  = (eILSChatType)(m_iChatType == 0 ? eILSChatType.Team : eILSChatType.Association);
+        eILSChatType eType  = (eILSChatType)(m_iChatType == 0 ? eILSChatType.Normal : eILSChatType.Association);
 
         string szClubName   = ILSClubManager.inst.GetClubName();
         string szClubnation = ILSClubManager.inst.GetClubNation();
@@ -232,7 +233,7 @@ public class ILSCtrlPopupChatting : ILSCtrl
         }
 
         //체팅 패널티 처리.
-        if (eType == eILSChatType.Team || eType == eILSChatType.Whisper || eType == eILSChatType.Association) {
+        if (eType == eILSChatType.Normal || eType == eILSChatType.Whisper || eType == eILSChatType.Association) {
 
 			if (false == m_bChatPanelty) {
 				if (100 > m_nChatPaneltyPoint)

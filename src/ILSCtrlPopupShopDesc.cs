@@ -319,7 +319,7 @@ public class ILSCtrlPopupShopDesc : ILSCtrl
 			//===================================================================
 			// << : 외국은 원화에 0.1 할인 적용하고 달러로 환산해준다.
 			//===================================================================
-			if(ILSDataManager.m_eCurrentLang != eLANG.KOREA)
+			if(ILSDataManager.m_eCurrentLang != eLang.KR)
 			{
                 // Outside Korea the won price gets 10% off and is divided by the rate stored under
                 // the pay key, truncated, e.g. 11000 less 1100 = 9900, divided by 1100 = USD 9.

@@ -41,7 +41,7 @@ public class ILSCtrlPopupTrade : ILSCtrl
 		ILSPanelPlayer panel = (ILSPanelPlayer)ILSPanelManager.inst.GetEnablePanel(eILSPanel.Player);
 		if(panel)
 		{
-			panel.SendMessage("SetMode", ILSPanelPlayer.ePlayerMode.Exchange);
+			panel.SendMessage("SetMode", (int)ILSPanelPlayer.eMode.Exchange);
 		}
 		OnClickExit();
 	}

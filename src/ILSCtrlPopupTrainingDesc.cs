@@ -156,7 +156,7 @@ public class ILSCtrlPopupTrainingDesc : ILSCtrl
 		// owns at least one extension item.
 		if(m_iSocket == -1)
 		{
-			int count = ILSClubManager.inst.GetInvenCount((int)eILSPublicMaterialCardID.SocketExtension );
+			int count = ILSClubManager.inst.GetInvenCount((int)eILSInventory.Socket );
 			m_btnSocketExpantion.gameObject.SetActive(count != 0? true : false);
 		}
 		else
@@ -227,7 +227,7 @@ public class ILSCtrlPopupTrainingDesc : ILSCtrl
 	
 	void OnClickSocketExpantion()
 	{
-		int count = ILSClubManager.inst.GetInvenCount((int)eILSPublicMaterialCardID.SocketExtension );
+		int count = ILSClubManager.inst.GetInvenCount((int)eILSInventory.Socket );
 
 		ILSCtrlManager.inst.ActivePopup(0, gameObject, ePopupType.Confirm, 
 										string.Format(ILSDataManager.inst.GetPopupMessage("socketExtention"), count ));
@@ -237,7 +237,7 @@ public class ILSCtrlPopupTrainingDesc : ILSCtrl
 	{
 		if(handle == 0)
 		{
-			ILSWebServer.inst.RequestWebServerSocketExpansion( m_playerID, (int)eILSSocketEnhanceType.Training, m_socketIndex);
+			ILSWebServer.inst.RequestWebServerSocketExpansion( m_playerID, (int)eILSSocketType.Training, m_socketIndex);
 		}
 	}	
 }

@@ -27,9 +27,9 @@ public class ILSCtrlUsingItemInfo : ILSCtrl
             const int DEFAULT_ITEM = 21000;
             // Stored remaining seconds plus the time of the last club update gives an absolute end
             // time on the Time.time clock.
-            m_fRemainTime = System.Convert.ToInt32(ILSSingleton<ILSClubManager>.inst.m_cMyClubInfo.param[(int)eClubInfo.ClubTime]) + ILSClubManager.m_fLastUpdateTimeClub;
+            m_fRemainTime = System.Convert.ToInt32(ILSSingleton<ILSClubManager>.inst.m_cMyClubInfo.param[(int)eILSMSGClubInfo.SubscriptionCool]) + ILSClubManager.m_fLastUpdateTimeClub;
 
-            int remainDay = System.Convert.ToInt32(ILSSingleton<ILSClubManager>.inst.m_cMyClubInfo.param[(int)eClubInfo.ClubTimeDay]);
+            int remainDay = System.Convert.ToInt32(ILSSingleton<ILSClubManager>.inst.m_cMyClubInfo.param[(int)eILSMSGClubInfo.SubscriptionDay]);
 
             float remain = System.Math.Max(0, m_fRemainTime - Time.time);
             // Hides only when both the day count and the seconds are used up, so a whole day left
@@ -93,7 +93,7 @@ public class ILSCtrlUsingItemInfo : ILSCtrl
 
     public IEnumerator StartCoolTime()
     {
-        int remainDayOrigin = System.Convert.ToInt32(ILSSingleton<ILSClubManager>.inst.m_cMyClubInfo.param[(int)eClubInfo.ClubTimeDay]);
+        int remainDayOrigin = System.Convert.ToInt32(ILSSingleton<ILSClubManager>.inst.m_cMyClubInfo.param[(int)eILSMSGClubInfo.SubscriptionDay]);
 
         // Runs once per frame until the end time passes; setting m_fRemainTime to 0 draws a last 0
         // value before the loop ends.

@@ -148,7 +148,7 @@ public class ILSLiveAnimCtrl : MonoBehaviour
                                 // Dribble flourish only for the ball holder within 0.5 units of
                                 // the target. It also needs a position ordered at or after MF in
                                 // ePlayerPosition.
-                                if (fDistance < 0.5f && m_kPlayer.m_ePosition >= ePlayerPosition.MF)
+                                if (fDistance < 0.5f && m_kPlayer.m_ePosition >= eILSPosition.MF)
                                 {
                                     m_kAnimator.SetTrigger("DribbleTrigger");
                                 }
@@ -311,7 +311,7 @@ public class ILSLiveAnimCtrl : MonoBehaviour
                 }                
                 // Goalkeeper kicks ignore the per-kick mapping and take their type from the play
                 // mode. In the catch modes, 1000 selects the hand release.
-                if (m_kPlayer.m_ePosition == ePlayerPosition.GK)
+                if (m_kPlayer.m_ePosition == eILSPosition.GK)
                 {
                     switch (ILSLiveState.m_eCurPlayMode)
                     {

@@ -242,7 +242,7 @@ public class ILSLiveAnimation : MonoBehaviour
                         kickType = 1;
                         break;
                 }
-                if (m_kPlayer.m_ePosition == ePlayerPosition.GK)
+                if (m_kPlayer.m_ePosition == eILSPosition.GK)
                 {
                     switch (ILSLiveState.m_eCurPlayMode)
                     {

@@ -86,7 +86,7 @@ public class ILSPanelMail : ILSPanel {
       GameObject trmItem = m_ctrlView.Adding(m_pfItem.gameObject);
       // Each item is named after its mail index; OnGetAll parses this name back with
       // Convert.ToInt32.
-      trmItem.name = data.param[(int)eMail.param0];
+      trmItem.name = data.param[(int)eILSMSGMail.ID];
 
       ILSCtrlItemMail ctrlItem = trmItem.GetComponent<ILSCtrlItemMail>();
       ctrlItem.SetData(data);
@@ -256,13 +256,13 @@ public class ILSPanelMail : ILSPanel {
     if(iResult == 0) {
       if( bGet ) {
         CReceiveItem item = data.cReceiveItem[0];
-        int iItemID = Convert.ToInt32(item.param[(int)eCardItemResult.ItemID]);
-        int iType = Convert.ToInt32(item.param[(int)eCardItemResult.Type]);
-        int iKind = Convert.ToInt32(item.param[(int)eCardItemResult.Kind]);
-        int iGrade = Convert.ToInt32(item.param[(int)eCardItemResult.Grade]);
-        int iInventory = Convert.ToInt32(item.param[(int)eCardItemResult.Inventory]);
-        int iRank = Convert.ToInt32(item.param[(int)eCardItemResult.Rank]);
-        int iLvUpgrade = Convert.ToInt32(item.param[(int)eCardItemResult.LvUpgrade]);
+        int iItemID = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.ItemID]);
+        int iType = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.ItemType]);
+        int iKind = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.LicenseID]);
+        int iGrade = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.Grade]);
+        int iInventory = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.CabinetType]);
+        int iRank = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.CabinetWearType]);
+        int iLvUpgrade = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.CabinetPosType]);
         // Item ID 0 with one of these types means a card or equipment result; a positive kind is a
         // player card, otherwise equipment.
         if( iItemID == 0 && (iType == 1 || iType == 4 || iType == 11 || iType == 12 || iType == 13) ) {

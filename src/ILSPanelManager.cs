@@ -92,7 +92,7 @@ public class ILSPanelManager : ILSSingleton<ILSPanelManager> {
 
 
     // 이전 패널 닫기
-    for(var i = 0 ; i < (int)eILSPanel.NUM ; ++i) {
+    for(var i = 0 ; i < (int)eILSPanel.Count ; ++i) {
       // Hides every panel before showing the new one so only one is active; empty slots are
       // skipped.
       if(m_pnlList[i]) m_pnlList[i].gameObject.SetActive(false);

@@ -302,6 +302,6 @@ public class ILSTacticsManager : ILSSingleton<ILSTacticsManager>
 				strDataWrite += String.Format("{0},", m_aTeamRole[j, i]);
 			}  
 		}
-		bool bSuccessWrite = ILSFile.Write("Squad_Local.inl", strDataWrite);
+		ILSFile.Write("Squad_Local.inl", strDataWrite);
 	}
 };

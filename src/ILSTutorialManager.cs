@@ -452,7 +452,7 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 			else if (eCurPanel == eILSPanel.Player)
 			{
 				ILSPanelPlayer pPanelPlayer = (ILSPanelPlayer)ILSSingleton<ILSPanelManager>.inst.GetPanel(eILSPanel.Player);
-				if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Card && StageClear[10] != 1)
+				if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Base && StageClear[10] != 1)
 					eCurState = eTutorialStage.Player;
 				else if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Addup && StageClear[11] != 1)
 					eCurState = eTutorialStage.PlayerSynthesis;

@@ -184,8 +184,8 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
 
                         // The param arrays hold text indexed by the eLogin members. The account is
                         // stored as given and the club ID is converted to int.
-                        SetAccount(p.param[(int)eLogin.m_szAccount]);
-                        int clubID = System.Convert.ToInt32(p.param[(int)eLogin.m_iClubID]);
+                        SetAccount(p.param[(int)eILSMSGLogin.Account]);
+                        int clubID = System.Convert.ToInt32(p.param[(int)eILSMSGLogin.ClubID]);
 
                         ILSSingleton<ILSClubManager>.inst.SetMyClubID(clubID);
                     }
@@ -207,8 +207,8 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                     {
                         CLogin p = new CLogin(json);
 
-                        SetAccount(p.param[(int)eLogin.m_szAccount]);
-                        int clubID = System.Convert.ToInt32(p.param[(int)eLogin.m_iClubID]);
+                        SetAccount(p.param[(int)eILSMSGLogin.Account]);
+                        int clubID = System.Convert.ToInt32(p.param[(int)eILSMSGLogin.ClubID]);
 
                         ILSSingleton<ILSClubManager>.inst.SetMyClubID(clubID);
                     }
@@ -224,8 +224,8 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                     {
                         CLogin p = new CLogin(json);
 
-                        SetAccount(p.param[(int)eLogin.m_szAccount]);
-                        int clubID = System.Convert.ToInt32(p.param[(int)eLogin.m_iClubID]);
+                        SetAccount(p.param[(int)eILSMSGLogin.Account]);
+                        int clubID = System.Convert.ToInt32(p.param[(int)eILSMSGLogin.ClubID]);
 
                         ILSSingleton<ILSClubManager>.inst.SetMyClubID(clubID);
                     }
@@ -241,8 +241,8 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                     {
                         CLogin p = new CLogin(json);
 
-                        SetAccount(p.param[(int)eLogin.m_szAccount]);
-                        int clubID = System.Convert.ToInt32(p.param[(int)eLogin.m_iClubID]);
+                        SetAccount(p.param[(int)eILSMSGLogin.Account]);
+                        int clubID = System.Convert.ToInt32(p.param[(int)eILSMSGLogin.ClubID]);
 
                         ILSSingleton<ILSClubManager>.inst.SetMyClubID(clubID);
                     }
@@ -261,8 +261,8 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                         // Guest login writes only the static guest fields on ILSClubManager. It
                         // does not call SetAccount or SetMyClubID, so the active account and club
                         // ID are left as they were.
-                        ILSClubManager.m_szGuestAccount = p.param[(int)eLogin.m_szAccount];
-                        ILSClubManager.m_iGuestClubID = System.Convert.ToInt32(p.param[(int)eLogin.m_iClubID]);
+                        ILSClubManager.m_szGuestAccount = p.param[(int)eILSMSGLogin.Account];
+                        ILSClubManager.m_iGuestClubID = System.Convert.ToInt32(p.param[(int)eILSMSGLogin.ClubID]);
                     }
                     else
                     {
@@ -277,8 +277,8 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                 {
                         CLogin p = new CLogin(json);
 
-                        SetAccount(p.param[(int)eLogin.m_szAccount]);
-                        int clubID = System.Convert.ToInt32(p.param[(int)eLogin.m_iClubID]);
+                        SetAccount(p.param[(int)eILSMSGLogin.Account]);
+                        int clubID = System.Convert.ToInt32(p.param[(int)eILSMSGLogin.ClubID]);
 
                         ILSSingleton<ILSClubManager>.inst.SetMyClubID(clubID);
                     }
@@ -293,8 +293,8 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                     {
                         CLogin p = new CLogin(json);
 
-                        SetAccount(p.param[(int)eLogin.m_szAccount]);
-                        int clubID = System.Convert.ToInt32(p.param[(int)eLogin.m_iClubID]);
+                        SetAccount(p.param[(int)eILSMSGLogin.Account]);
+                        int clubID = System.Convert.ToInt32(p.param[(int)eILSMSGLogin.ClubID]);
 
                         ILSSingleton<ILSClubManager>.inst.SetMyClubID(clubID);
                     }
@@ -310,7 +310,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                     {
                         CCreateClub p = new CCreateClub(json);
                         // Club creation sets only the club ID. The account set at login is kept.
-                        int clubID = System.Convert.ToInt32(p.param[(int)eCreateClub.m_iClubID]);
+                        int clubID = System.Convert.ToInt32(p.param[(int)eILSMSGCreateClub.ClubID]);
 
                         ILSSingleton<ILSClubManager>.inst.SetMyClubID(clubID);
                     }
@@ -334,7 +334,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                         ILSSingleton<ILSClubManager>.inst.SetDailyCount(p0);
                         // The login key is overwritten on every MyClubTotalData success. No other
                         // case in this method sets it.
-                        m_szLoginKey = p0.param[(int)eDaily.m_szLoginKey];
+                        m_szLoginKey = p0.param[(int)eILSMSGDaily.LoginKey];
 
                         // 유저 정보 세팅
                         CClubInfo p1 = new CClubInfo(json);
@@ -526,7 +526,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                     {
                         // 채팅 타입이 Manager인 경우에 매너 포인트 갱신을 시켜준다.
                         CChatInfo p = new CChatInfo(json);
-                        int chatType = System.Convert.ToInt32(p.param[(int)eChatInfo.m_iType]);
+                        int chatType = System.Convert.ToInt32(p.param[(int)eILSMSGChatInfo.UpdateMannerPoint]);
 
                         if (chatType == (int)eChattingType.Manager)
                         {
@@ -560,7 +560,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
 
                                 // The last entry's ID is taken as the newest. The server must list
                                 // chats oldest first, or the stored resume point moves backwards.
-                                int curChatID = System.Convert.ToInt32(p0.cChat[p0.nCount - 1].param[(int)eChat.m_iChatID]);
+                                int curChatID = System.Convert.ToInt32(p0.cChat[p0.nCount - 1].param[(int)eILSMSGChat.ChatID]);
                                 ILSSingleton<ILSClubManager>.inst.SetLastChatID(curChatID);
                             }
                         }
@@ -1201,7 +1201,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
 
                         // 강화 한 이후에 모든 정보를 갱신한다. 하나로 처리한다.
                         RequestWebServerCabinetList();
-                        RequestWebServerInventoryItemList((int)eInventoryFilter.All);
+                        RequestWebServerInventoryItemList((int)eILSInventory.None);
                     }
                     else
                     {
@@ -1599,7 +1599,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                             ILSSingleton<ILSClubManager>.inst.ReplaceMyClub(p1);
 
                             CMatchResultList p2 = new CMatchResultList(json);
-                            m_nMatchResultID = System.Convert.ToInt32(p2.cMatchResult[0].param[(int)eMatchResult.m_iMatchResultID]);
+                            m_nMatchResultID = System.Convert.ToInt32(p2.cMatchResult[0].param[(int)eILSMSGMatchResult.ID]);
 
                             // With bIsRewardDebug set, the club and the ID are still stored, but
                             // the live match is not started.
@@ -1723,7 +1723,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                         // member placed between those two is copied too. Example: if they were 5
                         // and 9, indices 5, 6, 7, 8 and 9 are copied, five fields in all. Both the
                         // stored list and this reply must have a first entry.
-                        for (int i = (int)eMatchResult.m_szClubPoint; i <= (int)eMatchResult.m_iSession; i++)
+                        for (int i = (int)eILSMSGMatchResult.RewardItem0; i <= (int)eILSMSGMatchResult.RewardItemParam2; i++)
                         {
                             ILSLiveManager.cMatchResultList.cMatchResult[0].param[i] = p0.cMatchResult[0].param[i];
                         }
@@ -1914,7 +1914,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                         }
 
                         RequestWebServerMyClubData();
-                        RequestWebServerInventoryItemList((int)eInventoryFilter.All);
+                        RequestWebServerInventoryItemList((int)eILSInventory.None);
                     }
                     else
                     {
@@ -2833,7 +2833,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                         RequestWebServerMyClubData();
                         // Club data is reloaded, and the inventory is reloaded with the Socket
                         // filter only.
-                        RequestWebServerInventoryItemList((int)eInventoryFilter.Socket);
+                        RequestWebServerInventoryItemList((int)eILSInventory.Socket);
                     }
                     else
                     {
@@ -2913,7 +2913,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                     {
                         CLastSeasonRankInfo p0 = new CLastSeasonRankInfo(json);
 
-                        int clubID = System.Convert.ToInt32(p0.param[(int)eLastSeasonRankInfo.m_iClubID]);
+                        int clubID = System.Convert.ToInt32(p0.param[(int)eILSMSGLastSeasonRankInfo.ClubID]);
                         // The rank info is kept in ILSClubManager only when its club ID matches
                         // this account's club. The club info popup shows it for any club, but only
                         // while the popup is active in the hierarchy.
@@ -3389,7 +3389,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                 case eILSMessage.UsingAutoMatch:
                     if (m_nResult == 0)
                     {
-                        RequestWebServerInventoryItemList((int)eInventoryFilter.Convenient);
+                        RequestWebServerInventoryItemList((int)eILSInventory.AutoMatch);
                     }
                     else
                     {

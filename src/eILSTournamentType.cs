@@ -7,4 +7,5 @@ public enum eILSTournamentType : int
 {
 	Tournament512		= 0,
 	Tournament1024		= 1,
+	Num,
 };

@@ -106,7 +106,7 @@ namespace ILoveSoccer
 		/// <param name='bInitPos'>
 		/// B init position.
 		/// </param> 
-		public static void ArrangeGrid(UIGrid grid, bool bInitPos)
+		public static void ArrangeGrid(UIGrid grid, bool bInitPos = true)
 		{
 			if(grid == null)
 				return;

@@ -1,0 +1,10 @@
+/// <summary>
+/// A player's skill: its icon, its level (licence) and socket.
+/// </summary>
+public class ILSCtrlFieldItemSkill : ILSCtrlFieldItem
+{
+	public void SetData(int nSkillID, int license, int iSocket, int iCardType, int iPlayerGrade)
+	{
+		SetItem(string.Format("Icon_Skill{0}", nSkillID), license, iSocket, iPlayerGrade);
+	}
+}

@@ -1,0 +1,26 @@
+/// <summary>
+/// Emblems: a club's emblem value packs its four parts two decimal digits each, BG lowest
+/// (BG 3, symbol 12, front 0, back 5 is 5001203). New emblems are released as the club levels up.
+/// </summary>
+public class ILSEmblemManager : ILSSingleton<ILSEmblemManager>
+{
+	int m_iCheckedLevel;
+
+	public int GetEmblemPart(eEmblemPart p0, int iEmblemParam)
+	{
+		for (int i = 0; i < (int)p0; i++)
+		{
+			iEmblemParam /= 100;
+		}
+		return iEmblemParam % 100;
+	}
+
+	// True once after each club level-up (not at the first check).
+	public bool CheckCurrentRelease()
+	{
+		int iLevel = ILSSingleton<ILSClubManager>.inst.GetClubLevel();
+		bool bRelease = m_iCheckedLevel > 0 && iLevel > m_iCheckedLevel;
+		m_iCheckedLevel = iLevel;
+		return bRelease;
+	}
+}

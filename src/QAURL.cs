@@ -1,0 +1,5 @@
+/// <summary>Which QA server ILSWebServer uses.</summary>
+public enum QAURL
+{
+	Local,
+}

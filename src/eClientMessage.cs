@@ -1,0 +1,5 @@
+/// <summary>Numbers in the client message table.</summary>
+public enum eClientMessage
+{
+	WebServerConnect = 2,
+}

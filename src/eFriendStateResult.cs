@@ -1,0 +1,8 @@
+public enum eFriendStateResult
+{
+	Delete,
+	Addup,
+	Cancel,
+	Accept,
+	Reject,
+}

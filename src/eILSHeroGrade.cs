@@ -1,0 +1,5 @@
+public enum eILSHeroGrade
+{
+	SuperStar = 4,
+	Regend,
+}

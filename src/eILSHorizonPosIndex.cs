@@ -1,0 +1,5 @@
+/// <summary>Count of the squad's formation indexes.</summary>
+public enum eILSHorizonPosIndex
+{
+	ILSHorizonPosEnd = 18,
+}

@@ -1,0 +1,5 @@
+public enum eILSTTJoinState
+{
+	Left,
+	Join,
+}

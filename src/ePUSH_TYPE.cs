@@ -1,0 +1,4 @@
+public enum ePUSH_TYPE
+{
+	FCM,
+}

@@ -1,0 +1,209 @@
+// The game's server stand-in (not the real server: no database, no balancing): accounts, club creation, club data, home.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CI = eILSMSGClubInfo;
+using PL = eILSMSGPlayer;
+
+public partial class GameServer
+{
+	class Acc { public string Pw, Nation = ""; public int Club; }
+
+	Dictionary<string, Acc> m_mapAcc = new Dictionary<string, Acc>();
+	static readonly string[] PRICE = R<eILSMSGPriceChangeInfo>("SocialUpgradeSP", 1000, "AddupSP", 500, "CombineSP", 1000, "TrainingCampSP", 2000, "CabinetUpgradeSP", 500, "CabinetSellSP", 100, "ChangePlayerSkillGP", 10, "ChangeTrainingCampGP", 10, "TournamentJoinSP", 1000);
+	static readonly int[] SQUAD = { 0, 1, 2, 3, 4, 11, 12, 13, 14, 21, 22, 26, 27, 28, 29, 30, 31, 32 };
+
+	static int Price(eILSMSGPriceChangeInfo e) { return int.Parse(PRICE[(int)e]); }
+
+	Acc A(Q q, string id)
+	{
+		if (!m_mapAcc.TryGetValue(id, out Acc a)) m_mapAcc[id] = a = new Acc();
+		if (q.F["NetworkCountry"] != null) a.Nation = q.F["NetworkCountry"];
+		return a;
+	}
+
+	int LoginReply(Q q, string id)
+	{
+		q["Login"] = new[] { id, m_mapAcc[id].Club.ToString() };
+		return 0;
+	}
+
+	Club NewClub(string name, string nation, int deck)
+	{
+		Club c = new Club();
+		int id = m_mapClub.Count + 1;
+		m_mapClub[id] = c;
+		c.c = R<CI>("ID", id, "Name", name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "Nation", nation, "Level", 1, "MannerPoint", 100, "PlayerCardMaxCount", 40, "CabinetMaxCount", 40,
+			"GP", 100, "SP", 10000, "DreamLeagueLeagueID", 1, "MatchPoint", 100, "ConditionPoint", 100, "TeamEmblem", 1, "TeamUniform", 1);
+		c["MatchPoint"] = c["ConditionPoint"] = Now;
+		List<Dictionary<string, string>> starter = m_listStarter.Where(r => N(r, "iSet") == deck).ToList();
+		for (int i = 0; i < SQUAD.Length; i++)
+			c.p.Add(NewPlayer(c, starter.Count > i ? N(starter[i], "iLicense") : License(i), 1, starter.Count > i ? N(starter[i], "iFormation") : SQUAD[i]));
+		for (int i = 0; i < (int)eILSRollPos.Num; i++)
+			c.c[(int)CI.Captain + i] = c.p[10 - i % 4][0];
+		return c;
+	}
+
+	void Refresh(Club c)
+	{
+		c[CI.PlayerCardCount] = c.p.Count;
+		c[CI.CabinetCount] = c.cab.Count;
+		foreach (CI pt in new[] { CI.MatchPoint, CI.ConditionPoint })
+		{
+			int k = (Now - c[pt.ToString()]) / 300;
+			c[pt] = Math.Max(c[pt], Math.Min(100, c[pt] + k));
+			c[pt.ToString()] = c[pt] >= 100 ? Now : c[pt.ToString()] + k * 300;
+			c[pt + 1] = c[pt] >= 100 ? 0 : 300 - (Now - c[pt.ToString()]);
+		}
+		for (int s = 0; s < 3; s++)
+			c[CI.SocialSponserCool + 3 * s] = Math.Max(0, c["Social" + s] - Now);
+	}
+
+	void RegisterClub()
+	{
+		On("NewAccount", q =>
+		{
+			if (m_mapAcc.ContainsKey(q.S("Account"))) return 1;
+			A(q, q.S("Account")).Pw = q.S("Password");
+			return LoginReply(q, q.S("Account"));
+		});
+		On("Login", q => !m_mapAcc.TryGetValue(q.S("Account"), out Acc a) ? 2 : a.Pw != q.S("Password") ? 1 : LoginReply(q, q.S("Account")));
+		On("GoogleLogin KakaoLogin GuestLogin", q => { A(q, q.S("Account")); return LoginReply(q, q.S("Account")); });
+		On("GuestChangeGoogleLogin GuestChangeKakaoLogin", q =>
+		{
+			string id = q.S(q.Name.Contains("Google") ? "GoogleAccount" : "KakaoAccount");
+			Acc a = A(q, id);
+			if (a.Club == 0 && m_mapAcc.TryGetValue(q.S("GuestAccount"), out Acc g))
+			{
+				a.Club = g.Club;
+				m_mapAcc.Remove(q.S("GuestAccount"));
+			}
+			return LoginReply(q, id);
+		});
+		On("DuplicateClubName", q => { q.P = ClubByName(q.S("ClubName")) != null ? 1 : 0; return 0; });
+		On("CreateClub", q =>
+		{
+			if (ClubByName(q.S("ClubName")) != null) return 1;
+			Acc a = A(q, q.S("Account"));
+			Club c = NewClub(q.S("ClubName"), a.Nation, q.I("DeckSet"));
+			a.Club = c.Id;
+			q["CreateClub"] = new[] { q.S("Account"), c.Id.ToString(), c.Name, c.c[(int)CI.CreateTime] };
+			return 0;
+		});
+		On("MyClubTotalData", q =>
+		{
+			Club c = q.C;
+			c.Key = Guid.NewGuid().ToString("N");
+			int day = (int)(DateTime.Now - DateTime.UnixEpoch).TotalDays, reward = c["Day"] != day ? 1 : 0;
+			if (reward == 1)
+			{
+				c["DailyCount"] = c["Day"] == day - 1 && c["DailyCount"] < Math.Max(1, m_listDaily.Count) ? c["DailyCount"] + 1 : 1;
+				c["Day"] = day;
+				foreach (string k in c.n.Keys.Where(k => k.StartsWith("D:")).ToList()) c.n.Remove(k);
+				Dictionary<string, string> d = m_listDaily.Find(r => N(r, "iID") == c["DailyCount"]);
+				if (d != null) Mail(c, "Daily", "Daily", N(d, "iReward"), N(d, "iCount"));
+			}
+			q["Daily"] = new[] { c["DailyCount"].ToString(), reward.ToString(), "0", c.Key };
+			q["PriceInfo"] = PRICE;
+			return 0;
+		});
+		On("PriceInfo", q => { q["PriceInfo"] = PRICE; return 0; });
+		On("MyClubAlarm", q =>
+		{
+			Club c = q.C;
+			q["MyClubAlarm"] = R<eILSMSGMyClubAlarm>("Tutorial", m_listTutorial.Count(r => c["T" + N(r, "iID")] == 0), "Mail", Flag(c.mail.Count), "Memo", Flag(c.memo.Count(m => m[4] == "0")),
+				"Friend", Flag(c.fr.Values.Count(v => v == 30)), "Mission", Flag(Missions(c).Count(m => m[1] == "1" && m[2] == "0")));
+			return 0;
+		});
+		On("SaveSquad", q =>
+		{
+			Club c = q.C;
+			List<string> ids = Enumerable.Range(0, q.I("SquadCount")).Select(i => q.S("PlayerID" + i)).ToList();
+			if (c.p.Any(r => ids.Contains(r[0]) && V(r, PL.Formation) == 999)) return 1;
+			foreach (string[] r in c.p) if (V(r, PL.Formation) < 999) Set(r, PL.Formation, 1000);
+			for (int i = 0; i < ids.Count; i++) if (c.Player(int.Parse(ids[i])) is string[] r) Set(r, PL.Formation, q.S("PlayerFormation" + i));
+			c[CI.TeamInstructionAttack] = q.I("TeamInstuctionAttack");
+			c[CI.TeamInstructionDefense] = q.I("TeamInstuctionDefense");
+			string[] roles = { "Captain", "Targeter", "PlayMaker", "ThrowerLeft", "ThrowerRight", "FreeKickerLeft", "FreeKickerRight", "CornerKickerLeft", "CornerKickerRight" };
+			for (int i = 0; i < roles.Length; i++) c.c[(int)CI.Captain + i] = q.S(roles[i] + "ID");
+			return 0;
+		});
+		On("RegisterCaptain", q => { q.C[CI.Captain] = q.I("PlayerID"); return 0; });
+		On("ClubIntroduce", q => { q.C.c[(int)CI.ClubIntroduce] = q.S("ClubIntroduce"); return 0; });
+		On("ChangeEmblem", q => { q.C[CI.TeamEmblem] = q.I("Emblem"); return 0; });
+		On("ChangeUniform", q => { q.C[CI.TeamUniform] = q.I("Uniform"); return 0; });
+		On("ChangeClubName", q =>
+		{
+			Club c = q.C;
+			if (ClubByName(q.S("ChangeClubName")) != null) return 1;
+			c.c[(int)CI.Name] = q.S("ChangeClubName");
+			c[CI.ChangeClubName] = 0;
+			foreach (string[] r in c.p) r[(int)PL.ClubName] = c.Name;
+			return 0;
+		});
+		On("UpgradeSocial", q =>
+		{
+			Club c = q.C;
+			int s = q.I("SocialType") - 1;
+			if (c[CI.SocialSponserSuccess + 3 * s] == 1) return c[CI.SocialSponserCool + 3 * s] == 0 ? 1 : 2;
+			if (!Pay(c, CI.SP, Price(eILSMSGPriceChangeInfo.SocialUpgradeSP))) return 3;
+			c[CI.SocialSponserSuccess + 3 * s] = 1;
+			c["Social" + s] = Now + 600 * (c[CI.SocialSponser + 3 * s] + 1);
+			return 0;
+		});
+		On("UpgradeSocialComplete", q =>
+		{
+			Club c = q.C;
+			int s = q.I("SocialType") - 1;
+			if (c[CI.SocialSponserSuccess + 3 * s] == 0) return 2;
+			if (c[CI.SocialSponserCool + 3 * s] > 0) return 1;
+			c[CI.SocialSponserSuccess + 3 * s] = 0;
+			c[CI.SocialSponser + 3 * s]++;
+			return 0;
+		});
+		On("UsingMatchPoints UsingConditions", q =>
+		{
+			Club c = q.C;
+			CI pt = q.Name == "UsingMatchPoints" ? CI.MatchPoint : CI.ConditionPoint;
+			if (c[pt + 2] > 0) { c[pt + 2]--; c[pt] = 100; }
+			return 0;
+		});
+		On("UpdateMannerPoint", q => 0);
+		On("NoMannerReport", q => { if (m_mapClub.TryGetValue(q.I("NoMannerClubID"), out Club o)) o[CI.MannerPoint] = Math.Max(0, o[CI.MannerPoint] - 1); return 0; });
+		On("ReceiveCoupon", q => 1);
+		On("DeleteAccount", q =>
+		{
+			if (q.C[CI.AssociationID] != 0) return 1;
+			m_mapClub.Remove(q.C.Id);
+			foreach (Acc a in m_mapAcc.Values.Where(a => a.Club == q.C.Id)) a.Club = 0;
+			return 0;
+		});
+		On("AdvertisementList", q =>
+		{
+			q["AdvertisementList"] = new List<string[]> { R<eILSMSGAdvertisement>("CoolTime", Math.Max(0, q.C["D:AdCool"] - Now), "PlayCount", q.C["D:Ad"], "PlayLimitCount", 5) };
+			return 0;
+		});
+		On("AdvertisementReward", q =>
+		{
+			Club c = q.C;
+			if (c["D:AdCool"] > Now) return 1;
+			if (c["D:Ad"] >= 5) return 2;
+			c["D:Ad"]++;
+			c["D:AdCool"] = Now + 600;
+			q["ReceiveItemList"] = new List<string[]> { Give(c, CI.SP, 500) };
+			return 0;
+		});
+		On("LastSeasonRankInfo", q => { q["LastSeasonRankInfo"] = R<eILSMSGLastSeasonRankInfo>("ClubID", q.I("TargetClubID")); return 0; });
+	}
+
+	static int Flag(int n) { return n > 0 ? 1 : 0; }
+
+	Club ClubByName(string name) { return m_mapClub.Values.FirstOrDefault(c => c.Name == name); }
+
+	static bool Pay(Club c, CI f, int n)
+	{
+		if (c[f] < n) return false;
+		c[f] -= n;
+		return true;
+	}
+}

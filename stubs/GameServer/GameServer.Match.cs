@@ -1,0 +1,313 @@
+// The game's server stand-in (not the real server: no database, no balancing): matches, leagues, challenge, tournament, arcade, A-match.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CI = eILSMSGClubInfo;
+using PL = eILSMSGPlayer;
+using MR = eILSMSGMatchResult;
+
+public partial class GameServer
+{
+	class Match { public string[] r; public int t, club, opp, picks; public bool done, clubExp, playerExp; }
+
+	Dictionary<int, Match> m_mapMatch = new Dictionary<int, Match>();
+	static readonly int[] MP = { 5, 10, 1, 10, 10, 10, 7 }, CP = { 5, 10, 0, 0, 10, 10, 10 };
+	static int Year { get { return DateTime.Now.Year; } }
+	static int Round { get { return DateTime.Now.Month; } }
+
+	int Rank(Club o) { return 1 + m_mapClub.Values.Count(c => c[CI.WorldRankingPoint] > o[CI.WorldRankingPoint]); }
+
+	static List<string[]> Squad(Club o) { return o.p.Where(p => V(p, PL.Formation) < 999).ToList(); }
+
+	Club Other(Club c, Func<Club, bool> f = null)
+	{
+		List<Club> l = m_mapClub.Values.Where(o => o != c && (f == null || f(o))).ToList();
+		return l.Count == 0 ? null : l[m_rnd.Next(l.Count)];
+	}
+
+	static List<string[]> AddStats(int club, int n, int b) { return Enumerable.Range(0, n).Select(i => R<eILSMSGMatchAddStats>("ClubID", club, "PlayerID", i, "Attack", b, "Defense", b, "Dribble", b, "Pass", b, "Strength", b, "Technique", b, "Teamwork", b, "Goalkeeper", b)).ToList(); }
+
+	int Opponent(Q q, Club o)
+	{
+		q["ClubInfo"] = o.c;
+		q["PlayerList"] = Squad(o);
+		q["MatchAddStatsList"] = Squad(o).Select(p => R<eILSMSGMatchAddStats>("ClubID", o.Id, "PlayerID", p[0])).ToList();
+		q.P = 1;
+		return 0;
+	}
+
+	object[] Standing(Club o, int t, params object[] kv)
+	{
+		return new object[] { "ClubID", o.Id, "ClubName", o.Name, "ClubNation", o.Nation, "ClubLevel", o[CI.Level], "Emblem", o[CI.TeamEmblem], "Win", o["W" + t], "Draw", o["D" + t], "Lose", o["L" + t],
+			"Goals", o["GF" + t], "Conceded", o["GA" + t] }.Concat(kv).ToArray();
+	}
+
+	IEnumerable<Match> MyMatches(Club c, int t) { return m_mapMatch.Values.Where(m => m.club == c.Id && m.t == t && m.done); }
+
+	string[] Reward(Club c, Match m, int slot)
+	{
+		List<Dictionary<string, string>> l = m_listItem.Where(r => N(r, "iType") > 20 && N(r, "iType") < 30).ToList();
+		Dictionary<string, string> it = l.Count > 0 ? l[m_rnd.Next(l.Count)] : null;
+		return new[] { it?["iID"] ?? "0", it?["iType"] ?? ((int)CI.SP).ToString(), (slot == 0 ? 100 : 1).ToString(), "0" };
+	}
+
+	int Result(Match m)
+	{
+		int h = int.Parse(m.r[(int)MR.HomeScore]), a = int.Parse(m.r[(int)MR.AwayScore]);
+		return Math.Sign(h - a);
+	}
+
+	void Settle(Q q, Match m)
+	{
+		Club c = q.C;
+		m_mapClub.TryGetValue(m.opp, out Club o);
+		Set(m.r, MR.HomeScore, q.I("HomeScore"));
+		Set(m.r, MR.AwayScore, q.I("AwayScore"));
+		m.done = true;
+		int res = Result(m), t = m.t;
+		string k = res > 0 ? "W" : res == 0 ? "D" : "L";
+		c[k + t]++;
+		c["GF" + t] += q.I("HomeScore");
+		c["GA" + t] += q.I("AwayScore");
+		if (o != null) { o[(res > 0 ? "L" : res == 0 ? "D" : "W") + t]++; o["GF" + t] += q.I("AwayScore"); o["GA" + t] += q.I("HomeScore"); }
+		if (t == (int)eILSMatchType.WorldRanking) { c[CI.WorldRankingPoint] += res > 0 ? 3 : res == 0 ? 1 : 0; c["D:LP"] += res > 0 ? 3 : res == 0 ? 1 : 0; }
+		if (t == (int)eILSMatchType.Friendly) c["F" + k + m.opp]++;
+		if (t == (int)eILSMatchType.Challenge) { c["CCount"] = res > 0 ? c["CCount"] + 1 : 0; c["CMax"] = Math.Max(c["CMax"], c["CCount"]); }
+		if (t == (int)eILSMatchType.AMatch && res > 0) c["AT" + m.opp]++;
+		if (t == (int)eILSMatchType.Arcade && res > 0) c["AR" + m.opp] = 1;
+		if (t == (int)eILSMatchType.Tournament)
+		{
+			int ty = c["TJ0"] > 0 ? 0 : 1;
+			if (res > 0 && ++c["TR" + ty] >= 9 + ty) { c[CI.Tournament512WinCount + ty]++; c["TW" + ty] = c.Id; c["TJ" + ty] = 0; }
+			if (res <= 0) c["TJ" + ty] = 0;
+		}
+		int rec = t == (int)eILSMatchType.DreamLeague ? (int)PL.DreamLeagueTotalMatch : t == (int)eILSMatchType.WorldRanking ? (int)PL.WorldRankingTotalMatch : 0;
+		if (rec > 0)
+		{
+			foreach (string[] p in Squad(c)) { p[rec] = (int.Parse(p[rec]) + 1).ToString(); p[rec + 3] = (int.Parse(p[rec + 3]) + 1).ToString(); }
+			for (int i = 0; i < q.I("RecordCount"); i++)
+				if (c.Player(q.I("RecordPlayerID" + i)) is string[] p)
+					for (int j = 1; j <= 2; j++)
+						foreach (int f in new[] { rec + j, rec + 3 + j }) p[f] = (int.Parse(p[f]) + q.I((j == 1 ? "RecordGoal" : "RecordAssist") + i)).ToString();
+		}
+		for (int s = 0; s < 3; s++) Array.Copy(Reward(c, m, s), 0, m.r, (int)MR.RewardItem0 + 4 * s, 4);
+		CountMissions(c);
+	}
+
+	string[] HomeLeague(Club c)
+	{
+		return R<eILSMSGHomeWorldRankingInfo>("Year", Year, "Round", Round, "Join", c["LJoin"], "Point", c[CI.WorldRankingPoint], "Rank", Rank(c), "Win", c["W1"], "Draw", c["D1"], "Lose", c["L1"],
+			"MatchCount", c["D:LM"]);
+	}
+
+	List<string[]> DSClubs(int league, int daily)
+	{
+		List<Club> l = m_mapClub.Values.Where(o => o[CI.DreamLeagueLeagueID] == league).OrderByDescending(o => 3 * o["W4"] + o["D4"]).ThenByDescending(o => o["GF4"] - o["GA4"]).ToList();
+		return l.Select((o, i) => R<eILSMSGDreamLeagueClub>(Standing(o, 4, "Daily", daily, "Rank", i + 1, "MatchState", 0))).ToList();
+	}
+
+	void RegisterMatch()
+	{
+		On("MatchStart", q =>
+		{
+			Club c = q.C;
+			int t = q.I("MatchType"), opp = q.I("MatchClubID");
+			if (c[CI.MatchPoint] < MP[t]) return 1;
+			c[CI.MatchPoint] -= MP[t];
+			c[CI.ConditionPoint] = Math.Max(0, c[CI.ConditionPoint] - CP[t]);
+			if (t == (int)eILSMatchType.Friendly) c["D:FM" + opp] = 1;
+			if (t == (int)eILSMatchType.WorldRanking) c["D:LM"]++;
+			m_mapClub.TryGetValue(opp, out Club o);
+			Match m = new Match { t = t, club = c.Id, opp = opp, r = R<MR>("ID", ++m_iSeq, "HomeClubID", c.Id, "HomeClubName", c.Name, "HomeClubEmblem", c[CI.TeamEmblem], "AwayClubID", opp,
+				"AwayClubName", o?.Name ?? "", "AwayClubEmblem", o?[CI.TeamEmblem] ?? 0, "MatchTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm")) };
+			m_mapMatch[m_iSeq] = m;
+			q["MatchResultList"] = new List<string[]> { m.r };
+			return 0;
+		});
+		On("MatchResult MatchResultClubExp MatchResultPlayerExp MatchResultRewardList MatchReward", q =>
+		{
+			if (!m_mapMatch.TryGetValue(q.I("MatchResultID"), out Match m) || m.club != q.C.Id) return -1000000;
+			Club c = q.C;
+			if (!m.done) Settle(q, m);
+			int res = Result(m);
+			if (q.Name == "MatchReward")
+			{
+				if (res < 0) return 1;
+				if (m.picks >= 3) return 2;
+				if (m.picks > 0 && !Pay(c, CI.GP, 5 * m.picks)) return 3;
+				m.picks++;
+				int s = (int)MR.RewardItem0 + 4 * Math.Clamp(q.I("SelectNum"), 0, 2);
+				q["ReceiveItemList"] = m.r[s] == "0" ? new List<string[]> { Give(c, CI.SP, int.Parse(m.r[s + 2])) } : Give(c, int.Parse(m.r[s]), int.Parse(m.r[s + 2])).ToList();
+				return 0;
+			}
+			int ce = 10 + 10 * (res + 1), pe = 20 + 15 * (res + 1);
+			q["MatchExp"] = new[] { ce.ToString(), pe.ToString() };
+			if (q.Name == "MatchResultClubExp" && !m.clubExp)
+			{
+				m.clubExp = true;
+				for (c[CI.Exp] += ce; c[CI.Exp] >= 100 * c[CI.Level]; c[CI.Level]++) c[CI.Exp] -= 100 * c[CI.Level];
+			}
+			if (q.Name == "MatchResultPlayerExp")
+			{
+				if (!m.playerExp)
+					foreach (string[] p in Squad(c))
+						for (Set(p, PL.LevelExp, V(p, PL.LevelExp) + pe); V(p, PL.LevelExp) >= 100 && V(p, PL.Level) < V(p, PL.MaxLevel); Set(p, PL.Level, V(p, PL.Level) + 1)) Set(p, PL.LevelExp, V(p, PL.LevelExp) - 100);
+				m.playerExp = true;
+				q["PlayerList"] = Squad(c);
+			}
+			q["MatchResultList"] = new List<string[]> { m.r };
+			return 0;
+		});
+		On("MatchGiveup", q => { q.C["L" + q.I("MatchType")]++; return 0; });
+		On("FriendlyMatchResultList", q => { q["MatchResultList"] = MyMatches(q.C, 2).Select(m => m.r).ToList(); return 0; });
+		On("LeagueHistory", q =>
+		{
+			q["MatchHistoryList"] = MyMatches(q.C, 1).Select(m => new[] { m.r[(int)MR.AwayClubID], m.r[(int)MR.AwayClubName], m.r[(int)MR.HomeScore], m.r[(int)MR.AwayScore], m.r[(int)MR.MatchTime] }).ToList();
+			return 0;
+		});
+
+		On("LeagueInfo", q =>
+		{
+			q["LeagueInfo"] = R<eILSMSGWorldRankingInfo>("Year", Year, "Round", Round, "Join", q.C["LJoin"], "DailyMatchCount", q.C["D:LM"]);
+			q["LeagueDailyList"] = new List<string[]> { new[] { DateTime.Now.Day.ToString(), q.C["D:LP"].ToString() } };
+			return 0;
+		});
+		On("LeagueJoin", q => { q.C["LJoin"] = 1; return 0; });
+		On("LeagueMatchTeamSearch", q =>
+		{
+			if (q.C["D:LM"] >= 10) return 3;
+			Club o = Other(q.C);
+			return o == null ? 1 : Opponent(q, o);
+		});
+		On("LeagueRankerList", q =>
+		{
+			q["LeagueRankerList"] = m_mapClub.Values.Where(o => q.I("RankerType") == 0 || o == q.C || q.C.fr.TryGetValue(o.Id, out int s) && s == 10).OrderByDescending(o => o[CI.WorldRankingPoint])
+				.Select(o => R<eILSMSGWorldRankingRanker>(Standing(o, 1, "Point", o[CI.WorldRankingPoint], "PrevRank", Rank(o)))).ToList();
+			return 0;
+		});
+		On("LeaguePlayerRecordList DSLeaguePlayerRecordList", q =>
+		{
+			int b = q.Name[0] == 'L' ? (int)PL.WorldRankingSeasonMatch : (int)PL.DreamLeagueSeasonMatch, s = b + 1 + Math.Clamp(q.I("RecordType"), 0, 1);
+			q["RecordPlayerList"] = m_mapClub.Values.SelectMany(o => o.p).Where(p => p[s] != "0").OrderByDescending(p => int.Parse(p[s])).Take(20)
+				.Select(p => Enum.GetNames<eILSMSGRecordPlayer>().SkipLast(1).Select(n => p[(int)Enum.Parse<PL>(n)]).ToArray()).ToList();
+			return 0;
+		});
+
+		On("DSLeagueInfo", q =>
+		{
+			q["DSLeagueInfo"] = R<eILSMSGDreamLeagueInfo>("Year", Year, "Round", Round, "League", q.C[CI.DreamLeagueLeagueID], "Group", 1, "Daily", DateTime.Now.Day);
+			return 0;
+		});
+		On("DSLeagueClubList DSLeagueOtherLeagueInfo", q => { q["DSLeagueClubList"] = DSClubs(q.I("League"), q.I("Daily")); q.P = q.I("League"); return 0; });
+		On("DSLeagueMatchTeamInfo", q =>
+		{
+			if (q.C["D:DM"]++ >= 10) return 1;
+			if (!m_mapClub.TryGetValue(q.I("MatchClubID"), out Club o) || o[CI.DreamLeagueLeagueID] != q.C[CI.DreamLeagueLeagueID]) return 3;
+			return Opponent(q, o);
+		});
+
+		On("InfinityInfo", q =>
+		{
+			q["InfinityAreaInfoList"] = Enumerable.Range(1, 5).Select(a =>
+			{
+				Club w = m_mapClub.Values.Where(o => o["Area"] == a).OrderByDescending(o => o["CMax"]).FirstOrDefault();
+				return R<eILSMSGChallengeAreaInfo>("AreaID", a, "AreaJoinCount", m_mapClub.Values.Count(o => o["Area"] == a), "MaxCountClubID", w?.Id ?? 0, "MaxCountClubName", w?.Name ?? "",
+					"MaxCountClubNation", w?.Nation ?? "", "MaxCountClubLevel", w?[CI.Level] ?? 0, "MaxCount", w?["CMax"] ?? 0, "MaxCountEmblem", w?[CI.TeamEmblem] ?? 0);
+			}).ToList();
+			q["InfinityInfo"] = R<eILSMSGChallengeInfo>("Year", Year, "Round", Round, "AreaID", q.C["Area"], "Win", q.C["W6"], "CurCount", q.C["CCount"], "MaxCount", q.C["CMax"]);
+			return 0;
+		});
+		On("InfinityAreaJoin", q => { q.C["Area"] = q.I("JoinAreaID"); return 0; });
+		On("InfinityRankerList", q =>
+		{
+			q["InfinityRankerList"] = m_mapClub.Values.Where(o => o["Area"] == q.I("RangeID") || q.I("RangeID") == 0).OrderByDescending(o => o["CMax"])
+				.Select((o, i) => R<eILSMSGChallengeRanker>("RangeID", q.I("RangeID"), "AreaID", o["Area"], "ClubID", o.Id, "ClubName", o.Name, "ClubNation", o.Nation, "ClubLevel", o[CI.Level],
+					"Rank", i + 1, "Count", o["CMax"], "Emblem", o[CI.TeamEmblem])).ToList();
+			return 0;
+		});
+		On("InfinityMatchTeamInfo", q =>
+		{
+			Club o = Other(q.C, x => x["Area"] == q.I("AreaID")) ?? Other(q.C);
+			if (o != null) return Opponent(q, o);
+			q["MatchAddStatsList"] = AddStats(0, 18, q.C["CCount"]);
+			return 0;
+		});
+
+		On("TournamentInfo", q =>
+		{
+			q["TournamentInfoList"] = Enumerable.Range(0, 2).Select(t =>
+			{
+				Club o = Other(q.C, x => x["TJ" + t] > 0), w = m_mapClub.Values.LastOrDefault(x => x["TW" + t] == x.Id);
+				return R<eILSMSGTournamentInfo>("Type", t, "Open", 1, "Join", q.C["TJ" + t], "Round", q.C["TR" + t], "MatchClubID", o?.Id ?? 0, "MatchClubName", o?.Name ?? "",
+					"MatchClubNation", o?.Nation ?? "", "Rank", q.C["TR" + t] + 1, "WinnerClubID", w?.Id ?? 0, "WinnerClubName", w?.Name ?? "", "WinnerClubNation", w?.Nation ?? "");
+			}).ToList();
+			return 0;
+		});
+		On("TournamentJoin", q =>
+		{
+			int t = q.I("TournamentType");
+			if (q.C["TJ" + t] > 0) return 5;
+			if (q.C["TJ" + (1 - t)] > 0) return 6;
+			if (q.C[CI.MatchPoint] < MP[3]) return 3;
+			if (!Pay(q.C, CI.SP, Price(eILSMSGPriceChangeInfo.TournamentJoinSP))) return 2;
+			q.C["TJ" + t] = 1;
+			q.C["TR" + t] = 0;
+			return 0;
+		});
+		On("TournamentMatchResultList", q =>
+		{
+			q["TournamentMatchResultList"] = MyMatches(q.C, 3).Select((m, i) => R<eILSMSGTournamentMatchResult>(Enum.GetNames<MR>().Zip(m.r).SelectMany(e => new object[] { e.First, e.Second })
+				.Concat(new object[] { "HomeClubNation", q.C.Nation, "Round", i + 1 }).ToArray())).ToList();
+			return 0;
+		});
+		On("HomeInfo", q =>
+		{
+			Club c = q.C;
+			q["HomeLeagueInfo"] = HomeLeague(c);
+			List<string[]> ds = DSClubs(c[CI.DreamLeagueLeagueID], 0);
+			q["HomeDSLeagueInfo"] = R<eILSMSGHomeDreamLeagueInfo>("Year", Year, "Round", Round, "LeagueID", c[CI.DreamLeagueLeagueID], "GroupID", 1, "Rank", ds.FindIndex(r => r[2] == c.c[0]) + 1,
+				"Win", c["W4"], "Draw", c["D4"], "Lose", c["L4"], "MatchCount", c["W4"] + c["D4"] + c["L4"]);
+			q["HomeInfinityInfo"] = R<eILSMSGHomeChallengeInfo>("Year", Year, "Round", Round, "AreaID", c["Area"], "Rank", 1 + m_mapClub.Values.Count(o => o["Area"] == c["Area"] && o["CMax"] > c["CMax"]),
+				"TotalRank", 1 + m_mapClub.Values.Count(o => o["CMax"] > c["CMax"]), "CurCount", c["CCount"], "MaxCount", c["CMax"]);
+			q["HomeTournamentInfoList"] = Enumerable.Range(0, 2).Select(t => R<eILSMSGHomeTournamentInfo>("Type", t, "Open", 1, "Join", c["TJ" + t], "Round", c["TR" + t], "Rank", c["TR" + t] + 1)).ToList();
+			return 0;
+		});
+
+		On("ArcadeInfo", q => { q["ArcadeList"] = m_listArcade.Select(r => new[] { r["iID"], Enumerable.Range(0, 5).Count(i => q.C["AM" + r["iID"] + "_" + i] == 2).ToString() }).ToList(); return 0; });
+		On("ArcadeMissionList", q =>
+		{
+			int id = q.I("ArcadeMissionID");
+			q["ArcadeMissionList"] = new List<string[]> { new[] { id.ToString() }.Concat(Enumerable.Range(0, 10).Select(i => (q.C["AM" + id + "_" + i / 2] > i % 2 ? 1 : 0).ToString())).ToArray() };
+			return 0;
+		});
+		On("ArcadeMissionClear", q =>
+		{
+			int id = q.I("ArcadeMissionID");
+			int[] l = Enumerable.Range(0, 5).Where(i => q.I("ArcadeMissionClearIndex" + i) == 1 && q.C["AM" + id + "_" + i] == 0).ToArray();
+			if (l.Length == 0) return 1;
+			foreach (int i in l) q.C["AM" + id + "_" + i] = 1;
+			return 0;
+		});
+		On("ArcadeMissionComplete", q =>
+		{
+			string k = "AM" + q.I("ArcadeMissionID") + "_" + q.I("ArcadeMissionCompleteIndex");
+			if (q.C[k] == 0) return 1;
+			if (q.C[k] == 2) return 2;
+			q.C[k] = 2;
+			Dictionary<string, string> r = m_listArcade.Find(a => N(a, "iID") == q.I("ArcadeMissionID"));
+			Give(q.C, N(r, "iReward"), N(r, "iRewardCount")).ToList();
+			q.P = q.I("ArcadeMissionCompleteIndex");
+			return 0;
+		});
+		On("ArcadeMatchTeamInfo", q => { q["MatchAddStatsList"] = AddStats(0, 18, q.I("ArcadeMissionID") % 100); return 0; });
+		On("ATeamInfo", q =>
+		{
+			q["ATeamInfoList"] = m_listATeam.Select(r => new[] { r["iNation"], q.C["AT" + r["iNation"]].ToString() }).ToList();
+			Func<Club, int> lv = o => o.n.Where(e => e.Key.StartsWith("AT")).Sum(e => e.Value);
+			q["ATeamRankerList"] = m_mapClub.Values.OrderByDescending(lv).Select((o, i) => R<eILSMSGATeamRanker>("ClubID", o.Id, "ClubName", o.Name, "ClubNation", o.Nation, "ClubLevel", o[CI.Level],
+				"Rank", i + 1, "TotalLevel", lv(o), "Emblem", o[CI.TeamEmblem])).ToList();
+			return 0;
+		});
+		On("ATeamMatchTeamInfo", q => { q["MatchAddStatsList"] = AddStats(0, 18, q.C["AT" + q.I("ATeamID")]); return 0; });
+	}
+}

@@ -1,0 +1,74 @@
+// Stand-in for the Unity engine: Animation, Animator and animation curves; they hold state, nothing is drawn.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class AnimationClip : Object { public float length; }
+
+	public class AnimationState
+	{
+		public AnimationClip clip;
+		public int layer;
+		public string name;
+		public bool enabled;
+	}
+
+	public class Animation : Behaviour, IEnumerable
+	{
+		readonly List<AnimationState> m_listState = new List<AnimationState>();
+		public AnimationClip clip;
+		public void AddClip(AnimationClip clip, string name) { m_listState.Add(new AnimationState { clip = clip, name = name }); }
+		public IEnumerator GetEnumerator() { return m_listState.GetEnumerator(); }
+		public bool Play() { return clip != null && Play(clip.name); }
+		public bool Play(string animation)
+		{
+			AnimationState st = m_listState.Find(s => s.name == animation);
+			foreach (AnimationState s in m_listState) s.enabled = s == st;
+			return st != null;
+		}
+		public void CrossFade(string animation) { Play(animation); }
+	}
+
+	public class Animator : Behaviour
+	{
+		readonly Dictionary<string, object> m_mapParam = new Dictionary<string, object>();
+		T Get<T>(string name) { return m_mapParam.TryGetValue(name, out object v) ? (T)v : default(T); }
+		public bool GetBool(string name) { return Get<bool>(name); }
+		public float GetFloat(string name) { return Get<float>(name); }
+		public int GetInteger(string name) { return Get<int>(name); }
+		public void SetBool(string name, bool value) { m_mapParam[name] = value; }
+		public void SetFloat(string name, float value) { m_mapParam[name] = value; }
+		public void SetInteger(string name, int value) { m_mapParam[name] = value; }
+		public void SetTrigger(string name) { m_mapParam[name] = true; }
+		public void ResetTrigger(string name) { m_mapParam[name] = false; }
+		public void SetLookAtPosition(Vector3 lookAtPosition) { }
+		public void SetLookAtWeight(float weight) { }
+	}
+
+	public struct Keyframe
+	{
+		public float time, value, inTangent, outTangent;
+		public Keyframe(float time, float value) : this(time, value, 0, 0) { }
+		public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
+	}
+
+	public class AnimationCurve
+	{
+		public Keyframe[] keys;
+		public AnimationCurve(params Keyframe[] keys) { this.keys = keys.OrderBy(k => k.time).ToArray(); }
+		// Cubic Hermite between neighbouring keys, as Unity evaluates a curve; clamped outside.
+		public float Evaluate(float time)
+		{
+			if (keys.Length == 0) return 0;
+			if (time <= keys[0].time) return keys[0].value;
+			int i = 1;
+			while (i < keys.Length && keys[i].time < time) i++;
+			if (i == keys.Length) return keys[i - 1].value;
+			Keyframe a = keys[i - 1], b = keys[i];
+			float dt = b.time - a.time, t = (time - a.time) / dt, t2 = t * t, t3 = t2 * t;
+			return (2 * t3 - 3 * t2 + 1) * a.value + (t3 - 2 * t2 + t) * dt * a.outTangent + (-2 * t3 + 3 * t2) * b.value + (t3 - t2) * dt * b.inTangent;
+		}
+	}
+}
