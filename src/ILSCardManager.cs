@@ -87,8 +87,8 @@ public class ILSCardManager : ILSSingleton<ILSCardManager>
 		bool bHigh = m_sortType == eCardSortType.GradeHigh || m_sortType == eCardSortType.LevelHigh;
 		eILSMSGPlayer eFirst = m_sortType <= eCardSortType.GradeLow ? eILSMSGPlayer.Grade : eILSMSGPlayer.Level;
 		eILSMSGPlayer eSecond = eFirst == eILSMSGPlayer.Grade ? eILSMSGPlayer.Level : eILSMSGPlayer.Grade;
-		CPlayer[] aPlayer = m_cPlayerList == null ? new CPlayer[0] : m_cPlayerList.cPlayer.Take(m_cPlayerList.nCount).ToArray();
-		m_listSorted = Enumerable.Range(0, aPlayer.Length).Where(i => IsShown(aPlayer[i]))
+		CPlayer[] aPlayer = m_cPlayerList.cPlayer;
+		m_listSorted = Enumerable.Range(0, m_cPlayerList.nCount).Where(i => IsShown(aPlayer[i]))
 			.OrderBy(i => (bHigh ? -1 : 1) * Get(aPlayer[i], eFirst)).ThenBy(i => (bHigh ? -1 : 1) * Get(aPlayer[i], eSecond)).ToList();
 		ILSSingleton<ILSPanelManager>.inst.ReserveUpdateCard();
 	}

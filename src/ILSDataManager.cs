@@ -75,7 +75,7 @@ public class ILSDataManager : ILSSingleton<ILSDataManager>
 		m_mapTaining			= Load<sDataTraining>("Training").ToDictionary(d => d.iID);
 		m_mapArcadeMission		= Load<sDataArcadeMission>("ArcadeMission").ToDictionary(d => d.iID);
 		m_listTour				= Load<sDataTournament>("Tournament");
-		m_szFilter				= Rows("Filter").Select(r => r[0]).ToArray();
+		m_szFilter				= Rows("Filter").Skip(1).Select(r => r[0]).ToArray();
 		ReadSquadFile();
 	}
 

@@ -13,19 +13,19 @@ public class ILSIllustratedManager : ILSSingleton<ILSIllustratedManager>
 
 	public bool m_bEnable;
 	public Dictionary<int, int> m_mapProgress = new Dictionary<int, int>();
-	int m_iWait;
+	bool m_bWait;
 
-	// Asks the book of each position (eILSPosition) and waits for the four replies.
+	// Asks the book of each position (eILSPosition) in turn, each after the reply to the one before.
 	public IEnumerator CheckCurrentEnable()
 	{
-		m_iWait = 4;
 		for (int i = 0; i < 4; i++)
 		{
+			m_bWait = true;
 			ILSSingleton<ILSWebServer>.inst.RequestWebServerCollectionInfo(i);
-		}
-		while (m_iWait > 0)
-		{
-			yield return null;
+			while (m_bWait)
+			{
+				yield return null;
+			}
 		}
 		OnSetList();
 	}
@@ -36,7 +36,7 @@ public class ILSIllustratedManager : ILSSingleton<ILSIllustratedManager>
 		{
 			m_mapProgress[Convert.ToInt32(p0.cCollection[i].param[(int)eILSMSGCollection.PlayerLicenseBaseID])] = Convert.ToInt32(p0.cCollection[i].param[(int)eILSMSGCollection.PlayerRegisterProgress]);
 		}
-		m_iWait--;
+		m_bWait = false;
 	}
 
 	public int GetProgress(int iLicenseBase)
@@ -56,6 +56,6 @@ public class ILSIllustratedManager : ILSSingleton<ILSIllustratedManager>
 	public void OnSetList()
 	{
 		CPlayerList cList = ILSSingleton<ILSClubManager>.inst.m_cMyPlayerList;
-		m_bEnable = cList != null && cList.cPlayer.Take(cList.nCount).Any(IsRegisterable);
+		m_bEnable = Enumerable.Range(0, cList.nCount).Any(i => IsRegisterable(cList.cPlayer[i]));
 	}
 }

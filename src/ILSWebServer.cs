@@ -35,6 +35,7 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
         m_szLoginUrl = ILSSingleton<ILSDataManager>.inst.Build_IsLiveServer == true ? szProductionLevel       :
                         ILSSingleton<ILSDataManager>.inst.QA_URL == QAURL.Local     ? "http://172.30.1.32/ILS/" :
                                                                                       "http://203.0.113.10/ILS/";
+        if (!String.IsNullOrEmpty(ILSDataManager.ILS_SERVER_URL)) m_szLoginUrl = ILSDataManager.ILS_SERVER_URL;
 
 	}
 

@@ -1,10 +1,8 @@
 // The game's server stand-in (not the real server: no database, no balancing): one club's state, its records kept in the reply form.
-using System.Collections.Generic;
-
 public class Club
 {
 	public string[] c = new string[(int)eILSMSGClubInfo.Num];
-	public List<string[]> p = new List<string[]>(), cab = new List<string[]>(), mail = new List<string[]>(), memo = new List<string[]>();
+	public Rows p = new Rows(), cab = new Rows(), mail = new Rows(), memo = new Rows();
 	public Dictionary<int, int> fr = new Dictionary<int, int>();
 	public Dictionary<string, int> n = new Dictionary<string, int>();
 	public string Key = "";

@@ -1,10 +1,4 @@
 // The game's server stand-in (not the real server: no database, no balancing): accounts, club creation, club data, home.
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using CI = eILSMSGClubInfo;
-using PL = eILSMSGPlayer;
-
 public partial class GameServer
 {
 	class Acc { public string Pw, Nation = ""; public int Club; }
@@ -24,19 +18,18 @@ public partial class GameServer
 
 	int LoginReply(Q q, string id)
 	{
-		q["Login"] = new[] { id, m_mapAcc[id].Club.ToString() };
-		return 0;
+		return q.Put("Login", new[] { id, m_mapAcc[id].Club.ToString() });
 	}
 
 	Club NewClub(string name, string nation, int deck)
 	{
 		Club c = new Club();
-		int id = m_mapClub.Count + 1;
+		int id = m_mapClub.Keys.DefaultIfEmpty().Max() + 1;
 		m_mapClub[id] = c;
 		c.c = R<CI>("ID", id, "Name", name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "Nation", nation, "Level", 1, "MannerPoint", 100, "PlayerCardMaxCount", 40, "CabinetMaxCount", 40,
 			"GP", 100, "SP", 10000, "DreamLeagueLeagueID", 1, "MatchPoint", 100, "ConditionPoint", 100, "TeamEmblem", 1, "TeamUniform", 1);
 		c["MatchPoint"] = c["ConditionPoint"] = Now;
-		List<Dictionary<string, string>> starter = m_listStarter.Where(r => N(r, "iSet") == deck).ToList();
+		List<Row> starter = m_listStarter.Where(r => N(r, "iSet") == deck).ToList();
 		for (int i = 0; i < SQUAD.Length; i++)
 			c.p.Add(NewPlayer(c, starter.Count > i ? N(starter[i], "iLicense") : License(i), 1, starter.Count > i ? N(starter[i], "iFormation") : SQUAD[i]));
 		for (int i = 0; i < (int)eILSRollPos.Num; i++)
@@ -56,7 +49,8 @@ public partial class GameServer
 			c[pt + 1] = c[pt] >= 100 ? 0 : 300 - (Now - c[pt.ToString()]);
 		}
 		for (int s = 0; s < 3; s++)
-			c[CI.SocialSponserCool + 3 * s] = Math.Max(0, c["Social" + s] - Now);
+			c[CI.SocialSponserCool + 3 * s] = Left(c["Social" + s]);
+		foreach (string[] p in c.p.Where(p => V(p, PL.Formation) == 999)) Set(p, PL.TrainingCampCool, Left(c["TC" + p[0]]));
 	}
 
 	void RegisterClub()
@@ -87,8 +81,7 @@ public partial class GameServer
 			Acc a = A(q, q.S("Account"));
 			Club c = NewClub(q.S("ClubName"), a.Nation, q.I("DeckSet"));
 			a.Club = c.Id;
-			q["CreateClub"] = new[] { q.S("Account"), c.Id.ToString(), c.Name, c.c[(int)CI.CreateTime] };
-			return 0;
+			return q.Put("CreateClub", new[] { q.S("Account"), c.Id.ToString(), c.Name, c.c[(int)CI.CreateTime] });
 		});
 		On("MyClubTotalData", q =>
 		{
@@ -100,20 +93,18 @@ public partial class GameServer
 				c["DailyCount"] = c["Day"] == day - 1 && c["DailyCount"] < Math.Max(1, m_listDaily.Count) ? c["DailyCount"] + 1 : 1;
 				c["Day"] = day;
 				foreach (string k in c.n.Keys.Where(k => k.StartsWith("D:")).ToList()) c.n.Remove(k);
-				Dictionary<string, string> d = m_listDaily.Find(r => N(r, "iID") == c["DailyCount"]);
-				if (d != null) Mail(c, "Daily", "Daily", N(d, "iReward"), N(d, "iCount"));
+				Row d = Row(m_listDaily, "iID", c["DailyCount"]);
+				if (d != null) Mail(c, "Daily", "100", N(d, "iReward"), N(d, "iCount"));
 			}
 			q["Daily"] = new[] { c["DailyCount"].ToString(), reward.ToString(), "0", c.Key };
-			q["PriceInfo"] = PRICE;
-			return 0;
+			return q.Put("PriceInfo", PRICE);
 		});
-		On("PriceInfo", q => { q["PriceInfo"] = PRICE; return 0; });
+		On("PriceInfo", q => q.Put("PriceInfo", PRICE));
 		On("MyClubAlarm", q =>
 		{
 			Club c = q.C;
-			q["MyClubAlarm"] = R<eILSMSGMyClubAlarm>("Tutorial", m_listTutorial.Count(r => c["T" + N(r, "iID")] == 0), "Mail", Flag(c.mail.Count), "Memo", Flag(c.memo.Count(m => m[4] == "0")),
-				"Friend", Flag(c.fr.Values.Count(v => v == 30)), "Mission", Flag(Missions(c).Count(m => m[1] == "1" && m[2] == "0")));
-			return 0;
+			return q.Put("MyClubAlarm", R<eILSMSGMyClubAlarm>("Tutorial", MissionRows(0).Count(r => c["T" + N(r, "iID")] == 0), "Mail", Flag(c.mail.Count), "Memo", Flag(c.memo.Count(m => m[4] == "0")),
+				"Friend", Flag(c.fr.Values.Count(v => v == 30)), "Mission", Flag(Missions(c).Count(m => m[1] == "1" && m[2] == "0"))));
 		});
 		On("SaveSquad", q =>
 		{
@@ -146,9 +137,10 @@ public partial class GameServer
 			Club c = q.C;
 			int s = q.I("SocialType") - 1;
 			if (c[CI.SocialSponserSuccess + 3 * s] == 1) return c[CI.SocialSponserCool + 3 * s] == 0 ? 1 : 2;
-			if (!Pay(c, CI.SP, Price(eILSMSGPriceChangeInfo.SocialUpgradeSP))) return 3;
+			Row r = Row(m_listSocial, "iLevel", c[CI.SocialSponser + 3 * s] + 1);
+			if (!Pay(c, CI.SP, r != null ? N(r, "iCommission") : Price(eILSMSGPriceChangeInfo.SocialUpgradeSP))) return 3;
 			c[CI.SocialSponserSuccess + 3 * s] = 1;
-			c["Social" + s] = Now + 600 * (c[CI.SocialSponser + 3 * s] + 1);
+			c["Social" + s] = Now + (r != null ? N(r, "iSecond") : 600);
 			return 0;
 		});
 		On("UpgradeSocialComplete", q =>
@@ -168,9 +160,8 @@ public partial class GameServer
 			if (c[pt + 2] > 0) { c[pt + 2]--; c[pt] = 100; }
 			return 0;
 		});
-		On("UpdateMannerPoint", q => 0);
+		On("NewSeasonAlarm NewDSSeasonAlarm NewInfinitySeasonAlarm ReviewAlarm EventItemExchange ReceiveCoupon", q => 1);
 		On("NoMannerReport", q => { if (m_mapClub.TryGetValue(q.I("NoMannerClubID"), out Club o)) o[CI.MannerPoint] = Math.Max(0, o[CI.MannerPoint] - 1); return 0; });
-		On("ReceiveCoupon", q => 1);
 		On("DeleteAccount", q =>
 		{
 			if (q.C[CI.AssociationID] != 0) return 1;
@@ -178,11 +169,7 @@ public partial class GameServer
 			foreach (Acc a in m_mapAcc.Values.Where(a => a.Club == q.C.Id)) a.Club = 0;
 			return 0;
 		});
-		On("AdvertisementList", q =>
-		{
-			q["AdvertisementList"] = new List<string[]> { R<eILSMSGAdvertisement>("CoolTime", Math.Max(0, q.C["D:AdCool"] - Now), "PlayCount", q.C["D:Ad"], "PlayLimitCount", 5) };
-			return 0;
-		});
+		On("AdvertisementList", q => q.Put("AdvertisementList", new Rows { R<eILSMSGAdvertisement>("CoolTime", Left(q.C["D:AdCool"]), "PlayCount", q.C["D:Ad"], "PlayLimitCount", 5) }));
 		On("AdvertisementReward", q =>
 		{
 			Club c = q.C;
@@ -190,15 +177,14 @@ public partial class GameServer
 			if (c["D:Ad"] >= 5) return 2;
 			c["D:Ad"]++;
 			c["D:AdCool"] = Now + 600;
-			q["ReceiveItemList"] = new List<string[]> { Give(c, CI.SP, 500) };
-			return 0;
+			return q.Put("ReceiveItemList", new Rows { Give(c, CI.SP, 500) });
 		});
-		On("LastSeasonRankInfo", q => { q["LastSeasonRankInfo"] = R<eILSMSGLastSeasonRankInfo>("ClubID", q.I("TargetClubID")); return 0; });
+		On("LastSeasonRankInfo", q => q.Put("LastSeasonRankInfo", R<eILSMSGLastSeasonRankInfo>("ClubID", q.I("TargetClubID"))));
 	}
 
 	static int Flag(int n) { return n > 0 ? 1 : 0; }
 
-	Club ClubByName(string name) { return m_mapClub.Values.FirstOrDefault(c => c.Name == name); }
+	Club ClubByName(string name) { return Clubs.FirstOrDefault(c => c.Name == name); }
 
 	static bool Pay(Club c, CI f, int n)
 	{

@@ -1,51 +1,52 @@
 // The game's server stand-in (not the real server: no database, no balancing): the game's data tables, new cards and equipment, item grants, mail.
-using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using CI = eILSMSGClubInfo;
-using PL = eILSMSGPlayer;
 
 public partial class GameServer
 {
-	List<Dictionary<string, string>> m_listItem = Table("Item"), m_listPlayer = Table("Player"), m_listStarter = Table("Starter"), m_listDaily = Table("Daily"),
-		m_listMission = Table("Mission"), m_listPackage = Table("PackageItem"), m_listArcade = Table("ArcadeMission"), m_listATeam = Table("AMatchCoach");
-	List<Dictionary<string, string>> m_listTutorial { get { return m_listMission.Where(r => MissionKind(N(r, "iID")) == 0).ToList(); } }
+	List<Row> m_listItem = Table("Item"), m_listPlayer = Table("Player"), m_listStarter = Table("Starter"), m_listDaily = Table("Daily"),
+		m_listMission = Table("Mission"), m_listArcade = Table("ArcadeMission"), m_listATeam = Table("AMatchCoach"),
+		m_listSocial = Table("Social"), m_listLevel = Table("PlayerLevel"), m_listSkill = Table("PlayerSkill"), m_listTraining = Table("Training"), m_listAscLevel = Table("AssociationLevel");
 
 	// Tab separated rows of Resources/Table/<name> (the client's tables), the first row naming the columns.
-	static List<Dictionary<string, string>> Table(string name)
+	static List<Row> Table(string name)
 	{
 		string dir = Path.Combine(AppContext.BaseDirectory, "Resources", "Table");
 		string f = Directory.Exists(dir) ? Directory.GetFiles(dir, name + ".*").FirstOrDefault() : null;
-		if (f == null) return new List<Dictionary<string, string>>();
-		List<string[]> rows = File.ReadAllLines(f).Where(s => s != "").Select(s => s.Split('\t')).ToList();
+		if (f == null) return new List<Row>();
+		Rows rows = File.ReadAllLines(f).Where(s => s != "").Select(s => s.Split('\t')).ToList();
 		return rows.Skip(1).Select(r => rows[0].Zip(r, (k, v) => (k, v)).ToDictionary(e => e.k, e => e.v)).ToList();
 	}
 
-	static int N(Dictionary<string, string> r, string k) { return r != null && r.TryGetValue(k, out string v) && int.TryParse(v, out int i) ? i : 0; }
+	static int N(Row r, string k) { return r != null && r.TryGetValue(k, out string v) && int.TryParse(v, out int i) ? i : 0; }
 
-	Dictionary<string, string> Item(int id) { return m_listItem.Find(r => N(r, "iID") == id); }
+	Row Item(int id) { return Row(m_listItem, "iID", id); }
 
 	static int Position(int fmt) { return fmt == 0 ? 0 : fmt <= 5 ? 1 : fmt <= 20 ? 2 : fmt <= 25 ? 3 : new[] { 0, 1, 1, 2, 2, 3, 3, 2 }[(fmt - 26) % 8]; }
 
 	int License(int i)
 	{
-		List<Dictionary<string, string>> l = m_listPlayer.Where(r => N(r, "iPosition") == Position(SQUAD[i])).ToList();
+		List<Row> l = m_listPlayer.Where(r => N(r, "iPosition") == Position(SQUAD[i])).ToList();
 		return l.Count > 0 ? N(l[i % l.Count], "iID") : i + 1;
 	}
 
 	string[] NewPlayer(Club c, int lic, int grade, int fmt, int type = 1)
 	{
-		Dictionary<string, string> d = m_listPlayer.Find(r => N(r, "iID") == lic);
-		Func<string, int, int> s = (k, i) => d != null ? N(d, k) : 40 + (lic * 7 + i * 13) % 40;
-		return R<PL>("ID", ++m_iSeq, "ClubID", c.Id, "ClubName", c.Name, "License", lic, "CardType", type, "Grade", grade, "Name", d != null ? d["szName"] : "Player" + lic,
-			"Retire", s("iRetire", 0) % 2, "Nation", d != null ? N(d, "iNation") : lic % 10, "Level", 1, "MaxLevel", 20 + 10 * grade, "Formation", fmt, "No", s("iNo", 1) % 99 + 1,
-			"Height", s("iHeight", 2) + 140, "Weight", s("iWeight", 3) + 30, "Age", s("iAge", 4) / 3 + 5, "Position", d != null ? N(d, "iPosition") : Position(fmt), "Race", s("iRace", 5) % 3,
-			"Attack", s("iAttack", 6), "Defense", s("iDefense", 7), "Dribble", s("iDribble", 8), "Pass", s("iPass", 9), "Strength", s("iStr", 10), "Technique", s("iTech", 11),
-			"Teamwork", s("iTeam", 12), "Goalkeeper", s("iGoalKeeper", 13));
+		Row d = Row(m_listPlayer, "iID", lic) ?? new Row { ["iPosition"] = Position(fmt).ToString() };
+		return R<PL>(d.SelectMany(e => new object[] { e.Key.TrimStart('i', 's', 'z'), e.Value }).Concat(new object[] { "Strength", N(d, "iStr"), "Technique", N(d, "iTech"), "Teamwork", N(d, "iTeam"),
+			"ID", ++m_iSeq, "ClubID", c.Id, "ClubName", c.Name, "License", lic, "CardType", type, "Grade", grade, "Level", 1, "MaxLevel", 20 + 10 * grade, "Formation", fmt }).ToArray());
 	}
 
-	int Grade(Dictionary<string, string> it)
+	static Row Row(List<Row> t, string k, int v) { return t.Find(r => N(r, k) == v); }
+
+	int Need(int lv) { int n = N(Row(m_listLevel, "iLevel", lv), "iNeedExp"); return n > 0 ? n : 100 * lv; }
+
+	void Exp(string[] p, int x)
+	{
+		for (x += V(p, PL.LevelExp); V(p, PL.Level) < V(p, PL.MaxLevel) && x >= Need(V(p, PL.Level)); Set(p, PL.Level, V(p, PL.Level) + 1)) x -= Need(V(p, PL.Level));
+		Set(p, PL.LevelExp, x);
+	}
+
+	int Grade(Row it)
 	{
 		int[] w = Enumerable.Range(1, 6).Select(g => N(it, "G" + g)).ToArray();
 		int x = m_rnd.Next(Math.Max(1, w.Sum()));
@@ -67,13 +68,14 @@ public partial class GameServer
 	// Grants an item of the Item table by its szKeyType; the cards and cabinet items made land in c.
 	IEnumerable<string[]> Give(Club c, int id, int count)
 	{
-		Dictionary<string, string> it = Item(id);
+		Row it = Item(id);
 		string t = it != null ? it["szKeyType"] : "";
-		int type = N(it, "iType"), amount = Math.Max(1, N(it, "G1")) * count;
+		int type = N(it, "iType");
 		string[] card = { "card", "herocard", "expcard", "jokercard" }, equip = { "equip", "magicequip", "rareequip" };
 		if (Array.IndexOf(card, t) >= 0)
 			for (int i = 0; i < count; i++)
 			{
+				if (c.p.Count >= c[CI.PlayerCardMaxCount]) { Mail(c, "System", "100", id, 1); continue; }
 				int lic = m_listPlayer.Count > 0 ? N(m_listPlayer[m_rnd.Next(m_listPlayer.Count)], "iID") : m_rnd.Next(1, 100);
 				string[] p = NewPlayer(c, lic, Grade(it), 1000, new[] { 1, 2, 11, 12 }[Array.IndexOf(card, t)]);
 				c.p.Add(p);
@@ -86,21 +88,14 @@ public partial class GameServer
 				c.cab.Add(e);
 				yield return Received(id, type, 1, V(e, eILSMSGCabinet.ID), 0, V(e, eILSMSGCabinet.Grade), e);
 			}
-		else if (t == "Package" || t == "VIPPackage")
-		{
-			Dictionary<string, string> pk = m_listPackage.Find(r => N(r, "iID") == id);
-			for (int k = 1; k <= 5; k++)
-				if (N(pk, "iItem" + k) != 0)
-					foreach (string[] r in Give(c, N(pk, "iItem" + k), N(pk, "iCount" + k) * count)) yield return r;
-		}
 		else
 		{
 			CI f = t == "GP" ? CI.GP : t == "SP" ? CI.SP : t == "MP" ? CI.MatchPointCount : t == "CP" ? CI.ConditionPointCount : t == "SlotExtent" ? CI.ExpansionPlayerCardCount
 				: t == "CabientExtent" ? CI.ExpansionCabinetCount : t == "ChangeClubName" ? CI.ChangeClubName : CI.Num;
-			if (f == CI.Num) c["I" + type] += count;
-			else c[f] += f == CI.GP || f == CI.SP ? amount : count;
+			if (f == CI.Num) c["I" + id] += count;
+			else c[f] += count;
 			if (f == CI.ExpansionPlayerCardCount || f == CI.ExpansionCabinetCount) c[f + 2] += 5 * count;
-			yield return Received(id, type, f == CI.GP || f == CI.SP ? amount : count);
+			yield return Received(id, type, count);
 		}
 	}
 

@@ -1,9 +1,4 @@
 // The game's server stand-in (not the real server: no database, no balancing): matches, leagues, challenge, tournament, arcade, A-match.
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using CI = eILSMSGClubInfo;
-using PL = eILSMSGPlayer;
 using MR = eILSMSGMatchResult;
 
 public partial class GameServer
@@ -15,17 +10,17 @@ public partial class GameServer
 	static int Year { get { return DateTime.Now.Year; } }
 	static int Round { get { return DateTime.Now.Month; } }
 
-	int Rank(Club o) { return 1 + m_mapClub.Values.Count(c => c[CI.WorldRankingPoint] > o[CI.WorldRankingPoint]); }
+	int Rank(Club o) { return 1 + Clubs.Count(c => c[CI.WorldRankingPoint] > o[CI.WorldRankingPoint]); }
 
-	static List<string[]> Squad(Club o) { return o.p.Where(p => V(p, PL.Formation) < 999).ToList(); }
+	static Rows Squad(Club o) { return o.p.Where(p => V(p, PL.Formation) < 999).ToList(); }
 
 	Club Other(Club c, Func<Club, bool> f = null)
 	{
-		List<Club> l = m_mapClub.Values.Where(o => o != c && (f == null || f(o))).ToList();
+		List<Club> l = Clubs.Where(o => o != c && (f == null || f(o))).ToList();
 		return l.Count == 0 ? null : l[m_rnd.Next(l.Count)];
 	}
 
-	static List<string[]> AddStats(int club, int n, int b) { return Enumerable.Range(0, n).Select(i => R<eILSMSGMatchAddStats>("ClubID", club, "PlayerID", i, "Attack", b, "Defense", b, "Dribble", b, "Pass", b, "Strength", b, "Technique", b, "Teamwork", b, "Goalkeeper", b)).ToList(); }
+	static Rows AddStats(int club, int n, int b) { return Enumerable.Range(0, n).Select(i => R<eILSMSGMatchAddStats>("ClubID", club, "PlayerID", i, "Attack", b, "Defense", b, "Dribble", b, "Pass", b, "Strength", b, "Technique", b, "Teamwork", b, "Goalkeeper", b)).ToList(); }
 
 	int Opponent(Q q, Club o)
 	{
@@ -38,16 +33,15 @@ public partial class GameServer
 
 	object[] Standing(Club o, int t, params object[] kv)
 	{
-		return new object[] { "ClubID", o.Id, "ClubName", o.Name, "ClubNation", o.Nation, "ClubLevel", o[CI.Level], "Emblem", o[CI.TeamEmblem], "Win", o["W" + t], "Draw", o["D" + t], "Lose", o["L" + t],
-			"Goals", o["GF" + t], "Conceded", o["GA" + t] }.Concat(kv).ToArray();
+		return Who(o, "Club", new object[] { "Win", o["W" + t], "Draw", o["D" + t], "Lose", o["L" + t], "Goals", o["GF" + t], "Conceded", o["GA" + t] }.Concat(kv).ToArray());
 	}
 
 	IEnumerable<Match> MyMatches(Club c, int t) { return m_mapMatch.Values.Where(m => m.club == c.Id && m.t == t && m.done); }
 
 	string[] Reward(Club c, Match m, int slot)
 	{
-		List<Dictionary<string, string>> l = m_listItem.Where(r => N(r, "iType") > 20 && N(r, "iType") < 30).ToList();
-		Dictionary<string, string> it = l.Count > 0 ? l[m_rnd.Next(l.Count)] : null;
+		List<Row> l = m_listItem.Where(r => N(r, "iType") > 20 && N(r, "iType") < 30).ToList();
+		Row it = l.Count > 0 ? l[m_rnd.Next(l.Count)] : null;
 		return new[] { it?["iID"] ?? "0", it?["iType"] ?? ((int)CI.SP).ToString(), (slot == 0 ? 100 : 1).ToString(), "0" };
 	}
 
@@ -70,18 +64,18 @@ public partial class GameServer
 		c["GF" + t] += q.I("HomeScore");
 		c["GA" + t] += q.I("AwayScore");
 		if (o != null) { o[(res > 0 ? "L" : res == 0 ? "D" : "W") + t]++; o["GF" + t] += q.I("AwayScore"); o["GA" + t] += q.I("HomeScore"); }
-		if (t == (int)eILSMatchType.WorldRanking) { c[CI.WorldRankingPoint] += res > 0 ? 3 : res == 0 ? 1 : 0; c["D:LP"] += res > 0 ? 3 : res == 0 ? 1 : 0; }
-		if (t == (int)eILSMatchType.Friendly) c["F" + k + m.opp]++;
-		if (t == (int)eILSMatchType.Challenge) { c["CCount"] = res > 0 ? c["CCount"] + 1 : 0; c["CMax"] = Math.Max(c["CMax"], c["CCount"]); }
-		if (t == (int)eILSMatchType.AMatch && res > 0) c["AT" + m.opp]++;
-		if (t == (int)eILSMatchType.Arcade && res > 0) c["AR" + m.opp] = 1;
-		if (t == (int)eILSMatchType.Tournament)
+		if (t == (int)MT.WorldRanking) { c[CI.WorldRankingPoint] += res > 0 ? 3 : res == 0 ? 1 : 0; c["D:LP"] += res > 0 ? 3 : res == 0 ? 1 : 0; }
+		if (t == (int)MT.Friendly) c["F" + k + m.opp]++;
+		if (t == (int)MT.Challenge) { c["CCount"] = res > 0 ? c["CCount"] + 1 : 0; c["CMax"] = Math.Max(c["CMax"], c["CCount"]); }
+		if (t == (int)MT.AMatch && res > 0) c["AT" + m.opp]++;
+		if (t == (int)MT.Arcade && res > 0) c["AR" + m.opp] = 1;
+		if (t == (int)MT.Tournament)
 		{
 			int ty = c["TJ0"] > 0 ? 0 : 1;
 			if (res > 0 && ++c["TR" + ty] >= 9 + ty) { c[CI.Tournament512WinCount + ty]++; c["TW" + ty] = c.Id; c["TJ" + ty] = 0; }
 			if (res <= 0) c["TJ" + ty] = 0;
 		}
-		int rec = t == (int)eILSMatchType.DreamLeague ? (int)PL.DreamLeagueTotalMatch : t == (int)eILSMatchType.WorldRanking ? (int)PL.WorldRankingTotalMatch : 0;
+		int rec = t == (int)MT.DreamLeague ? (int)PL.DreamLeagueTotalMatch : t == (int)MT.WorldRanking ? (int)PL.WorldRankingTotalMatch : 0;
 		if (rec > 0)
 		{
 			foreach (string[] p in Squad(c)) { p[rec] = (int.Parse(p[rec]) + 1).ToString(); p[rec + 3] = (int.Parse(p[rec + 3]) + 1).ToString(); }
@@ -100,9 +94,9 @@ public partial class GameServer
 			"MatchCount", c["D:LM"]);
 	}
 
-	List<string[]> DSClubs(int league, int daily)
+	Rows DSClubs(int league, int daily)
 	{
-		List<Club> l = m_mapClub.Values.Where(o => o[CI.DreamLeagueLeagueID] == league).OrderByDescending(o => 3 * o["W4"] + o["D4"]).ThenByDescending(o => o["GF4"] - o["GA4"]).ToList();
+		List<Club> l = Clubs.Where(o => o[CI.DreamLeagueLeagueID] == league).OrderByDescending(o => 3 * o["W4"] + o["D4"]).ThenByDescending(o => o["GF4"] - o["GA4"]).ToList();
 		return l.Select((o, i) => R<eILSMSGDreamLeagueClub>(Standing(o, 4, "Daily", daily, "Rank", i + 1, "MatchState", 0))).ToList();
 	}
 
@@ -115,14 +109,13 @@ public partial class GameServer
 			if (c[CI.MatchPoint] < MP[t]) return 1;
 			c[CI.MatchPoint] -= MP[t];
 			c[CI.ConditionPoint] = Math.Max(0, c[CI.ConditionPoint] - CP[t]);
-			if (t == (int)eILSMatchType.Friendly) c["D:FM" + opp] = 1;
-			if (t == (int)eILSMatchType.WorldRanking) c["D:LM"]++;
+			if (t == (int)MT.Friendly) c["D:FM" + opp] = 1;
+			if (t == (int)MT.WorldRanking) c["D:LM"]++;
 			m_mapClub.TryGetValue(opp, out Club o);
 			Match m = new Match { t = t, club = c.Id, opp = opp, r = R<MR>("ID", ++m_iSeq, "HomeClubID", c.Id, "HomeClubName", c.Name, "HomeClubEmblem", c[CI.TeamEmblem], "AwayClubID", opp,
-				"AwayClubName", o?.Name ?? "", "AwayClubEmblem", o?[CI.TeamEmblem] ?? 0, "MatchTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm")) };
+				"AwayClubName", o?.Name ?? "", "AwayClubEmblem", o?[CI.TeamEmblem] ?? 0, "MatchTime", Stamp) };
 			m_mapMatch[m_iSeq] = m;
-			q["MatchResultList"] = new List<string[]> { m.r };
-			return 0;
+			return q.Put("MatchResultList", new Rows { m.r });
 		});
 		On("MatchResult MatchResultClubExp MatchResultPlayerExp MatchResultRewardList MatchReward", q =>
 		{
@@ -137,8 +130,7 @@ public partial class GameServer
 				if (m.picks > 0 && !Pay(c, CI.GP, 5 * m.picks)) return 3;
 				m.picks++;
 				int s = (int)MR.RewardItem0 + 4 * Math.Clamp(q.I("SelectNum"), 0, 2);
-				q["ReceiveItemList"] = m.r[s] == "0" ? new List<string[]> { Give(c, CI.SP, int.Parse(m.r[s + 2])) } : Give(c, int.Parse(m.r[s]), int.Parse(m.r[s + 2])).ToList();
-				return 0;
+				return q.Put("ReceiveItemList", m.r[s] == "0" ? new Rows { Give(c, CI.SP, int.Parse(m.r[s + 2])) } : Give(c, int.Parse(m.r[s]), int.Parse(m.r[s + 2])).ToList());
 			}
 			int ce = 10 + 10 * (res + 1), pe = 20 + 15 * (res + 1);
 			q["MatchExp"] = new[] { ce.ToString(), pe.ToString() };
@@ -151,26 +143,20 @@ public partial class GameServer
 			{
 				if (!m.playerExp)
 					foreach (string[] p in Squad(c))
-						for (Set(p, PL.LevelExp, V(p, PL.LevelExp) + pe); V(p, PL.LevelExp) >= 100 && V(p, PL.Level) < V(p, PL.MaxLevel); Set(p, PL.Level, V(p, PL.Level) + 1)) Set(p, PL.LevelExp, V(p, PL.LevelExp) - 100);
+						Exp(p, pe);
 				m.playerExp = true;
 				q["PlayerList"] = Squad(c);
 			}
-			q["MatchResultList"] = new List<string[]> { m.r };
-			return 0;
+			return q.Put("MatchResultList", new Rows { m.r });
 		});
 		On("MatchGiveup", q => { q.C["L" + q.I("MatchType")]++; return 0; });
-		On("FriendlyMatchResultList", q => { q["MatchResultList"] = MyMatches(q.C, 2).Select(m => m.r).ToList(); return 0; });
-		On("LeagueHistory", q =>
-		{
-			q["MatchHistoryList"] = MyMatches(q.C, 1).Select(m => new[] { m.r[(int)MR.AwayClubID], m.r[(int)MR.AwayClubName], m.r[(int)MR.HomeScore], m.r[(int)MR.AwayScore], m.r[(int)MR.MatchTime] }).ToList();
-			return 0;
-		});
+		On("FriendlyMatchResultList", q => q.Put("MatchResultList", MyMatches(q.C, 2).Select(m => m.r).ToList()));
+		On("LeagueHistory", q => q.Put("MatchHistoryList", MyMatches(q.C, 1).Select(m => new[] { m.r[(int)MR.AwayClubID], m.r[(int)MR.AwayClubName], m.r[(int)MR.HomeScore], m.r[(int)MR.AwayScore], m.r[(int)MR.MatchTime] }).ToList()));
 
 		On("LeagueInfo", q =>
 		{
 			q["LeagueInfo"] = R<eILSMSGWorldRankingInfo>("Year", Year, "Round", Round, "Join", q.C["LJoin"], "DailyMatchCount", q.C["D:LM"]);
-			q["LeagueDailyList"] = new List<string[]> { new[] { DateTime.Now.Day.ToString(), q.C["D:LP"].ToString() } };
-			return 0;
+			return q.Put("LeagueDailyList", new Rows { new[] { DateTime.Now.Day.ToString(), q.C["D:LP"].ToString() } });
 		});
 		On("LeagueJoin", q => { q.C["LJoin"] = 1; return 0; });
 		On("LeagueMatchTeamSearch", q =>
@@ -181,23 +167,17 @@ public partial class GameServer
 		});
 		On("LeagueRankerList", q =>
 		{
-			q["LeagueRankerList"] = m_mapClub.Values.Where(o => q.I("RankerType") == 0 || o == q.C || q.C.fr.TryGetValue(o.Id, out int s) && s == 10).OrderByDescending(o => o[CI.WorldRankingPoint])
-				.Select(o => R<eILSMSGWorldRankingRanker>(Standing(o, 1, "Point", o[CI.WorldRankingPoint], "PrevRank", Rank(o)))).ToList();
-			return 0;
+			return q.Put("LeagueRankerList", Clubs.Where(o => q.I("RankerType") == 0 || o == q.C || q.C.fr.TryGetValue(o.Id, out int s) && s == 10).OrderByDescending(o => o[CI.WorldRankingPoint])
+				.Select(o => R<eILSMSGWorldRankingRanker>(Standing(o, 1, "Point", o[CI.WorldRankingPoint], "PrevRank", Rank(o)))).ToList());
 		});
 		On("LeaguePlayerRecordList DSLeaguePlayerRecordList", q =>
 		{
 			int b = q.Name[0] == 'L' ? (int)PL.WorldRankingSeasonMatch : (int)PL.DreamLeagueSeasonMatch, s = b + 1 + Math.Clamp(q.I("RecordType"), 0, 1);
-			q["RecordPlayerList"] = m_mapClub.Values.SelectMany(o => o.p).Where(p => p[s] != "0").OrderByDescending(p => int.Parse(p[s])).Take(20)
-				.Select(p => Enum.GetNames<eILSMSGRecordPlayer>().SkipLast(1).Select(n => p[(int)Enum.Parse<PL>(n)]).ToArray()).ToList();
-			return 0;
+			return q.Put("RecordPlayerList", Clubs.SelectMany(o => o.p).Where(p => p[s] != "0").OrderByDescending(p => int.Parse(p[s])).Take(20)
+				.Select(p => R<eILSMSGRecordPlayer>(Map<PL>(p))).ToList());
 		});
 
-		On("DSLeagueInfo", q =>
-		{
-			q["DSLeagueInfo"] = R<eILSMSGDreamLeagueInfo>("Year", Year, "Round", Round, "League", q.C[CI.DreamLeagueLeagueID], "Group", 1, "Daily", DateTime.Now.Day);
-			return 0;
-		});
+		On("DSLeagueInfo", q => q.Put("DSLeagueInfo", R<eILSMSGDreamLeagueInfo>("Year", Year, "Round", Round, "League", q.C[CI.DreamLeagueLeagueID], "Group", 1, "Daily", DateTime.Now.Day)));
 		On("DSLeagueClubList DSLeagueOtherLeagueInfo", q => { q["DSLeagueClubList"] = DSClubs(q.I("League"), q.I("Daily")); q.P = q.I("League"); return 0; });
 		On("DSLeagueMatchTeamInfo", q =>
 		{
@@ -210,36 +190,31 @@ public partial class GameServer
 		{
 			q["InfinityAreaInfoList"] = Enumerable.Range(1, 5).Select(a =>
 			{
-				Club w = m_mapClub.Values.Where(o => o["Area"] == a).OrderByDescending(o => o["CMax"]).FirstOrDefault();
-				return R<eILSMSGChallengeAreaInfo>("AreaID", a, "AreaJoinCount", m_mapClub.Values.Count(o => o["Area"] == a), "MaxCountClubID", w?.Id ?? 0, "MaxCountClubName", w?.Name ?? "",
-					"MaxCountClubNation", w?.Nation ?? "", "MaxCountClubLevel", w?[CI.Level] ?? 0, "MaxCount", w?["CMax"] ?? 0, "MaxCountEmblem", w?[CI.TeamEmblem] ?? 0);
+				Club w = Clubs.Where(o => o["Area"] == a).OrderByDescending(o => o["CMax"]).FirstOrDefault();
+				return R<eILSMSGChallengeAreaInfo>(Who(w, "MaxCountClub", "AreaID", a, "AreaJoinCount", Clubs.Count(o => o["Area"] == a), "MaxCount", w?["CMax"] ?? 0,
+					"MaxCountEmblem", w?[CI.TeamEmblem] ?? 0));
 			}).ToList();
-			q["InfinityInfo"] = R<eILSMSGChallengeInfo>("Year", Year, "Round", Round, "AreaID", q.C["Area"], "Win", q.C["W6"], "CurCount", q.C["CCount"], "MaxCount", q.C["CMax"]);
-			return 0;
+			return q.Put("InfinityInfo", R<eILSMSGChallengeInfo>("Year", Year, "Round", Round, "AreaID", q.C["Area"], "Win", q.C["W6"], "CurCount", q.C["CCount"], "MaxCount", q.C["CMax"]));
 		});
 		On("InfinityAreaJoin", q => { q.C["Area"] = q.I("JoinAreaID"); return 0; });
 		On("InfinityRankerList", q =>
 		{
-			q["InfinityRankerList"] = m_mapClub.Values.Where(o => o["Area"] == q.I("RangeID") || q.I("RangeID") == 0).OrderByDescending(o => o["CMax"])
-				.Select((o, i) => R<eILSMSGChallengeRanker>("RangeID", q.I("RangeID"), "AreaID", o["Area"], "ClubID", o.Id, "ClubName", o.Name, "ClubNation", o.Nation, "ClubLevel", o[CI.Level],
-					"Rank", i + 1, "Count", o["CMax"], "Emblem", o[CI.TeamEmblem])).ToList();
-			return 0;
+			return q.Put("InfinityRankerList", Clubs.Where(o => o["Area"] == q.I("RangeID") || q.I("RangeID") == 0).OrderByDescending(o => o["CMax"])
+				.Select((o, i) => R<eILSMSGChallengeRanker>(Who(o, "Club", "RangeID", q.I("RangeID"), "AreaID", o["Area"], "Rank", i + 1, "Count", o["CMax"]))).ToList());
 		});
 		On("InfinityMatchTeamInfo", q =>
 		{
 			Club o = Other(q.C, x => x["Area"] == q.I("AreaID")) ?? Other(q.C);
 			if (o != null) return Opponent(q, o);
-			q["MatchAddStatsList"] = AddStats(0, 18, q.C["CCount"]);
-			return 0;
+			return q.Put("MatchAddStatsList", AddStats(0, 18, q.C["CCount"]));
 		});
 
 		On("TournamentInfo", q =>
 		{
 			q["TournamentInfoList"] = Enumerable.Range(0, 2).Select(t =>
 			{
-				Club o = Other(q.C, x => x["TJ" + t] > 0), w = m_mapClub.Values.LastOrDefault(x => x["TW" + t] == x.Id);
-				return R<eILSMSGTournamentInfo>("Type", t, "Open", 1, "Join", q.C["TJ" + t], "Round", q.C["TR" + t], "MatchClubID", o?.Id ?? 0, "MatchClubName", o?.Name ?? "",
-					"MatchClubNation", o?.Nation ?? "", "Rank", q.C["TR" + t] + 1, "WinnerClubID", w?.Id ?? 0, "WinnerClubName", w?.Name ?? "", "WinnerClubNation", w?.Nation ?? "");
+				Club o = Other(q.C, x => x["TJ" + t] > 0), w = Clubs.LastOrDefault(x => x["TW" + t] == x.Id);
+				return R<eILSMSGTournamentInfo>(Who(o, "MatchClub", Who(w, "WinnerClub", "Type", t, "Open", 1, "Join", q.C["TJ" + t], "Round", q.C["TR" + t], "Rank", q.C["TR" + t] + 1)));
 			}).ToList();
 			return 0;
 		});
@@ -256,29 +231,25 @@ public partial class GameServer
 		});
 		On("TournamentMatchResultList", q =>
 		{
-			q["TournamentMatchResultList"] = MyMatches(q.C, 3).Select((m, i) => R<eILSMSGTournamentMatchResult>(Enum.GetNames<MR>().Zip(m.r).SelectMany(e => new object[] { e.First, e.Second })
-				.Concat(new object[] { "HomeClubNation", q.C.Nation, "Round", i + 1 }).ToArray())).ToList();
-			return 0;
+			return q.Put("TournamentMatchResultList", MyMatches(q.C, 3).Select((m, i) => R<eILSMSGTournamentMatchResult>(Map<MR>(m.r).Concat(new object[] { "HomeClubNation", q.C.Nation, "Round", i + 1 }).ToArray())).ToList());
 		});
 		On("HomeInfo", q =>
 		{
 			Club c = q.C;
 			q["HomeLeagueInfo"] = HomeLeague(c);
-			List<string[]> ds = DSClubs(c[CI.DreamLeagueLeagueID], 0);
+			Rows ds = DSClubs(c[CI.DreamLeagueLeagueID], 0);
 			q["HomeDSLeagueInfo"] = R<eILSMSGHomeDreamLeagueInfo>("Year", Year, "Round", Round, "LeagueID", c[CI.DreamLeagueLeagueID], "GroupID", 1, "Rank", ds.FindIndex(r => r[2] == c.c[0]) + 1,
 				"Win", c["W4"], "Draw", c["D4"], "Lose", c["L4"], "MatchCount", c["W4"] + c["D4"] + c["L4"]);
-			q["HomeInfinityInfo"] = R<eILSMSGHomeChallengeInfo>("Year", Year, "Round", Round, "AreaID", c["Area"], "Rank", 1 + m_mapClub.Values.Count(o => o["Area"] == c["Area"] && o["CMax"] > c["CMax"]),
-				"TotalRank", 1 + m_mapClub.Values.Count(o => o["CMax"] > c["CMax"]), "CurCount", c["CCount"], "MaxCount", c["CMax"]);
-			q["HomeTournamentInfoList"] = Enumerable.Range(0, 2).Select(t => R<eILSMSGHomeTournamentInfo>("Type", t, "Open", 1, "Join", c["TJ" + t], "Round", c["TR" + t], "Rank", c["TR" + t] + 1)).ToList();
-			return 0;
+			q["HomeInfinityInfo"] = R<eILSMSGHomeChallengeInfo>("Year", Year, "Round", Round, "AreaID", c["Area"], "Rank", 1 + Clubs.Count(o => o["Area"] == c["Area"] && o["CMax"] > c["CMax"]),
+				"TotalRank", 1 + Clubs.Count(o => o["CMax"] > c["CMax"]), "CurCount", c["CCount"], "MaxCount", c["CMax"]);
+			return q.Put("HomeTournamentInfoList", Enumerable.Range(0, 2).Select(t => R<eILSMSGHomeTournamentInfo>("Type", t, "Open", 1, "Join", c["TJ" + t], "Round", c["TR" + t], "Rank", c["TR" + t] + 1)).ToList());
 		});
 
-		On("ArcadeInfo", q => { q["ArcadeList"] = m_listArcade.Select(r => new[] { r["iID"], Enumerable.Range(0, 5).Count(i => q.C["AM" + r["iID"] + "_" + i] == 2).ToString() }).ToList(); return 0; });
+		On("ArcadeInfo", q => q.Put("ArcadeList", m_listArcade.Select(r => new[] { r["iID"], Enumerable.Range(0, 5).Count(i => q.C["AM" + r["iID"] + "_" + i] == 2).ToString() }).ToList()));
 		On("ArcadeMissionList", q =>
 		{
 			int id = q.I("ArcadeMissionID");
-			q["ArcadeMissionList"] = new List<string[]> { new[] { id.ToString() }.Concat(Enumerable.Range(0, 10).Select(i => (q.C["AM" + id + "_" + i / 2] > i % 2 ? 1 : 0).ToString())).ToArray() };
-			return 0;
+			return q.Put("ArcadeMissionList", new Rows { new[] { id.ToString() }.Concat(Enumerable.Range(0, 10).Select(i => (q.C["AM" + id + "_" + i / 2] > i % 2 ? 1 : 0).ToString())).ToArray() });
 		});
 		On("ArcadeMissionClear", q =>
 		{
@@ -294,20 +265,18 @@ public partial class GameServer
 			if (q.C[k] == 0) return 1;
 			if (q.C[k] == 2) return 2;
 			q.C[k] = 2;
-			Dictionary<string, string> r = m_listArcade.Find(a => N(a, "iID") == q.I("ArcadeMissionID"));
+			Row r = Row(m_listArcade, "iID", q.I("ArcadeMissionID"));
 			Give(q.C, N(r, "iReward"), N(r, "iRewardCount")).ToList();
 			q.P = q.I("ArcadeMissionCompleteIndex");
 			return 0;
 		});
-		On("ArcadeMatchTeamInfo", q => { q["MatchAddStatsList"] = AddStats(0, 18, q.I("ArcadeMissionID") % 100); return 0; });
+		On("ArcadeMatchTeamInfo", q => q.Put("MatchAddStatsList", AddStats(0, 18, q.I("ArcadeMissionID") % 100)));
 		On("ATeamInfo", q =>
 		{
 			q["ATeamInfoList"] = m_listATeam.Select(r => new[] { r["iNation"], q.C["AT" + r["iNation"]].ToString() }).ToList();
 			Func<Club, int> lv = o => o.n.Where(e => e.Key.StartsWith("AT")).Sum(e => e.Value);
-			q["ATeamRankerList"] = m_mapClub.Values.OrderByDescending(lv).Select((o, i) => R<eILSMSGATeamRanker>("ClubID", o.Id, "ClubName", o.Name, "ClubNation", o.Nation, "ClubLevel", o[CI.Level],
-				"Rank", i + 1, "TotalLevel", lv(o), "Emblem", o[CI.TeamEmblem])).ToList();
-			return 0;
+			return q.Put("ATeamRankerList", Clubs.OrderByDescending(lv).Select((o, i) => R<eILSMSGATeamRanker>(Who(o, "Club", "Rank", i + 1, "TotalLevel", lv(o)))).ToList());
 		});
-		On("ATeamMatchTeamInfo", q => { q["MatchAddStatsList"] = AddStats(0, 18, q.C["AT" + q.I("ATeamID")]); return 0; });
+		On("ATeamMatchTeamInfo", q => q.Put("MatchAddStatsList", AddStats(0, 18, q.C["AT" + q.I("ATeamID")])));
 	}
 }

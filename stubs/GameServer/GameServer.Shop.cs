@@ -1,9 +1,4 @@
 // The game's server stand-in (not the real server: no database, no balancing): shop, player cards, training camp, equipment, inventory.
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using CI = eILSMSGClubInfo;
-using PL = eILSMSGPlayer;
 
 public partial class GameServer
 {
@@ -13,12 +8,11 @@ public partial class GameServer
 
 	static int Cards(Q q, params string[][] l)
 	{
-		q["PlayerList"] = l.ToList();
-		return 0;
+		return q.Put("PlayerList", l.ToList());
 	}
 
 	// Pays for ItemCount of ItemID in the item's szKeyPay currency; 1 = not enough, 2 = the day's free one is taken.
-	int Buy(Q q, Dictionary<string, string> it, int n)
+	int Buy(Q q, Row it, int n)
 	{
 		string pay = it?["szKeyPay"];
 		if (pay == "FREE") return q.C["D:Free" + it["iID"]]++ > 0 ? 2 : 0;
@@ -45,15 +39,13 @@ public partial class GameServer
 		On("ShopList", q =>
 		{
 			q["ShopList"] = m_listItem.Where(r => N(r, "nShopCategory") > 0).Select(r => R<eILSMSGShop>("ItemID", r["iID"], "ItemType", r["iType"], "ShopCategory", r["nShopCategory"],
-				"PayType", Array.IndexOf(PAY, r["szKeyPay"]), "Price", r["iPrice"], "PriceUSD", r["fPriceUSD"], "BuyLimitCount", N(m_listPackage.Find(p => p["iID"] == r["iID"]), "iBuyLimitCount"),
-				"BuyCount", q.C["Buy" + r["iID"]])).ToList();
-			q["AdvertisementList"] = new List<string[]> { R<eILSMSGAdvertisement>("CoolTime", Math.Max(0, q.C["D:AdCool"] - Now), "PlayCount", q.C["D:Ad"], "PlayLimitCount", 5) };
-			return 0;
+				"PayType", Array.IndexOf(PAY, r["szKeyPay"]), "Price", r["iPrice"], "PriceUSD", r["fPriceUSD"], "BuyCount", q.C["Buy" + r["iID"]])).ToList();
+			return q.Put("AdvertisementList", new Rows { R<eILSMSGAdvertisement>("CoolTime", Left(q.C["D:AdCool"]), "PlayCount", q.C["D:Ad"], "PlayLimitCount", 5) });
 		});
 		On("BuyPlayerCard BuyEquipment BuyETC BuySP", q =>
 		{
 			Club c = q.C;
-			Dictionary<string, string> it = Item(q.I("ItemID"));
+			Row it = Item(q.I("ItemID"));
 			int n = Math.Max(1, q.I("ItemCount")), r;
 			string t = it?["szKeyType"];
 			if (q.Name == "BuyPlayerCard" && c.p.Count + n > c[CI.PlayerCardMaxCount]) return 101;
@@ -65,13 +57,11 @@ public partial class GameServer
 			if (t == "ChangeClubName" && c[CI.ChangeClubName] == 1) return 1201;
 			if ((r = Buy(q, it, n)) != 0) return r;
 			c["Buy" + it["iID"]] += n;
-			List<string[]> got = Give(c, q.I("ItemID"), n).ToList();
-			if (q.Name == "BuyPlayerCard") Cards(q, c.p.TakeLast(got.Count).ToArray());
-			else if (q.Name == "BuyEquipment") q["CabinetList"] = c.cab.TakeLast(got.Count).ToList();
-			else q["ReceiveItemList"] = got;
-			return 0;
+			Rows got = Give(c, q.I("ItemID"), t == "GP" || t == "SP" ? n * Math.Max(1, Enumerable.Range(1, 6).Sum(g => N(it, "G" + g))) : n).ToList();
+			if (q.Name == "BuyPlayerCard") return Cards(q, c.p.TakeLast(got.Count).ToArray());
+			return q.Name == "BuyEquipment" ? q.Put("CabinetList", c.cab.TakeLast(got.Count).ToList()) : q.Put("ReceiveItemList", got);
 		});
-		On("GPTicket", q => { q["GPTicket"] = new[] { (++m_iSeq).ToString(), Guid.NewGuid().ToString("N"), q.S("GPID") }; return 0; });
+		On("GPTicket", q => q.Put("GPTicket", new[] { (++m_iSeq).ToString(), Guid.NewGuid().ToString("N"), q.S("GPID") }));
 		On("BuyGP BuyGPIOS BuyGPIran", q => 5);
 
 		On("SellPlayerCard", q =>
@@ -105,24 +95,27 @@ public partial class GameServer
 			int s = q.I("ChangeSkillSlot");
 			if (p == null || s < 1 || s > 3) return 1;
 			if (!Pay(q.C, CI.GP, Price(eILSMSGPriceChangeInfo.ChangePlayerSkillGP))) return 2;
-			Set(p, PL.Skill1 + 3 * (s - 1), m_rnd.Next(1, 31));
+			Set(p, PL.Skill1 + 3 * (s - 1), m_listSkill.Count > 0 ? N(m_listSkill[m_rnd.Next(m_listSkill.Count)], "iID") : m_rnd.Next(1, 31));
 			return 0;
 		});
 		On("Addup ExpTransfer", q =>
 		{
 			bool add = q.Name == "Addup";
 			string[] t = q.C.Player(q.I("TargetPlayerID"));
-			List<string[]> l = Enumerable.Range(0, q.I(q.Name + "Count")).Select(i => q.C.Player(q.I(q.Name + "PlayerID" + i))).ToList();
+			Rows l = Enumerable.Range(0, q.I(q.Name + "Count")).Select(i => q.C.Player(q.I(q.Name + "PlayerID" + i))).ToList();
 			if (t == null || l.Contains(null)) return 1;
 			if (l.Contains(t)) return 2;
 			if (add && V(t, PL.Grade) >= 6) return 3;
 			if (l.Any(p => !Reserve(p))) return 5;
 			if (add && !Pay(q.C, CI.SP, Price(eILSMSGPriceChangeInfo.AddupSP) * l.Count)) return 4;
 			foreach (string[] p in l) q.C.p.Remove(p);
-			PL f = add ? PL.GradeExp : PL.LevelExp;
-			int x = V(t, f) + l.Sum(p => 20 * V(p, PL.Grade) + (add ? 0 : 10 * V(p, PL.Level)));
-			for (; x >= 100 && (add ? V(t, PL.Grade) < 6 : V(t, PL.Level) < V(t, PL.MaxLevel)); x -= 100) Set(t, f - 1, V(t, f - 1) + 1);
-			Set(t, f, x);
+			int x = l.Sum(p => 20 * V(p, PL.Grade) + (add ? 0 : 10 * V(p, PL.Level)));
+			if (!add) Exp(t, x);
+			else
+			{
+				for (x += V(t, PL.GradeExp); x >= 100 && V(t, PL.Grade) < 6; x -= 100) Set(t, PL.Grade, V(t, PL.Grade) + 1);
+				Set(t, PL.GradeExp, x);
+			}
 			return Cards(q, t);
 		});
 		On("Combine", q =>
@@ -168,10 +161,11 @@ public partial class GameServer
 			if (!Reserve(p)) return 1;
 			bool change = V(p, PL.TrainingCamp1 + 4 * s) != 0;
 			if (change && !Pay(q.C, CI.GP, Price(eILSMSGPriceChangeInfo.ChangeTrainingCampGP))) return 2;
-			if (!change && !Pay(q.C, CI.SP, Price(eILSMSGPriceChangeInfo.TrainingCampSP))) return 3;
+			Row camp = Row(m_listTraining, "iID", q.I("TrainingCamp"));
+			if (!change && !Pay(q.C, CI.SP, camp != null ? N(camp, "iPrice") : Price(eILSMSGPriceChangeInfo.TrainingCampSP))) return 3;
 			Set(p, PL.Formation, 999);
 			Set(p, PL.TrainingCamp1 + 4 * s, q.I("TrainingCamp"));
-			q.C["TC" + p[0]] = Now + 3600;
+			q.C["TC" + p[0]] = Now + 3600 * Math.Max(1, N(camp, "iPerid"));
 			q.C["TS" + p[0]] = s;
 			return Cards(q, p);
 		});
@@ -190,7 +184,7 @@ public partial class GameServer
 			return Cards(q, p);
 		});
 
-		On("CabinetList", q => { q["CabinetList"] = q.C.cab; return 0; });
+		On("CabinetList", q => q.Put("CabinetList", q.C.cab));
 		On("SellEquipment", q =>
 		{
 			if (q.C.cab.RemoveAll(e => e[0] == q.S("SellCabinetID")) == 0) return 1;
@@ -206,7 +200,7 @@ public partial class GameServer
 		On("UpgradeEquipment", q =>
 		{
 			string[] e = q.C.cab.Find(r => r[0] == q.S("UpgradeCabinetID"));
-			q["CabinetList"] = new List<string[]> { e };
+			q["CabinetList"] = new Rows { e };
 			return q.P = Upgrade(q, e, 5);
 		});
 		On("PlayerUpgradeEquipment", q =>
@@ -214,7 +208,7 @@ public partial class GameServer
 			string[] p = q.C.Player(q.I("PlayerID"));
 			int w = q.I("UpgradeEquipmentWearType"), b = 16 + 6 * (w - 1);
 			int r = Upgrade(q, p, b + 3);
-			q["CabinetList"] = new List<string[]> { new[] { "0", p[b], w.ToString(), p[b + 1], p[b + 2], p[b + 3], p[b + 4] } };
+			q["CabinetList"] = new Rows { new[] { "0", p[b], w.ToString(), p[b + 1], p[b + 2], p[b + 3], p[b + 4] } };
 			return q.P = r;
 		});
 		On("WearEquipment DetachEquipment", q =>
@@ -232,15 +226,14 @@ public partial class GameServer
 		});
 		On("CombineEquipment", q =>
 		{
-			List<string[]> l = q.C.cab.Where(e => e[0] == q.S("CabinetID1") || e[0] == q.S("CabinetID2")).ToList();
+			Rows l = q.C.cab.Where(e => e[0] == q.S("CabinetID1") || e[0] == q.S("CabinetID2")).ToList();
 			if (l.Count < 2) return -1000000;
 			string[] n = { (++m_iSeq).ToString(), l[0][1], l[m_rnd.Next(2)][2], l[0][3], Math.Min(6, int.Parse(l.Max(e => e[4])) + 1).ToString(), "0", "0" };
 			q.C.cab.RemoveAll(l.Contains);
 			q.C.cab.Add(n);
-			q["CabinetList"] = new List<string[]> { n };
-			return 0;
+			return q.Put("CabinetList", new Rows { n });
 		});
-		On("InventoryItemList", q => { q["InventoryList"] = new[] { 101, 102, 103, 104 }.Select(i => new[] { i.ToString(), q.C["I" + i].ToString(), "999" }).ToList(); return 0; });
+		On("InventoryItemList", q => q.Put("InventoryList", new[] { 101, 102, 103, 104 }.Select(i => new[] { i.ToString(), q.C["I" + i].ToString(), "999" }).ToList()));
 		On("UsingAutoMatch", q => { if (q.C["I102"] > 0) q.C["I102"]--; return 0; });
 		On("SocketExpansion SocketEnhance SocketRemove", q =>
 		{

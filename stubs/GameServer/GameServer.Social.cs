@@ -1,19 +1,14 @@
 // The game's server stand-in (not the real server: no database, no balancing): mail, memos, friends, chat, missions.
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using CI = eILSMSGClubInfo;
-
 public partial class GameServer
 {
-	List<string[]> m_listChat = new List<string[]>();
+	Rows m_listChat = new Rows();
 
-	static int MissionKind(int id) { return id / 1000 == 5 ? 0 : id / 1000 == 4 ? 1 : 2; }
+	static int MissionKind(int id) { return id / 1000 == 5 ? 0 : id / 1000 == 1 ? 1 : 2; }
 
-	List<Dictionary<string, string>> MissionRows(int kind) { return m_listMission.Where(r => MissionKind(N(r, "iID")) == kind).ToList(); }
+	List<Row> MissionRows(int kind) { return m_listMission.Where(r => MissionKind(N(r, "iID")) == kind).ToList(); }
 
 	// Rows of one kind: 0 tutorial [ID, Clear, Complete], 1 daily [ID, Count, Complete], 2 achievement chains [MaxID, Count, CompleteID].
-	List<string[]> MissionList(Club c, int kind)
+	Rows MissionList(Club c, int kind)
 	{
 		if (kind == 2)
 			return MissionRows(2).GroupBy(r => N(r, "iID") / 100).Select(g => new[] { g.Max(r => N(r, "iID")).ToString(), c["A" + g.Key].ToString(), c["AC" + g.Key].ToString() }).ToList();
@@ -24,7 +19,7 @@ public partial class GameServer
 	// Every mission as [ID, ready to claim, claimed], for the alarm.
 	IEnumerable<string[]> Missions(Club c)
 	{
-		foreach (Dictionary<string, string> r in m_listMission)
+		foreach (Row r in m_listMission)
 		{
 			int id = N(r, "iID"), k = MissionKind(id), g = id / 100;
 			bool done = k == 0 ? c["T" + id] == 2 : k == 1 ? c["D:K" + id] == 1 : c["AC" + g] >= id;
@@ -35,28 +30,26 @@ public partial class GameServer
 
 	void CountMissions(Club c)
 	{
-		foreach (Dictionary<string, string> r in MissionRows(1)) c["D:M" + N(r, "iID")]++;
+		foreach (Row r in MissionRows(1)) c["D:M" + N(r, "iID")]++;
 		foreach (int g in MissionRows(2).Select(r => N(r, "iID") / 100).Distinct()) c["A" + g]++;
 	}
 
 	int MissionReward(Q q, int id)
 	{
-		Dictionary<string, string> r = m_listMission.Find(m => N(m, "iID") == id);
+		Row r = Row(m_listMission, "iID", id);
 		Give(q.C, N(r, "iReward"), N(r, "iRewardCount")).ToList();
 		return 0;
 	}
 
 	string[] FriendRow(Club me, Club o)
 	{
-		return R<eILSMSGFriend>("ClubID", o.Id, "ClubName", o.Name, "ClubNation", o.Nation, "ClubLevel", o[CI.Level], "ClubIntroduce", o.c[(int)CI.ClubIntroduce], "WorldRankingPoint", o[CI.WorldRankingPoint],
-			"State", me.fr.TryGetValue(o.Id, out int s) ? s : 0, "Emblem", o[CI.TeamEmblem], "Match", 1 - me["D:FM" + o.Id], "Trophy", 1 - me["D:FT" + o.Id],
-			"Win", me["FW" + o.Id], "Draw", me["FD" + o.Id], "Lose", me["FL" + o.Id]);
+		return R<eILSMSGFriend>(Who(o, "Club", "WorldRankingPoint", o[CI.WorldRankingPoint], "State", me.fr.TryGetValue(o.Id, out int s) ? s : 0, "Match", 1 - me["D:FM" + o.Id],
+			"Trophy", 1 - me["D:FT" + o.Id], "Win", me["FW" + o.Id], "Draw", me["FD" + o.Id], "Lose", me["FL" + o.Id]));
 	}
 
 	int Friends(Q q, IEnumerable<Club> l)
 	{
-		q["FriendList"] = l.Where(o => o != q.C).Select(o => FriendRow(q.C, o)).ToList();
-		return 0;
+		return q.Put("FriendList", l.Where(o => o != q.C).Select(o => FriendRow(q.C, o)).ToList());
 	}
 
 	IEnumerable<Club> ByState(Club c, int s) { return c.fr.Where(e => e.Value == s && m_mapClub.ContainsKey(e.Key)).Select(e => m_mapClub[e.Key]); }
@@ -74,8 +67,7 @@ public partial class GameServer
 		{
 			q.C.mail.RemoveAll(m => int.Parse(m[7]) < Now);
 			IEnumerable<string[]> l = q.C.mail.Select(m => m.Take(7).Append((int.Parse(m[7]) - Now).ToString()).ToArray());
-			q["MailList"] = (q.I("Reverse") == 1 ? l.Reverse() : l).ToList();
-			return 0;
+			return q.Put("MailList", (q.I("Reverse") == 1 ? l.Reverse() : l).ToList());
 		});
 		On("ReceiveMail", q =>
 		{
@@ -92,35 +84,34 @@ public partial class GameServer
 				c.p.Add(card);
 				card[1] = c.Id.ToString();
 				card[2] = c.Name;
-				q["ReceiveItemList"] = new List<string[]> { Received(int.Parse(m[4]), 0, 1, int.Parse(card[0]), int.Parse(card[3]), int.Parse(card[5])) };
+				q["ReceiveItemList"] = new Rows { Received(int.Parse(m[4]), 0, 1, int.Parse(card[0]), int.Parse(card[3]), int.Parse(card[5])) };
 			}
 			else q["ReceiveItemList"] = Give(c, int.Parse(m[4]), int.Parse(m[5])).ToList();
 			q.P = parcel || t.Contains("card") ? 1 : 0;
 			return 0;
 		});
 		On("DeleteMail", q => { q.C.mail.RemoveAll(r => r[0] == q.S("MailID")); return 0; });
-		On("MemoList", q => { q["MemoList"] = q.C.memo.Select(m => new[] { m[0], m[1], m[2], m[5] }).ToList(); return 0; });
+		On("MemoList", q => q.Put("MemoList", q.C.memo.Select(m => new[] { m[0], m[1], m[2], m[5] }).ToList()));
 		On("SendMemo", q =>
 		{
 			Club o = ClubByName(q.S("ReceiveClubName"));
 			if (o == null) return 1;
-			o.memo.Add(new[] { (++m_iSeq).ToString(), q.C.Id.ToString(), q.C.Name, q.S("Text"), "0", DateTime.Now.ToString("yyyy-MM-dd HH:mm") });
+			o.memo.Add(new[] { (++m_iSeq).ToString(), q.C.Id.ToString(), q.C.Name, q.S("Text"), "0", Stamp });
 			return 0;
 		});
 		On("ReadMemo", q =>
 		{
 			string[] m = q.C.memo.Find(r => r[0] == q.S("MemoID"));
 			m[4] = "1";
-			q["MemoDetail"] = m.Take(4).ToArray();
-			return 0;
+			return q.Put("MemoDetail", m.Take(4).ToArray());
 		});
 		On("DeleteMemo", q => { q.C.memo.RemoveAll(r => r[0] == q.S("MemoID")); return 0; });
 
 		On("FriendList", q => Friends(q, ByState(q.C, 10)));
 		On("FriendRequestList", q => Friends(q, ByState(q.C, 20)));
 		On("FriendReceiveList", q => Friends(q, ByState(q.C, 30)));
-		On("FriendSearch", q => q.S("SearchClubName").Trim() == "" ? 1 : Friends(q, m_mapClub.Values.Where(o => o.Name.Contains(q.S("SearchClubName")))));
-		On("FriendRecommend", q => Friends(q, m_mapClub.Values.Where(o => !q.C.fr.ContainsKey(o.Id)).Take(10)));
+		On("FriendSearch", q => q.S("SearchClubName").Trim() == "" ? 1 : Friends(q, Clubs.Where(o => o.Name.Contains(q.S("SearchClubName")))));
+		On("FriendRecommend", q => Friends(q, Clubs.Where(o => !q.C.fr.ContainsKey(o.Id)).Take(10)));
 		On("FriendAdd FriendCancel FriendDelete FriendAccept FriendReject", q =>
 		{
 			Club c = q.C;
@@ -165,7 +156,6 @@ public partial class GameServer
 			if (q.C["D:FM" + q.I("MatchClubID")] == 1) return 2;
 			return Opponent(q, m_mapClub[q.I("MatchClubID")]);
 		});
-		On("FriendInvitation", q => 0);
 
 		On("SendChat", q =>
 		{
@@ -188,34 +178,29 @@ public partial class GameServer
 			q.P = prev == 0 ? 0 : 1;
 			return 0;
 		});
-		On("ChatBlock", q => { if (m_mapClub.TryGetValue(q.I("ChatBlockClubID"), out Club o)) o["ChatBlock"] = Now + q.I("ChatBlockTime"); return 0; });
+		On("ChatBlock", q => { if (m_mapClub.TryGetValue(q.I("ChatBlockClubID"), out Club o)) o["ChatBlock"] = Now + 3600 * q.I("ChatBlockTime"); return 0; });
 		On("ChatClubInfo", q =>
 		{
 			Club o = q.I("ChatClubID") != 0 && m_mapClub.TryGetValue(q.I("ChatClubID"), out Club x) ? x : ClubByName(q.S("ChatClubName"));
 			if (o == null) return 1;
-			q["ChatClubInfo"] = R<eILSMSGChatClubInfo>("ID", o.Id, "Name", o.Name, "Nation", o.Nation, "Level", o[CI.Level], "Emblem", o[CI.TeamEmblem], "AssociationID", o[CI.AssociationID],
-				"AssociationName", o.c[(int)CI.AssociationName], "AssociationEmblem", o[CI.AssociationEmblem], "WorldRankingPoint", o[CI.WorldRankingPoint], "WorldRankingRank", Rank(o),
-				"DreamLeagueLeagueID", o[CI.DreamLeagueLeagueID], "DreamLeagueGroupID", 1, "Tournament512WinCount", o[CI.Tournament512WinCount], "Tournament1024WinCount", o[CI.Tournament1024WinCount]);
-			return 0;
+			return q.Put("ChatClubInfo", R<eILSMSGChatClubInfo>(Map<CI>(o.c).Concat(new object[] { "Emblem", o[CI.TeamEmblem], "WorldRankingRank", Rank(o), "DreamLeagueGroupID", 1 }).ToArray()));
 		});
 
 		On("MyMissionList", q =>
 		{
 			q["MissionTutorialList"] = MissionList(q.C, 0);
 			q["MissionDailyList"] = MissionList(q.C, 1);
-			q["MissionList"] = MissionList(q.C, 2);
-			return 0;
+			return q.Put("MissionList", MissionList(q.C, 2));
 		});
-		On("MissionTutorialList", q => { q["MissionTutorialList"] = MissionList(q.C, 0); return 0; });
-		On("MissionDailyList", q => { q["MissionDailyList"] = MissionList(q.C, 1); return 0; });
-		On("MissionList", q => { q["MissionList"] = MissionList(q.C, 2); return 0; });
+		On("MissionTutorialList", q => q.Put("MissionTutorialList", MissionList(q.C, 0)));
+		On("MissionDailyList", q => q.Put("MissionDailyList", MissionList(q.C, 1)));
+		On("MissionList", q => q.Put("MissionList", MissionList(q.C, 2)));
 		On("MissionTutorialClear", q =>
 		{
 			int id = q.I("MissionTutorialClearID");
 			if (q.C["T" + id] > 0) return 1;
 			q.C["T" + id] = 1;
-			q["MissionTutorialList"] = MissionList(q.C, 0);
-			return 0;
+			return q.Put("MissionTutorialList", MissionList(q.C, 0));
 		});
 		On("MissionTutorialComplete", q =>
 		{

@@ -1,9 +1,14 @@
 // The game's server stand-in (not the real server: no database, no balancing): listener, envelope, form and Data decoding, dispatch.
-using System;
-using System.Collections.Generic;
+global using System;
+global using System.Collections.Generic;
+global using System.Linq;
+global using Row = System.Collections.Generic.Dictionary<string, string>;
+global using Rows = System.Collections.Generic.List<string[]>;
+global using CI = eILSMSGClubInfo;
+global using PL = eILSMSGPlayer;
+global using MT = eILSMatchType;
 using System.Collections.Specialized;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -13,8 +18,8 @@ using LitJson;
 
 public partial class GameServer
 {
-	// Keys each reply case parses: C = club record, P = player list, KeyN = record of N, Key*N = list of N-wide records.
-	const string KEYS = "MyClubTotalData C Daily4 P PriceInfo9;MyClubData C P;MyClubInfo C;MyClubState C;MyClubAlarm MyClubAlarm11;MyPlayerList P;MyMissionList MissionDailyList*3 MissionList*3 MissionTutorialList*3;ChatList ChatInfo1 ChatList*12;ShopList AdvertisementList*4 ShopBuyCoolList*2 ShopList*8;BuyPlayerCard P;BuyEquipment CabinetList*7;BuyETC ReceiveItemList*9;GPTicket GPTicket3;FriendList FriendList*17;FriendReceiveList FriendList*17;FriendRequestList FriendList*17;FriendSearch FriendList*17;FriendRecommend FriendList*17;FriendMatch C MatchAddStatsList*10 P;Addup P;Combine P;TrainingCampList C P;TrainingCamp P;TrainingCampComplete P;CabinetList CabinetList*7 C P;UpgradeEquipment CabinetList*7;MailList MailList*8;ReceiveMail C P ReceiveItemList*9;MissionTutorialList MissionTutorialList*3;MissionTutorialClear MissionTutorialList*3;MissionDailyList MissionDailyList*3;MissionList MissionList*3;ArcadeInfo ArcadeList*2;ArcadeMissionList ArcadeMissionList*11;ArcadeMatchTeamInfo MatchAddStatsList*10;LeagueRankerList LeagueRankerList*13;LeagueMatchTeamSearch C MatchAddStatsList*10 P;MatchStart C MatchResultList*22;MatchGiveup C P;MatchResult MatchResultList*22;MatchResultClubExp C MatchExp2;MatchResultPlayerExp MatchExp2 P;MatchResultRewardList MatchResultList*22;MatchReward C ReceiveItemList*9;LeagueSeasonHistory LeagueSeasonHistoryList*7;LeagueHistory MatchHistoryList*5;FriendlyMatchResultList MatchResultList*22;TournamentMatchResultList TournamentMatchResultList*13;PlayerUpgradeEquipment CabinetList*7;TournamentInfo TournamentInfoList*11;TournamentJoin C;NewSeasonAlarm WorldRankingNewSeason4;FriendInvitation C;ChatClubInfo ChatClubInfo15;DSLeagueInfo DSLeagueInfo6;DSLeagueClubList DSLeagueClubList*13;DSLeagueOtherLeagueInfo DSLeagueClubList*13;DSLeagueMatchTeamInfo C MatchAddStatsList*10 P;HomeInfo HomeInfinityInfo10 HomeDSLeagueInfo11 HomeTournamentInfoList*8 HomeLeagueInfo11;DSLeagueSeasonHistory DSLeagueSeasonHistoryList*8;NewDSSeasonAlarm DreamLeagueNewSeason5;LeagueInfo LeagueDailyList*2 LeagueInfo5;Enhance P;ExchangeInfo ExchangeInfo27;Exchange ExchangeInfo27 P;ExchangePlayerShuffle ExchangeInfo27;ATeamInfo ATeamInfoList*2 ATeamRankerList*7;ATeamMatchTeamInfo MatchAddStatsList*10;TrainingCampCancel P;EventItemList EventList*7;EventItemExchange EventList*7 ReceiveItemList*9;EventItemRankList EventRankerList*7;ExpTransfer P;TrainingCampEarlyComplete P;UpdateMannerPoint C;BuffEventList BuffEventInfoList*3;DSLeaguePlayerRecordList RecordPlayerList*17;LeaguePlayerRecordList RecordPlayerList*17;CollectionInfo CollectionList*2;CollectionPlayerList CollectionPlayerList*11;InfinityInfo InfinityAreaInfoList*14 InfinityInfo7;InfinityRankerList InfinityRankerList*9;InfinityMatchTeamInfo C MatchAddStatsList*10 P;NewInfinitySeasonAlarm ChallengeNewSeason9;InventoryItemList InventoryList*3;CombineEquipment CabinetList*7;LastSeasonRankInfo LastSeasonRankInfo8;AdvertisementList AdvertisementList*4;AdvertisementReward ReceiveItemList*9;AssociationInfo AssociationInfoList*30 AssociationMemberList*12;AssociationSearchList AssociationInfoList*30;AssociationMemberList AssociationMemberList*12;AssociationBuildingInfo AssociationBuildingInfo13;AssociationShopList ShopList*8;MemoList MemoList*4;ReadMemo MemoDetail4;EventMatchCool EventMatchCool2;Evolution P;BingoInfo BingoInfo2 BingoLineList*2 BingoPlayerList*2;HeroUpgrade P;ExchangeShuffleLock ExchangeInfo27;AuctionInfo AuctionRegisterList*16;AuctionRegisterList AuctionRegisterList*16;AuctionTenderList AuctionTenderList*9;AuctionCloseList AuctionCloseList*16;PriceInfo PriceInfo9";
+	// Keys a reply case parses that its handler leaves to the defaults: C = club record, P = player list, KeyN = N zeros, Key*N = empty list of N-wide records.
+	const string KEYS = "MyClubTotalData C P;MyClubData C P;MyClubInfo C;MyClubState C;MyPlayerList P;ShopList ShopBuyCoolList*2;TrainingCampList C P;CabinetList C P;ReceiveMail C P ReceiveItemList*9;MatchStart C;MatchGiveup C P;MatchResultClubExp C;MatchReward C;LeagueSeasonHistory LeagueSeasonHistoryList*7;TournamentJoin C;FriendInvitation C;DSLeagueSeasonHistory DSLeagueSeasonHistoryList*8;ExchangeInfo ExchangeInfo27;Exchange ExchangeInfo27 PlayerList*83;ExchangePlayerShuffle ExchangeInfo27;ExchangeShuffleLock ExchangeInfo27;EventItemList EventList*7;EventItemRankList EventRankerList*7;UpdateMannerPoint C;BuffEventList BuffEventInfoList*3;CollectionInfo CollectionList*2;CollectionPlayerList CollectionPlayerList*11;EventMatchCool EventMatchCool2;BingoInfo BingoInfo2 BingoLineList*2 BingoPlayerList*2;AssociationShopList ShopList*8";
 
 	public class Q
 	{
@@ -28,6 +33,7 @@ public partial class GameServer
 		public string S(string k) { return D != null && D.ContainsKey(k) ? D[k].ToString() : F[k] ?? ""; }
 		public int I(string k) { return int.TryParse(S(k), out int v) ? v : 0; }
 		public object this[string k] { set { O[k] = value; } }
+		public int Put(string k, object v) { O[k] = v; return 0; }
 	}
 
 	HttpListener m_listener;
@@ -48,13 +54,16 @@ public partial class GameServer
 
 	public void Stop() { m_listener.Close(); }
 
+	// The messages received, in order (tests read it).
+	public readonly List<string> Requests = new List<string>();
+
 	void Serve(HttpListenerContext x)
 	{
 		Q q = new Q { Name = Path.GetFileNameWithoutExtension(x.Request.Url.AbsolutePath), F = HttpUtility.ParseQueryString(new StreamReader(x.Request.InputStream).ReadToEnd()) };
 		string s;
-		lock (this) s = Answer(q);
+		lock (this) { Requests.Add(q.Name); s = Answer(q); }
 		byte[] b = Encoding.UTF8.GetBytes(s);
-		x.Response.ContentType = "application/json";
+		x.Response.ContentType = "application/json; charset=utf-8";
 		x.Response.OutputStream.Write(b, 0, b.Length);
 		x.Response.Close();
 	}
@@ -89,7 +98,7 @@ public partial class GameServer
 			string key = k == "C" ? "ClubInfo" : k == "P" ? "PlayerList" : k.TrimEnd('*', '0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
 			if (q.O.ContainsKey(key)) continue;
 			int w = int.Parse("0" + new string(k.Where(char.IsDigit).ToArray()));
-			q.O[key] = k == "C" ? (q.C?.c ?? Zero(71)) : k == "P" ? (q.C?.p ?? new List<string[]>()) : k.Contains('*') ? new List<string[]>() : Zero(w);
+			q.O[key] = k == "C" ? (q.C?.c ?? Zero(71)) : k == "P" ? (q.C?.p ?? new Rows()) : k.Contains('*') ? new Rows() : Zero(w);
 		}
 		foreach (KeyValuePair<string, object> e in q.O) o[e.Key] = e.Value;
 		return JsonMapper.ToJson(o);
@@ -101,11 +110,24 @@ public partial class GameServer
 	public static string[] R<T>(params object[] kv) where T : struct, Enum
 	{
 		string[] r = Zero((int)(object)Enum.Parse<T>("Num"));
-		for (int i = 0; i < kv.Length; i += 2) if (Enum.TryParse((string)kv[i], out T f)) r[(int)(object)f] = Convert.ToString(kv[i + 1]);
+		for (int i = 0; i < kv.Length; i += 2) if (Enum.TryParse((string)kv[i], true, out T f)) r[(int)(object)f] = Convert.ToString(kv[i + 1]);
 		return r;
 	}
 
+	// The fields of record r named by S, as name/value pairs for R.
+	static object[] Map<S>(string[] r) where S : struct, Enum { return Enum.GetNames<S>().SkipLast(1).SelectMany(n => new object[] { n, r[(int)(object)Enum.Parse<S>(n)] }).ToArray(); }
+
+	// A club's id, name, nation, level, emblem and introduction under the field names of prefix p, then kv, for R.
+	static object[] Who(Club o, string p, params object[] kv)
+	{
+		return new object[] { p + "ID", o?.Id ?? 0, p + "Name", o?.Name ?? "", p + "Nation", o?.Nation ?? "", p + "Level", o?[CI.Level] ?? 0, p + "Emblem", o?[CI.TeamEmblem] ?? 0,
+			"Emblem", o?[CI.TeamEmblem] ?? 0, "ClubIntroduce", o?.c[(int)CI.ClubIntroduce] ?? "" }.Concat(kv).ToArray();
+	}
+
 	public static int Now { get { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); } }
+	static int Left(int t) { return Math.Max(0, t - Now); }
+	static string Stamp { get { return DateTime.Now.ToString("yyyy-MM-dd HH:mm"); } }
+	IEnumerable<Club> Clubs { get { return m_mapClub.Values; } }
 	public static int V(string[] r, Enum f) { return int.Parse(r[Convert.ToInt32(f)]); }
 	public static void Set(string[] r, Enum f, object v) { r[Convert.ToInt32(f)] = Convert.ToString(v); }
 

@@ -57,6 +57,8 @@ public class UIToggle : UIWidgetContainer
 
 	void OnEnable() { list.Add(this); }
 	void OnDisable() { list.Remove(this); }
+	// A touch flips it; in a group it only checks.
+	void OnClick() { if (group == 0 || !value) value = !value; }
 }
 
 public class UIInput : MonoBehaviour

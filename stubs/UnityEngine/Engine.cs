@@ -191,7 +191,7 @@ namespace UnityEngine
 				Type ft = f.FieldType;
 				if (f.GetValue(c) != null) continue;
 				if (ft == typeof(string)) f.SetValue(c, "");
-				else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+				else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), new int[ft.GetArrayRank()]));
 				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
 				else if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && !IsSingleton(ft) && !s_listFilling.Contains(ft))
 				{

@@ -1,0 +1,64 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// The equipment cabinet: its items with grade and level and the "count/max" label; two chosen
+/// items are combined into a new one.
+/// </summary>
+public class ILSPanelCabinet : ILSPanel
+{
+	public ILSCtrlList	m_ctrlView;
+	public UILabel		m_pfItem;
+	public UILabel		m_lblCount;
+
+	int[]	m_iSelect = new int[2];
+
+	protected override void OnEnable()
+	{
+		base.OnEnable();
+		m_pfItem.gameObject.SetActive(false);
+		m_iSelect[0] = m_iSelect[1] = 0;
+		ILSSingleton<ILSWebServer>.inst.RequestWebServerCabinetList();
+	}
+
+	public override void SetList(object list)
+	{
+		CCabinetList cList = (CCabinetList)list;
+		m_lblCount.text = string.Format("{0}/{1}", ILSSingleton<ILSClubManager>.inst.GetClubCabinetCount(), ILSSingleton<ILSClubManager>.inst.GetClubCabinetMaxCount());
+		m_ctrlView.DeleteAllItem();
+		m_ctrlView.BeginAdd();
+		for (int i = 0; i < cList.nCount; i++)
+		{
+			string[] param = cList.cCabinet[i].param;
+			GameObject obj = m_ctrlView.Adding(m_pfItem.gameObject);
+			obj.name = param[(int)eILSMSGCabinet.ID];
+			sDataItem data = ILSSingleton<ILSDataManager>.inst.GetItem(Convert.ToInt32(param[(int)eILSMSGCabinet.Type]));
+			obj.GetComponent<UILabel>().text = string.Format("{0} {1} +{2}", ILSGlobal.m_szGradeName[Convert.ToInt32(param[(int)eILSMSGCabinet.Grade])],
+				ILSSingleton<ILSDataManager>.inst.GetString("item", data.szKeyName), param[(int)eILSMSGCabinet.Level]);
+		}
+		m_ctrlView.EndAdd();
+	}
+
+	// The last two items chosen are the ones combined.
+	void OnClickItem(int iCabinetID)
+	{
+		m_iSelect[0] = m_iSelect[1];
+		m_iSelect[1] = iCabinetID;
+	}
+
+	void OnClickCombine()
+	{
+		if (m_iSelect[0] != 0 && m_iSelect[0] != m_iSelect[1])
+		{
+			ILSSingleton<ILSWebServer>.inst.RequestWebServerCombineEquipment(m_iSelect[0], m_iSelect[1]);
+		}
+	}
+
+	// Shows the new item and reloads the cabinet.
+	public void OnSuccessCombine(CCabinetList p0)
+	{
+		m_iSelect[0] = m_iSelect[1] = 0;
+		((ILSCtrlPopupEquipGet)ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupEquipGet)).SetPopup(p0);
+		ILSSingleton<ILSWebServer>.inst.RequestWebServerCabinetList();
+	}
+}

@@ -1,0 +1,256 @@
+// The game's server stand-in (not the real server: no database, no balancing): associations and the auction house.
+using AI = eILSMSGAssociationInfo;
+using AR = eILSMSGAuctionRegister;
+
+public partial class GameServer
+{
+	// An association: its info record, and its members' contribution by club id.
+	class Asc { public string[] r; public Dictionary<int, int> m = new Dictionary<int, int>(); }
+
+	Dictionary<int, Asc> m_mapAsc = new Dictionary<int, Asc>();
+	Rows m_listAuction = new Rows(), m_listTender = new Rows();
+	Dictionary<int, string[]> m_mapAuctionCard = new Dictionary<int, string[]>(), m_mapParcel = new Dictionary<int, string[]>();
+
+	int MailItem(string type) { return N(m_listItem.Find(r => r["szKeyType"] == type), "iID"); }
+
+	Asc MyAsc(Club c) { return m_mapAsc.TryGetValue(c[CI.AssociationID], out Asc a) ? a : null; }
+
+	static int Role(Asc a, Club c) { return a.r[(int)AI.LeaderClubID] == c.c[0] ? 2 : a.r[(int)AI.SubLeaderClubID] == c.c[0] ? 1 : 0; }
+
+	int Limit(Asc a) { return Math.Max(20, N(Row(m_listAscLevel, "iLevel", V(a.r, AI.Level)), "iLimitMember")); }
+
+	void Join(Asc a, Club c)
+	{
+		a.m[c.Id] = 0;
+		c[CI.AssociationID] = V(a.r, AI.ID);
+		c.c[(int)CI.AssociationName] = a.r[(int)AI.Name];
+		c[CI.AssociationEmblem] = V(a.r, AI.Emblem);
+	}
+
+	void Leave(Asc a, Club c)
+	{
+		a.m.Remove(c.Id);
+		c[CI.AssociationID] = c[CI.AssociationEmblem] = 0;
+		c.c[(int)CI.AssociationName] = "";
+		if (Role(a, c) == 1) Lead(a, null, AI.SubLeaderClubID);
+		if (Role(a, c) == 2) Lead(a, a.m.Count > 0 ? m_mapClub[a.m.Keys.First()] : null, AI.LeaderClubID);
+		if (a.m.Count == 0) m_mapAsc.Remove(V(a.r, AI.ID));
+	}
+
+	static void Lead(Asc a, Club c, AI f)
+	{
+		object[] v = { c?.Id ?? 0, c?.Name ?? "", c?.Nation ?? "", c?[CI.Level] ?? 0, c?[CI.TeamEmblem] ?? 0 };
+		for (int i = 0; i < 5; i++) Set(a.r, f + i, v[i]);
+	}
+
+	string[] AscRow(Asc a) { Set(a.r, AI.MemberCount, a.m.Count); return a.r; }
+
+	// Gate of the association edits: 1 not in one, 2 not its leader (or, where sub = true, sub-leader).
+	static int Gate(Asc a, Club c, bool sub = false) { return a == null ? 1 : Role(a, c) < (sub ? 1 : 2) ? 2 : 0; }
+
+	bool Spend(Asc a, int n)
+	{
+		if (V(a.r, AI.Contribution) < n) return false;
+		Set(a.r, AI.Contribution, V(a.r, AI.Contribution) - n);
+		return true;
+	}
+
+	void Close()
+	{
+		foreach (string[] a in m_listAuction.Where(a => V(a, AR.CloseTime) <= Now && a[16] == "0"))
+		{
+			a[16] = "1";
+			string[] t = m_listTender.LastOrDefault(r => r[1] == a[0]), card = m_mapAuctionCard[int.Parse(a[0])];
+			if (!m_mapClub.TryGetValue(int.Parse(t?[2] ?? a[1]), out Club to)) continue;
+			Mail(to, a[2], "110", MailItem("Auction_Mail"), 1, V(card, eILSMSGPlayer.License));
+			m_mapParcel[m_iSeq] = card;
+			if (t != null && m_mapClub.TryGetValue(int.Parse(a[1]), out Club seller)) seller[CI.SP] += int.Parse(t[7]);
+		}
+	}
+
+	void RegisterAssociation()
+	{
+		On("AssociationInfo", q =>
+		{
+			Asc a = MyAsc(q.C);
+			q["AssociationInfoList"] = a == null ? new Rows() : new Rows { AscRow(a) };
+			return q.Put("AssociationMemberList", a == null ? new Rows() : a.m.Select(e => m_mapClub[e.Key]).Select(o => R<eILSMSGAssociationMember>(Who(o, "Club", "Leader", Flag(Role(a, o) / 2),
+				"SubLeader", Role(a, o) % 2, "Contribution", a.m[o.Id], "Attendance", o["D:Att"], "Donation", o["D:Don"]))).ToList());
+		});
+		On("AssociationMemberList", q => MyAsc(q.C) == null ? 1 : m_mapHandler["AssociationInfo"](q));
+		On("AssociationSearchList", q => q.Put("AssociationInfoList", m_mapAsc.Values.Where(a => a.r[1].Contains(q.S("SearchAssociationName"))).Select(AscRow).ToList()));
+		On("AssociationFound", q =>
+		{
+			Club c = q.C;
+			if (MyAsc(c) != null) return 1;
+			if (m_mapAsc.Values.Any(a => a.r[1] == q.S("AssociationName"))) return 4;
+			if (!Pay(c, CI.SP, 3000)) return 3;
+			Asc n = new Asc { r = R<AI>("ID", ++m_iSeq, "Name", q.S("AssociationName"), "FounderName", c.Name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd"), "Level", 1, "Emblem", 1) };
+			Lead(n, c, AI.LeaderClubID);
+			m_mapAsc[m_iSeq] = n;
+			Join(n, c);
+			return 0;
+		});
+		On("AssociationClose", q =>
+		{
+			Asc a = MyAsc(q.C);
+			int g = Gate(a, q.C);
+			if (g != 0) return g;
+			foreach (Club o in a.m.Keys.Select(k => m_mapClub[k]).ToList()) { Leave(a, o); Mail(o, a.r[1], "203", MailItem("Association_Mail"), 1); }
+			m_mapAsc.Remove(V(a.r, AI.ID));
+			return 0;
+		});
+		On("AssociationInvite", q =>
+		{
+			Asc a = MyAsc(q.C);
+			Club o = ClubByName(q.S("InviteClubName"));
+			if (o == null) return 1;
+			if (a == null) return 2;
+			if (Role(a, q.C) == 0) return 3;
+			if (a.m.Count >= Limit(a)) return 4;
+			if (o[CI.AssociationID] != 0) return 5;
+			Mail(o, a.r[1], "201", MailItem("Association_Mail"), 1, V(a.r, AI.ID));
+			return 0;
+		});
+		On("AssociationJoin", q =>
+		{
+			if (MyAsc(q.C) != null) return 2;
+			if (!m_mapAsc.TryGetValue(q.I("JoinAssociationID"), out Asc a)) return 3;
+			if (a.m.Count >= Limit(a)) return 4;
+			Mail(m_mapClub[V(a.r, AI.LeaderClubID)], q.C.Name, "204", MailItem("Association_Mail"), 1, q.C.Id);
+			return 0;
+		});
+		On("AssociationJoinAccept AssociationInviteAccept", q =>
+		{
+			bool invite = q.Name == "AssociationInviteAccept";
+			Asc a = invite ? (m_mapAsc.TryGetValue(q.I("InviteAssociationID"), out Asc x) ? x : null) : MyAsc(q.C);
+			Club o = invite ? q.C : m_mapClub.GetValueOrDefault(q.I("JoinClubID"));
+			if (invite && o[CI.AssociationID] != 0) return 1;
+			int g = invite ? (a == null ? 2 : 0) : Gate(a, q.C);
+			if (g != 0) return g;
+			if (a.m.Count >= Limit(a)) return 3;
+			if (o == null || o[CI.AssociationID] != 0) return 4;
+			Join(a, o);
+			return 0;
+		});
+		On("AssociationExpulsion AssociationLeaderChange AssociationSubLeaderChange", q =>
+		{
+			Asc a = MyAsc(q.C);
+			int g = Gate(a, q.C);
+			if (g != 0) return g;
+			int id = q.I(q.Name == "AssociationExpulsion" ? "ExpulsionClubID" : "ChangeClubID");
+			if (!a.m.ContainsKey(id) || id == q.C.Id) return 3;
+			Club o = m_mapClub[id];
+			if (q.Name == "AssociationExpulsion") { Leave(a, o); Mail(o, a.r[1], "202", MailItem("Association_Mail"), 1); }
+			else if (q.Name == "AssociationLeaderChange") { if (Role(a, o) == 1) Lead(a, null, AI.SubLeaderClubID); Lead(a, o, AI.LeaderClubID); }
+			else Lead(a, o, AI.SubLeaderClubID);
+			return 0;
+		});
+		On("AssociationLevelUp AssociationNameChange AssociationNoticeChange AssociationIntroduceChange AssociationEmblemChange", q =>
+		{
+			Asc a = MyAsc(q.C);
+			int g = Gate(a, q.C);
+			if (g != 0) return g;
+			switch (q.Name)
+			{
+				case "AssociationLevelUp":
+					if (!Spend(a, 1000 * V(a.r, AI.Level))) return 3;
+					Set(a.r, AI.Level, V(a.r, AI.Level) + 1);
+					break;
+				case "AssociationNameChange":
+					if (m_mapAsc.Values.Any(x => x.r[1] == q.S("ChangeAssociationName"))) return 3;
+					if (!Spend(a, 500)) return 4;
+					a.r[1] = q.S("ChangeAssociationName");
+					break;
+				default:
+					string f = q.Name.Substring(11, q.Name.Length - 17);
+					a.r[(int)Enum.Parse<AI>(f)] = q.S("ChangeAssociation" + f);
+					break;
+			}
+			foreach (Club o in a.m.Keys.Select(k => m_mapClub[k])) { o.c[(int)CI.AssociationName] = a.r[1]; o[CI.AssociationEmblem] = V(a.r, AI.Emblem); }
+			return 0;
+		});
+		On("AssociationLeave", q => { if (MyAsc(q.C) is not Asc a) return 1; Leave(a, q.C); return 0; });
+		On("AssociationDonation AssociationAttendance", q =>
+		{
+			Asc a = MyAsc(q.C);
+			string k = q.Name == "AssociationDonation" ? "D:Don" : "D:Att";
+			int type = Math.Max(1, q.I("AssociationDonationType")), gain = k == "D:Att" ? 10 : 100 * type;
+			if (a == null) return 1;
+			if (q.C[k] > 0) return 2;
+			if (k == "D:Don" && !Pay(q.C, CI.SP, 1000 * type)) return 3;
+			q.C[k] = 1;
+			a.m[q.C.Id] += gain;
+			Set(a.r, AI.Contribution, V(a.r, AI.Contribution) + gain);
+			return 0;
+		});
+		On("AssociationBuildingInfo", q =>
+		{
+			Asc a = MyAsc(q.C);
+			q.P = Flag(q.C.mail.Count(m => m[3] == "201"));
+			if (a == null) return 1;
+			string[] b = Enumerable.Range((int)AI.FootballStadium, 10).Select(i => i % 2 == 0 ? Left(int.Parse(a.r[i])).ToString() : a.r[i]).ToArray();
+			return q.Put("AssociationBuildingInfo", new[] { a.r[0], a.r[1], a.r[(int)AI.Contribution] }.Concat(b).ToArray());
+		});
+		On("AssociationBuildingUpgrade AssociationBuildingBuff", q =>
+		{
+			Asc a = MyAsc(q.C);
+			int g = Gate(a, q.C, true), f = (int)AI.FootballStadium + 2 * (q.I("BuildingType") - 1);
+			if (g != 0) return g;
+			bool up = q.Name == "AssociationBuildingUpgrade";
+			if (up ? int.Parse(a.r[f]) >= 5 : int.Parse(a.r[f + 1]) > Now) return 3;
+			if (!Spend(a, up ? 500 * (int.Parse(a.r[f]) + 1) : 100 * (q.I("BuildingBuffHourType") + 1))) return 4;
+			if (up) a.r[f] = (int.Parse(a.r[f]) + 1).ToString();
+			else a.r[f + 1] = (Now + 3600 * (q.I("BuildingBuffHourType") + 1)).ToString();
+			return 0;
+		});
+
+		On("AuctionInfo", q => { Close(); return q.Put("AuctionRegisterList", m_listAuction.Where(a => a[16] == "0").Select(Shown).ToList()); });
+		On("AuctionRegisterList", q =>
+		{
+			Close();
+			return q.Put("AuctionRegisterList", m_listAuction.Where(a => a[1] == q.C.c[0] && a[16] == "0").Skip(10 * q.I("Page")).Take(10).Select(Shown).ToList());
+		});
+		On("AuctionCloseList", q =>
+		{
+			Close();
+			return q.Put("AuctionCloseList", m_listAuction.Where(a => a[16] == "1" && (q.I("Type") == 0 ? a[1] == q.C.c[0] : m_listTender.Any(t => t[1] == a[0] && t[2] == q.C.c[0]))).Select(Shown).ToList());
+		});
+		On("AuctionRegister", q =>
+		{
+			string[] p = q.C.Player(q.I("PlayerID"));
+			if (!Reserve(p)) return -1000000;
+			if (!Pay(q.C, CI.SP, 100)) return 1;
+			q.C.p.Remove(p);
+			m_listAuction.Add(R<AR>(Map<PL>(p).Concat(Who(q.C, "Club", "ID", ++m_iSeq, "PlayerID", p[0], "Lowest", q.I("Lowest"), "RegTime", Stamp,
+				"CloseTime", Now + 3600 * new[] { 1, 6, 24 }[Math.Clamp(q.I("CloseType"), 0, 2)])).ToArray()).Append("0").ToArray());
+			m_mapAuctionCard[m_iSeq] = p;
+			return 0;
+		});
+		On("AuctionRegisterCancel", q =>
+		{
+			string[] a = m_listAuction.Find(r => r[0] == q.S("AuctionID") && r[1] == q.C.c[0] && r[16] == "0");
+			if (a == null || m_listTender.Any(t => t[1] == a[0])) return 1;
+			m_listAuction.Remove(a);
+			q.C.p.Add(m_mapAuctionCard[int.Parse(a[0])]);
+			return 0;
+		});
+		On("AuctionTender", q =>
+		{
+			Close();
+			string[] a = m_listAuction.Find(r => r[0] == q.S("AuctionID"));
+			if (a == null || a[16] == "1") return 3;
+			string[] top = m_listTender.LastOrDefault(t => t[1] == a[0]);
+			int n = q.I("Tender");
+			if (n < V(a, AR.Lowest) || top != null && n <= int.Parse(top[7])) return 1;
+			if (!Pay(q.C, CI.SP, n)) return 2;
+			if (top != null) m_mapClub[int.Parse(top[2])][CI.SP] += int.Parse(top[7]);
+			m_listTender.Add(R<eILSMSGAuctionTender>(Who(q.C, "Club", "ID", ++m_iSeq, "AuctionID", a[0], "Tender", n, "RegTime", Stamp)));
+			return 0;
+		});
+		On("AuctionTenderList", q => q.Put("AuctionTenderList", m_listTender.Where(t => t[1] == q.S("AuctionID")).ToList()));
+	}
+
+	// An auction as sent: 16 fields, CloseTime as seconds left.
+	static string[] Shown(string[] a) { string[] r = a.Take(16).ToArray(); Set(r, AR.CloseTime, Left(V(a, AR.CloseTime))); return r; }
+}
