@@ -14,7 +14,7 @@ public class ILSCardManager : ILSSingleton<ILSCardManager>
 
 	// By eILSPosition: GK, DF, MF, ST.
 	public Color32[]	m_PositionColor	= { new Color32(255, 204, 0, 255), new Color32(0, 153, 255, 255), new Color32(51, 204, 51, 255), new Color32(255, 51, 51, 255) };
-	// 0 reserve, 1 training, 2 squad, 3 sub, 4 locked, 5 injured, 6 exp card, 7 joker card.
+	// By state; the list uses 0 reserve, 2 squad, 6 exp card, 7 joker card.
 	public Color32[]	m_StateColor	= { new Color32(200, 200, 200, 255), new Color32(255, 153, 0, 255), new Color32(0, 204, 255, 255), new Color32(153, 153, 255, 255),
 										new Color32(136, 136, 136, 255), new Color32(255, 0, 0, 255), new Color32(102, 255, 102, 255), new Color32(255, 102, 255, 255) };
 	public Color32		m_GradeExpColor	= new Color32(255, 168, 0, 255);

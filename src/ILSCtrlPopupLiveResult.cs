@@ -38,8 +38,8 @@ public class ILSCtrlPopupLiveResult : ILSCtrlPopupBase
 
 	public void OnSetMatchPlayerExp(CPlayerList cPlayerList, CMatchExp cMatchExp)
 	{
-		ILSClubManager.inst.UpdateMyPlayerList(cPlayerList);
 		m_lblPlayerExp.text = string.Format("+{0} EXP", cMatchExp.param[(int)eILSMSGMatchExp.PlayerExp]);
+		ILSClubManager.inst.UpdateMyPlayerList(cPlayerList);
 	}
 
 	// Each reward is item, type, count, param from RewardItem0 on.

@@ -18,8 +18,10 @@ public class ILSCtrlPopupPlayerList : ILSCtrlPopupBase
 		m_pfCard.gameObject.SetActive(false);
 	}
 
+	// Opened first, so that its list has woken up.
 	public void SetPopup(int nIndex)
 	{
+		Open();
 		m_iCloseType = nIndex;
 		m_inpLowest.value = string.Empty;
 		List<CPlayer> list = new List<CPlayer>();
@@ -30,7 +32,6 @@ public class ILSCtrlPopupPlayerList : ILSCtrlPopupBase
 			m_ctrlView.Adding(m_pfCard.gameObject).GetComponent<ILSCtrlCard>().SetPlayerData(eDisplayCardType.List, cPlayer);
 		m_ctrlView.EndAdd();
 		m_ctrlView.m_checkbox.kSelected = null;
-		Open();
 	}
 
 	void OnClickOK()

@@ -80,12 +80,14 @@ public static class Program
 		return true;
 	}
 
-	// Steps frames until no request is in flight or waiting, for at most a minute of game time.
+	// Steps frames until no request is in flight or waiting, for at most a minute of game time; a reply on its way is waited for.
 	public static void Idle()
 	{
 		int quiet = 0;
 		for (int i = 0; i < 1800 && quiet < 15; i++)
 		{
+			for (int t = 0; Engine.WebRequestsInFlight > 0 && t < 5000; t++)
+				System.Threading.Thread.Sleep(1);
 			Engine.Step(Frame);
 			bool busy = Engine.WebRequestsInFlight > 0 || (ILSWebServer.m_listRequest != null && ILSWebServer.m_listRequest.Count > 0);
 			quiet = busy ? 0 : quiet + 1;

@@ -38,6 +38,14 @@ public static class Harness
 		Idle();
 	}
 
+	// The program started again on the same phone and server: scene 1 with the saved files kept.
+	public static void Restart()
+	{
+		Engine.Reset();
+		Application.LoadLevel(1);
+		Idle();
+	}
+
 	public static void Run(string command) { Program.Run(command, TextWriter.Null); }
 
 	public static string Show()

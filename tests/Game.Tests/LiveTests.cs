@@ -1,0 +1,44 @@
+using System.Linq;
+using Xunit;
+
+[Collection("Engine")]
+public class LiveTests
+{
+	// A new club against an A-match nation (built as ILSPanelMatchAMatch builds it), once MatchStart's 3 s guard allows.
+	static void StartMatch()
+	{
+		Harness.NewClub();
+		Harness.Run("wait 3");
+		CClubInfo cNation = new CClubInfo();
+		cNation.param[(int)eILSMSGClubInfo.ID] = "1";
+		cNation.param[(int)eILSMSGClubInfo.Level] = "1";
+		ILSLiveManager cLive = ILSSingleton<ILSLiveManager>.inst;
+		cLive.StartCoroutine(cLive.BeginLiveMode(eILSMatchType.AMatch, null, cNation, null));
+		Harness.Idle();
+		Assert.Equal(eILSPanel.Live, ILSSingleton<ILSPanelManager>.inst.GetCurPanel());
+		Assert.True(ILSLiveManager.m_bEnableMatch);
+	}
+
+	[Fact]
+	public void MatchPlaysToFullTimeAndSendsTheEngineScore()
+	{
+		StartMatch();
+		Harness.Run("wait 240");
+		Assert.True(ILSLiveState.m_bEndMatch);
+		Assert.False(ILSLiveManager.m_bEnableMatch);
+		Assert.Equal(new[] { "MatchResult", "MatchResultClubExp", "MatchResultPlayerExp", "MatchResultRewardList" },
+			Harness.Requests.SkipWhile(r => r != "MatchStart").Skip(1).Where(r => r.StartsWith("Match")));
+		string[] szResult = ILSLiveManager.cMatchResultList.cMatchResult[0].param;
+		Assert.Equal(ILSLiveState.m_State.iScore[0].ToString(), szResult[(int)eILSMSGMatchResult.HomeScore]);
+		Assert.Equal(ILSLiveState.m_State.iScore[1].ToString(), szResult[(int)eILSMSGMatchResult.AwayScore]);
+	}
+
+	[Fact]
+	public void BackKeyOnTheLiveScreenGivesTheMatchUp()
+	{
+		StartMatch();
+		Harness.Run("key Escape");
+		Assert.Contains("MatchGiveup", Harness.Requests);
+		Assert.False(ILSLiveManager.m_bEnableMatch);
+	}
+}

@@ -1,0 +1,118 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class PopupCardTests
+{
+	// The player ID of the i-th card of the club's list, from the end when negative (cards bought come last).
+	static int ID(int i)
+	{
+		CPlayerList l = ILSClubManager.inst.m_cMyPlayerList;
+		return Convert.ToInt32(l.cPlayer[(i + l.nCount) % l.nCount].param[(int)eILSMSGPlayer.ID]);
+	}
+
+	// As the shop screen opens its item popup.
+	static void Buy(int iItem, string szPay, int count)
+	{
+		Harness.Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc).SetPopup(iItem, szPay, count, true, false);
+		Harness.Run("click ILSCtrlPopupShopDesc OnClickBuy");
+		Harness.Idle();
+	}
+
+	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
+
+	[Fact]
+	public void CardsPromoteSendsAndRefusesALockedMaterial()
+	{
+		Harness.NewClub();
+		Buy(1, "SP", 2);
+		ILSCtrlPopupCardGet get = Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet);
+		Assert.True(get.gameObject.activeSelf);
+		Assert.Equal(ILSGlobal.m_szGradeName[1], get.m_lblGrade.text);
+		Harness.Run("click ILSCtrlPopupCardGet OnClickSkip");
+
+		ILSPanelManager.inst.SetCurPanel(eILSPanel.Player);
+		Harness.Idle();
+		ILSPanelPlayer panel = Harness.Panel<ILSPanelPlayer>(eILSPanel.Player);
+		Action<int> pick = id => { panel.m_ctrlView.m_checkbox.kSelected = panel.m_ctrlView.GetListItem(id); panel.SendMessage("OnClickCard"); Harness.Idle(); };
+
+		// The detail popup follows the card picked and locks it.
+		pick(ID(-1));
+		Assert.Equal(ILSClubManager.inst.GetPlayerbyPlayerID(ID(-1)).param[(int)eILSMSGPlayer.Name], panel.m_ctrlPopupDetail.m_ctrlCard.m_lblName.text);
+		Harness.Run("click m_ctrlPopupDetail OnClickLock");
+		Assert.Contains("LockPlayerCard", Harness.Requests);
+
+		pick(ID(0));
+		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Addup);
+		// The scene gives the promote field its slots.
+		if (panel.m_ctrlPopupAddup.m_ctrlField.GetGridRoot().childCount == 0)
+			new GameObject("Slot1", typeof(ILSCtrlFieldItem)).transform.parent = panel.m_ctrlPopupAddup.m_ctrlField.GetGridRoot();
+		pick(ID(-1));
+		Assert.Equal(ILSDataManager.inst.GetClientMessage(69), Message());
+
+		pick(ID(-2));
+		Harness.Run("click m_ctrlPopupAddup OnClickApply");
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
+		Assert.Contains("Addup", Harness.Requests);
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("complete"), Message());
+	}
+
+	[Fact]
+	public void ItemsPriceGPGoesOnOnlyWithTheGP()
+	{
+		Harness.NewClub();
+		Buy(4, "SP", 1);
+		Assert.Equal(ILSGlobal.m_szGradeName[1] + " Equipment +0", Harness.Ctrl<ILSCtrlPopupEquipGet>(eCtrl.PopupEquipGet).m_lblName.text);
+
+		ILSCtrlPopupPriceGP price = Harness.Ctrl<ILSCtrlPopupPriceGP>(eCtrl.PopupPriceGP);
+		Harness.Ctrl<ILSCtrlPopupSkillDesc>(eCtrl.PopupSkillDesc).SetPopup(null, ID(0), 0);
+		Harness.Run("click ILSCtrlPopupSkillDesc OnClickSkillReset");
+		Assert.Equal("10 GP\n[ffffff]90[-] GP", price.m_lblPrice.text);
+		Harness.Run("click ILSCtrlPopupPriceGP OnClickOK");
+		Assert.Single(Harness.Requests.FindAll(s => s == "ChangePlayerSkill"));
+
+		// All the GP goes on a joker card; the reset is then refused.
+		Buy(3, "GP", 1);
+		Harness.Run("click ILSCtrlPopupSkillDesc OnClickSkillReset");
+		Harness.Run("click ILSCtrlPopupPriceGP OnClickOK");
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("notEnoughGP"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
+		Assert.Single(Harness.Requests.FindAll(s => s == "ChangePlayerSkill"));
+	}
+
+	[Fact]
+	public void DailyCheckAndCouponFromTheOptions()
+	{
+		Harness.NewClub();
+		ILSPanelManager.inst.SetCurPanel(eILSPanel.Option);
+		Harness.Idle();
+		Harness.Run("click ILSPanelOption OnClickDailyCheck");
+		ILSCtrlPopupDailyCheck daily = Harness.Ctrl<ILSCtrlPopupDailyCheck>(eCtrl.PopupDailyCheck);
+		Assert.True(daily.gameObject.activeSelf);
+		Assert.Equal(ILSClubManager.inst.GetDailyCount().ToString(), daily.m_lblCount.text);
+		Harness.Run("click ILSCtrlPopupDailyCheck OnClickExit");
+
+		// An empty code is not sent.
+		Harness.Run("click ILSPanelOption OnClickCoupon");
+		Harness.Run("click ILSCtrlPopupCoupon OnClickOK");
+		Assert.DoesNotContain("ReceiveCoupon", Harness.Requests);
+		Harness.Run("type ILSCtrlPopupCoupon.m_inpCoupon WELCOME");
+		Harness.Run("click ILSCtrlPopupCoupon OnClickOK");
+		Assert.Contains("ReceiveCoupon", Harness.Requests);
+	}
+
+	[Fact]
+	public void FirstRunWaitsForTheLanguage()
+	{
+		Harness.Boot();
+		ILSCtrlPopupLanguage lang = Harness.Ctrl<ILSCtrlPopupLanguage>(eCtrl.PopupLanguage);
+		Assert.True(lang.gameObject.activeSelf);
+		Harness.Run("click ILSCtrlPopupLanguage OnClickLanguage 1");
+		Assert.Equal("ENG", lang.m_lblSelected.text);
+		Harness.Run("click ILSCtrlPopupLanguage OnClickOK");
+		Assert.False(lang.gameObject.activeSelf);
+		Assert.True(lang.IsChanged());
+		// Only Korean (0) goes through the terms.
+		Assert.False(Harness.Ctrl<ILSCtrlPopupSignup>(eCtrl.PopupSignup).gameObject.activeSelf);
+	}
+}
