@@ -75,10 +75,10 @@ public class ILSCtrlPopupAddup : ILSCtrl
 		foreach (ILSCtrlFieldItem slot in m_ctrlField.GetGridRoot().GetComponentsInChildren<ILSCtrlFieldItem>(true))
 			if (slot.GetCard())
 				panel.m_ctrlView.GetListItem(slot.GetCard().GetID()).SetActive(true);
-		Reset();
+		ClearSlots();
 	}
 
-	void Reset()
+	void ClearSlots()
 	{
 		m_ctrlField.DeleteAllItem();
 		m_iAddedExp = m_iCount = 0;
@@ -105,7 +105,7 @@ public class ILSCtrlPopupAddup : ILSCtrl
 	{
 		m_cTarget = p0;
 		m_fpCardDetail.SetPlayerData(eDisplayCardType.Detail, p0);
-		Reset();
+		ClearSlots();
 		m_bWait = true;
 		ILSCtrlManager.inst.ActiveMessage(ILSDataManager.inst.GetClientMessage("complete"));
 	}

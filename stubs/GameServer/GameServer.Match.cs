@@ -245,7 +245,7 @@ public partial class GameServer
 			return q.Put("HomeTournamentInfoList", Enumerable.Range(0, 2).Select(t => R<eILSMSGHomeTournamentInfo>("Type", t, "Open", 1, "Join", c["TJ" + t], "Round", c["TR" + t], "Rank", c["TR" + t] + 1)).ToList());
 		});
 
-		On("ArcadeInfo", q => q.Put("ArcadeList", m_listArcade.Select(r => new[] { r["iID"], Enumerable.Range(0, 5).Count(i => q.C["AM" + r["iID"] + "_" + i] == 2).ToString() }).ToList()));
+		On("ArcadeInfo", q => q.Put("ArcadeList", Enumerable.Range(0, 7 * ARCADE_STAGES).Select(i => 1000 * (i / ARCADE_STAGES + 1) + i % ARCADE_STAGES).Select(id => new[] { id.ToString(), Enumerable.Range(0, 5).Count(i => q.C["AM" + id + "_" + i] == 2).ToString() }).ToList()));
 		On("ArcadeMissionList", q =>
 		{
 			int id = q.I("ArcadeMissionID");
@@ -265,7 +265,7 @@ public partial class GameServer
 			if (q.C[k] == 0) return 1;
 			if (q.C[k] == 2) return 2;
 			q.C[k] = 2;
-			Row r = Row(m_listArcade, "iID", q.I("ArcadeMissionID"));
+			Row r = Row(m_listArcade, "iID", q.I("ArcadeMissionCompleteIndex") + 1);
 			Give(q.C, N(r, "iReward"), N(r, "iRewardCount")).ToList();
 			q.P = q.I("ArcadeMissionCompleteIndex");
 			return 0;

@@ -61,6 +61,7 @@ public class UIToggle : UIWidgetContainer
 	void OnClick() { if (group == 0 || !value) value = !value; }
 }
 
+[RequireComponent(typeof(BoxCollider))]
 public class UIInput : MonoBehaviour
 {
 	public List<EventDelegate> onSelect = new List<EventDelegate>();

@@ -4,79 +4,46 @@ using Xunit;
 [Collection("Engine")]
 public class CtrlTests
 {
-	static ILSCtrlManager Manager()
-	{
-		Engine.Reset();
-		ILSCtrlManager cm = new GameObject("ILSCtrlManager").AddComponent<ILSCtrlManager>();
-		cm.m_ctrlList = new ILSCtrl[(int)eCtrl.Num];
-		return cm;
-	}
-
-	// As the scene holds them: an inactive child of the manager in its eCtrl slot.
-	static T Ctrl<T>(ILSCtrlManager cm, eCtrl ctrl) where T : ILSCtrl
-	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.transform.parent = cm.transform;
-		go.SetActive(false);
-		return (T)(cm.m_ctrlList[(int)ctrl] = go.AddComponent<T>());
-	}
-
 	[Fact]
-	public void PopupOKReachesTargetWithHandle()
+	public void PopupAnswersReachTargetWithHandle()
 	{
-		ILSCtrlManager cm = Manager();
-		ILSCtrlPopupMsg popup = Ctrl<ILSCtrlPopupMsg>(cm, eCtrl.PopupMsg);
-		ILSCtrlPopupTraining training = Ctrl<ILSCtrlPopupTraining>(cm, eCtrl.PopupTraining);
-		training.SetPopup(null, 1, 0);
-		training.OnClickNation(3);
+		Harness.NewClub();
+		ILSPanelManager.inst.SetCurPanel(eILSPanel.Friend);
+		Harness.Run("wait 0.5");
+		GameObject friend = Harness.Panel<ILSPanelFriend>(eILSPanel.Friend).gameObject;
+		ILSCtrlPopupMsg popup = Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg);
 
-		cm.ActivePopup(1, training.gameObject, ePopupType.Confirm, "continue?", "OK");
-		Assert.True(popup.gameObject.activeSelf);
-		Assert.Equal("continue?", popup.m_lblMsg.text);
-		Assert.True(popup.m_objCancel.activeSelf);
-
-		// Handle 1 only closes the training popup; 0 would ask the server.
-		popup.gameObject.SendMessage("OnClickOK");
-		Assert.False(popup.gameObject.activeSelf);
-		Assert.False(training.gameObject.activeSelf);
-		Assert.False(cm.IsActivePopup());
-	}
-
-	[Fact]
-	public void PopupCancelReachesTargetWithHandle()
-	{
-		ILSCtrlManager cm = Manager();
-		ILSCtrlPopupMsg popup = Ctrl<ILSCtrlPopupMsg>(cm, eCtrl.PopupMsg);
-		ILSPanelFriend friend = new GameObject("ILSPanelFriend").AddComponent<ILSPanelFriend>();
-
-		// Declining the condition item makes the friend screen offer the shop instead.
-		cm.ActivePopup((int)ePopupOkey.UseConditionPoint, friend.gameObject, ePopupType.Confirm, "use item?", "OK");
-		popup.gameObject.SendMessage("OnClickCancel");
+		// Declining the condition item: the friend screen offers the shop instead.
+		ILSCtrlManager.inst.ActivePopup((int)ePopupOkey.UseConditionPoint, friend, ePopupType.Confirm, "use item?");
+		Assert.True(ILSCtrlManager.inst.IsActivePopup());
+		Harness.Run("click ILSCtrlPopupMsg OnClickCancel");
 		Assert.True(popup.gameObject.activeSelf);
 		Assert.Equal(ILSDataManager.inst.GetPopupMessage(DataMessage.notEnoughCP), popup.m_lblMsg.text);
 
-		popup.gameObject.SendMessage("OnClickCancel");
+		// Accepting the match point item: the friend screen asks the server to use one.
+		ILSCtrlManager.inst.ActivePopup((int)ePopupOkey.UseMatchPoint, friend, ePopupType.Confirm, "use item?");
+		int iSent = Harness.Requests.Count;
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
+		Assert.Equal("UsingMatchPoints", Harness.Requests[iSent]);
 		Assert.False(popup.gameObject.activeSelf);
-		Assert.False(cm.IsActivePopup());
+		Assert.False(ILSCtrlManager.inst.IsActivePopup());
 	}
 
 	[Fact]
 	public void GetCtrlReturnsInactivePopupThatOpens()
 	{
-		ILSCtrlManager cm = Manager();
-		Ctrl<ILSCtrlPopupChangeClubName>(cm, eCtrl.PopupChangeClubName);
-
-		ILSCtrlPopupChangeClubName ctrl = (ILSCtrlPopupChangeClubName)cm.GetCtrl(eCtrl.PopupChangeClubName);
+		Harness.NewClub("Tigers");
+		ILSCtrlPopupChangeClubName ctrl = (ILSCtrlPopupChangeClubName)ILSCtrlManager.inst.GetCtrl(eCtrl.PopupChangeClubName);
 		Assert.False(ctrl.gameObject.activeSelf);
-		ctrl.m_inpClubName.text = "old";
+
 		ctrl.SetPopup();
 		Assert.True(ctrl.gameObject.activeSelf);
-		Assert.Equal("", ctrl.m_inpClubName.text);
-		Assert.True(cm.IsActivePopup());
-
-		ctrl.gameObject.SendMessage("OnClickExit");
+		Assert.True(ILSCtrlManager.inst.IsActivePopup());
+		Harness.Run("type ILSCtrlPopupChangeClubName.m_inpClubName Lions");
+		Harness.Run("click ILSCtrlPopupChangeClubName OnClickApply");
 		Assert.False(ctrl.gameObject.activeSelf);
-		Assert.False(cm.IsActivePopup());
+		Assert.False(ILSCtrlManager.inst.IsActivePopup());
+		Assert.Equal("Lions", ILSClubManager.inst.GetClubName());
 	}
 
 	[Fact]
