@@ -103,10 +103,42 @@ public static class Scenes
 	// Arrays that the jobs index, sized as the scene had them: one child a slot, named after the field.
 	static readonly (string, string, int)[] s_Arrays = {
 		("ILSPanelLogin", "m_trmLogin", 3),
+		("ILSPanelMatch", "m_matchBtn", 6),
+		("ILSPanelMatchTournament", "m_lblState", 2), ("ILSPanelMatchTournament", "m_lblApplyText", 2), ("ILSPanelMatchTournament", "m_lblAwayInfo", 2),
+		("ILSPanelMatchTournament", "m_lblAwayName", 2), ("ILSPanelMatchTournament", "m_btnApply", 2), ("ILSPanelMatchTournament", "m_btnVS", 2),
+		("ILSPanelMission", "m_tabIcon", 3),
+		("ILSPanelPlayer", "m_popupList", 2),
+		("ILSPanelMail", "m_btnOrder", 2),
+		("ILSPanelLiveReward", "m_trmPreviewItem", 3), ("ILSPanelLiveReward", "m_pfRewardItem", 3), ("ILSPanelLiveReward", "m_btnRewardBack", 3),
+		("ILSPanelLiveReward", "m_trmSelectAssistPanel", 3), ("ILSPanelLiveReward", "MaterialReward3D", 25),
+		("ILSPanelFriend", "m_ctrlView", 3),
+		("ILSPanelAssosiation", "m_ctrlView", 4), ("ILSPanelAssosiation", "m_objPage", 2),
+		("ILSPanelAuction", "m_ctrlView", 3),
 		("ILSCtrlContextMenu", "m_sprNewAlarm", 5),
+		("ILSCtrlChat", "m_trmItemPrefab", 2),
+		("ILSCtrlPopupChatting", "m_ctrlItemPrefab", 2),
+		("ILSCtrlChatColorTable", "m_colorList", 1),
 		("ILSCtrlPopupSignup", "m_chkButton", 2),
+		("ILSCtrlPopupExchange", "m_lblPrice", 2), ("ILSCtrlPopupExchange", "m_btnExchange", 2),
+		("ILSCtrlWebView", "m_btnMovePage", 2),
+		("ILSCtrlPopupTourVS", "m_ctrlVSList", 16), ("ILSCtrlPopupTourVS", "m_sprTropy", 2),
+		("ILSCtrlItemTourVS", "m_lblName", 2), ("ILSCtrlItemTourVS", "m_lblNation", 2), ("ILSCtrlItemTourVS", "m_lblScore", 2), ("ILSCtrlItemTourVS", "m_ctrlEmblem", 2),
+		("ILSCtrlEmblem", "m_sprPart", 4),
+		("ILSCtrlDisplayTournamentInfo", "m_lblContent1", 2), ("ILSCtrlDisplayTournamentInfo", "m_lblContent2", 2),
+		("ILSCtrlLeagueInfo", "m_ctrlSlider", 7),
+		("ILSCtrlItemHistory", "m_lblLabels", 6),
+		("ILSCtrlItemMatchArcade", "m_sprProgress", 5), ("ILSCtrlItemMatchArcade", "m_tabColor", 7),
+		("ILSCtrlItemRankFriend", "m_trmTropy", 3),
 		("ILoveSoccer.ILSAudioManager", "m_audioBGM", 5),
 		("ILoveSoccer.ILSAudioManager", "m_audioClip", 3),
+	};
+
+	// What each slot carried besides its element: a component on it, or on a child at a path that the code finds.
+	static readonly (string, string, string, Type)[] s_SlotParts = {
+		("ILSPanelMatch", "m_matchBtn", "sprLock/lblLock", typeof(UILabel)), ("ILSPanelMatch", "m_matchBtn", "sprGuidLine", null),
+		("ILSPanelMatch", "m_matchBtn", "newSeason", null),
+		("ILSPanelPlayer", "m_popupList", "", typeof(UIImageButton)),
+		("ILSCtrlChat", "m_trmItemPrefab", "", typeof(ILSCtrlItemChat)),
 	};
 
 	// Change events that the scene wired from a widget (or each widget of an array) to its control's method.
@@ -134,6 +166,7 @@ public static class Scenes
 			FieldInfo f = t?.GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 			if (f == null)
 				continue;
+			Console.Error.WriteLine("DIAG " + cls + "." + field + " x" + root.GetComponentsInChildren(t, true).Length);
 			foreach (Component c in root.GetComponentsInChildren(t, true))
 			{
 				Type e = f.FieldType.GetElementType();
@@ -147,6 +180,15 @@ public static class Scenes
 					}
 					GameObject go = Child(c.gameObject, field + i, e == typeof(GameObject) || e == typeof(Transform) ? null : e);
 					a.SetValue(e == typeof(GameObject) ? go : e == typeof(Transform) ? go.transform : go.GetComponent(e), i);
+					foreach (var (pc, pf, path, pt) in s_SlotParts)
+						if (pc == cls && pf == field)
+						{
+							GameObject p = go;
+							foreach (string n in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+								p = p.transform.Find(n)?.gameObject ?? Child(p, n, null);
+							if (pt != null)
+								p.AddComponent(pt);
+						}
 				}
 				f.SetValue(c, a);
 			}

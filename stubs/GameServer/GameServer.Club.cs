@@ -180,6 +180,22 @@ public partial class GameServer
 			return q.Put("ReceiveItemList", new Rows { Give(c, CI.SP, 500) });
 		});
 		On("LastSeasonRankInfo", q => q.Put("LastSeasonRankInfo", R<eILSMSGLastSeasonRankInfo>("ClubID", q.I("TargetClubID"))));
+		// The collection book: "BK<base>" places filled of a base licence, "BK<base>_<i>" the licence registered in place i.
+		On("CollectionInfo", q => q.Put("CollectionList", m_listPlayer.Where(r => N(r, "iPosition") == q.I("PlayerPosition")).Select(r => new[] { r["iID"], q.C["BK" + r["iID"]].ToString() }).ToList()));
+		On("CollectionPlayerList", q =>
+		{
+			string b = q.S("PlayerLicenseBaseID");
+			return q.Put("CollectionPlayerList", new Rows { new[] { b }.Concat(Enumerable.Range(0, 10).Select(i => q.C["BK" + b + "_" + i].ToString())).ToArray() });
+		});
+		On("CollectionPlayerRegister", q =>
+		{
+			string[] p = q.C.Player(q.I("PlayerID"));
+			string b = q.S("PlayerLicenseBaseID");
+			if (p == null || q.C["BK" + b] >= 10) return 1;
+			q.C["BK" + b + "_" + q.C["BK" + b]] = V(p, PL.License);
+			q.P = ++q.C["BK" + b];
+			return 0;
+		});
 	}
 
 	static int Flag(int n) { return n > 0 ? 1 : 0; }

@@ -245,7 +245,8 @@ public partial class GameServer
 			return q.Put("HomeTournamentInfoList", Enumerable.Range(0, 2).Select(t => R<eILSMSGHomeTournamentInfo>("Type", t, "Open", 1, "Join", c["TJ" + t], "Round", c["TR" + t], "Rank", c["TR" + t] + 1)).ToList());
 		});
 
-		On("ArcadeInfo", q => q.Put("ArcadeList", Enumerable.Range(0, 7 * ARCADE_STAGES).Select(i => 1000 * (i / ARCADE_STAGES + 1) + i % ARCADE_STAGES).Select(id => new[] { id.ToString(), Enumerable.Range(0, 5).Count(i => q.C["AM" + id + "_" + i] == 2).ToString() }).ToList()));
+		// Stage ids are step * 1000 + stage: seven steps (the last the event's) of five stages.
+		On("ArcadeInfo", q => q.Put("ArcadeList", Enumerable.Range(0, 35).Select(i => 1000 * (i / 5 + 1) + i % 5).Select(id => new[] { id.ToString(), Enumerable.Range(0, 5).Count(i => q.C["AM" + id + "_" + i] == 2).ToString() }).ToList()));
 		On("ArcadeMissionList", q =>
 		{
 			int id = q.I("ArcadeMissionID");
@@ -270,7 +271,7 @@ public partial class GameServer
 			q.P = q.I("ArcadeMissionCompleteIndex");
 			return 0;
 		});
-		On("ArcadeMatchTeamInfo", q => q.Put("MatchAddStatsList", AddStats(0, 18, q.I("ArcadeMissionID") % 100)));
+		On("ArcadeMatchTeamInfo", q => q.Put("MatchAddStatsList", AddStats(0, 18, q.I("ArcadeMissionID") / 1000 * 5 + q.I("ArcadeMissionID") % 1000)));
 		On("ATeamInfo", q =>
 		{
 			q["ATeamInfoList"] = m_listATeam.Select(r => new[] { r["iNation"], q.C["AT" + r["iNation"]].ToString() }).ToList();

@@ -10,6 +10,7 @@ public class StartTests
 		string show = Harness.Show();
 		Assert.Contains("panel: Home", show);
 		Assert.Contains("Tigers", show);
+		Assert.Contains("GP " + ILSClubManager.inst.GetGP(), show);
 		Assert.Equal(new[] { "NewAccount", "DuplicateClubName", "CreateClub", "MyClubTotalData" }, Harness.Requests.Take(4));
 		Assert.Contains("HomeInfo", Harness.Requests);
 		Assert.Contains("MyClubAlarm", Harness.Requests);
