@@ -44,7 +44,7 @@ public class ILSPanelMatchArcade : ILSPanel
 			{
 				GameObject obj = m_ctrlStage.Adding(m_pfStage.gameObject);
 				obj.name = iID.ToString();
-				obj.GetComponent<ILSCtrlItemMatchArcade>().SetArcadeData(new sDataArcade { iID = iID }, Convert.ToInt32(m_cArcadeList.cArcade[i].param[(int)eILSMSGArcade.CompleteProgress]), iTab == 6);
+				obj.GetComponent<ILSCtrlItemMatchArcade>().SetArcadeData(new sDataArcade { iID = iID, iLevel = ILSSingleton<ILSClubManager>.inst.GetClubLevel() }, Convert.ToInt32(m_cArcadeList.cArcade[i].param[(int)eILSMSGArcade.CompleteProgress]), iTab == 6);
 			}
 		}
 		m_ctrlStage.EndAdd();

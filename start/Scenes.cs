@@ -19,7 +19,11 @@ public static class Scenes
 		("PopupMemoSend", "ILSCtrlPopupEMail"), ("PopupMemoRead", "ILSCtrlPopupEMailRead"),
 		("PopupMemoList", "ILSCtrlPopupMemo"), ("PopupLeagueReward", "ILSCtrlPopupLeaugeReward"),
 		("PopupLeagueResult", "ILSCtrlPopupWorldRankingResult"), ("PopupEventBox3D", "ILSCtrlPopupEventBox"),
-		("PopupWebView", "ILSCtrlWebView") };
+		("PopupWebView", "ILSCtrlWebView"), ("PopupAssoFound", "ILSCtrlPopupAssosiationFound"),
+		("PopupAssoChangeName", "ILSCtrlPopupAssosiationChangeName"), ("PopupAssoChangeEmblem", "ILSCtrlPopupAssosiationChangeEmblem"),
+		("PopupAssoInvite", "ILSCtrlPopupAssosiationInvite"), ("PopupAssoDonation", "ILSCtrlPopupAssosiationDonation"),
+		("PopupAssoLevelUp", "ILSCtrlPopupAssosiationLevelUp"), ("PopupAssoUpgrade", "ILSCtrlPopupAssosiationUpgrade"),
+		("PopupAssoAdjust", "ILSCtrlPopupAssosiationAdjust"), ("PopupAssoMandate", "ILSCtrlPopupAssosiationMandate") };
 
 	// The singletons that the code finds by class name, under Root as in the scene.
 	static readonly string[] s_Managers = {
@@ -85,7 +89,20 @@ public static class Scenes
 		ILSCtrlManager cm = ctrls.AddComponent<ILSCtrlManager>();
 		cm.m_ctrlList = ctrlList;
 
+		// A screen's field for one of the manager's popups is that popup, as the scene referenced it.
+		foreach (ILSPanel panel in pnlList)
+			foreach (FieldInfo f in panel == null ? new FieldInfo[0] : panel.GetType().GetFields())
+			{
+				ILSCtrl ctrl = Array.Find(ctrlList, c => c != null && c.GetType() == f.FieldType);
+				if (ctrl != null && f.GetValue(panel) is Component own && own != ctrl)
+				{
+					UnityEngine.Object.DestroyImmediate(own.gameObject);
+					f.SetValue(panel, ctrl);
+				}
+			}
+
 		SizeArrays(root);
+		AddParts(root);
 		Wire(root);
 		root.SetActive(true);
 		new GameObject("ILSScenePartialRun", typeof(ILSScenePartialRun));
@@ -127,19 +144,43 @@ public static class Scenes
 		("ILSCtrlDisplayTournamentInfo", "m_lblContent1", 2), ("ILSCtrlDisplayTournamentInfo", "m_lblContent2", 2),
 		("ILSCtrlLeagueInfo", "m_ctrlSlider", 7),
 		("ILSCtrlItemHistory", "m_lblLabels", 6),
+		("ILSCtrlPopupLiveResult", "m_lblReward", 3),
 		("ILSCtrlItemMatchArcade", "m_sprProgress", 5), ("ILSCtrlItemMatchArcade", "m_tabColor", 7),
 		("ILSCtrlItemRankFriend", "m_trmTropy", 3),
 		("ILoveSoccer.ILSAudioManager", "m_audioBGM", 5),
 		("ILoveSoccer.ILSAudioManager", "m_audioClip", 3),
 	};
 
-	// What each slot carried besides its element: a component on it, or on a child at a path that the code finds.
+	// What a field's object (each slot of an array field; "" the component's own object) carried besides its type:
+	// a component on it, or children at the paths (';' between them) that the code finds.
 	static readonly (string, string, string, Type)[] s_SlotParts = {
+		("ILSCtrlItemShop", "m_trmPrefabRoot", "card;expcard;jokercard;equip;GP;SP;MP;CP;SlotExtent;ChangeClubName", null),
+		("ILSCtrlItemShop", "m_btnPurchase", "lblText", typeof(UILabel)), ("ILSCtrlItemShop", "m_btnPurchase", "sprActive", null),
+		("ILSCtrlItemShop", "m_btnPurchase", "", typeof(BoxCollider)),
+		("ILSCtrlPopupAddup", "m_ctrlField", Slots(20), typeof(ILSCtrlFieldItem)), ("ILSCtrlPopupExpAdd", "m_ctrlField", Slots(20), typeof(ILSCtrlFieldItem)),
+		("ILSCtrlPopupExchange", "m_ctrlField", Slots(8), typeof(ILSCtrlFieldItem)),
+		("ILSCtrlItemMission", "m_btnReward", "", typeof(UIImageButton)), ("ILSCtrlItemMission", "", "", typeof(UIDragScrollView)),
+		("ILSCtrlItemFriend", "m_btnTrophy", "", typeof(UIImageButton)), ("ILSCtrlItemFriend", "m_btnMatch", "", typeof(UIImageButton)), ("ILSCtrlItemFriend", "m_btnMatch", "lblState", null),
+		("ILSCtrlItemMatchArcadeMission", "m_btnReward", "", typeof(UIImageButton)),
+		("ILSPanelMatchAMatch", "m_prefNation", "", typeof(ILoveSoccer.ILSButtonMessage)), ("ILSPanelMatchAMatch", "m_prefNation", "", typeof(ILSCheckboxOption)),
+		("ILSPanelMatchAMatch", "m_prefNation", "sprFlag", typeof(UISprite)), ("ILSPanelMatchAMatch", "m_prefNation", "lblNation;lblGrade;lblLevel", typeof(UILabel)),
+		("ILSPanelMatchAMatch", "m_pfItem", "lblClubName;lblRank;lblTobLevel;lblNationCode", typeof(UILabel)), ("ILSPanelMatchAMatch", "m_pfItem", "", typeof(ILSCtrlItemRankFriend)),
+		("ILSPanelLiveReward", "", "", typeof(Animation)),
 		("ILSPanelMatch", "m_matchBtn", "sprLock/lblLock", typeof(UILabel)), ("ILSPanelMatch", "m_matchBtn", "sprGuidLine", null),
 		("ILSPanelMatch", "m_matchBtn", "newSeason", null),
 		("ILSPanelPlayer", "m_popupList", "", typeof(UIImageButton)),
+		("ILSCtrlPopupAddup", "m_ctrlField", "m_grid/Slot1", typeof(ILSCtrlFieldItem)),
 		("ILSCtrlChat", "m_trmItemPrefab", "", typeof(ILSCtrlItemChat)),
 	};
+
+	// The slots of a card field: Slot1..SlotN in its grid.
+	static string Slots(int n)
+	{
+		string sz = "m_grid/Slot1";
+		for (int i = 2; i <= n; i++)
+			sz += ";m_grid/Slot" + i;
+		return sz;
+	}
 
 	// Change events that the scene wired from a widget (or each widget of an array) to its control's method.
 	static readonly (string, string, string)[] s_Events = {
@@ -158,6 +199,29 @@ public static class Scenes
 			}
 	}
 
+	static void AddPart(GameObject go, string paths, Type component)
+	{
+		foreach (string path in paths.Split(';'))
+		{
+			GameObject p = go;
+			foreach (string n in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+				p = p.transform.Find(n)?.gameObject ?? Child(p, n, null);
+			if (component != null)
+				p.AddComponent(component);
+		}
+	}
+
+	static void AddParts(GameObject root)
+	{
+		foreach (var (cls, field, path, component) in s_SlotParts)
+			foreach (Component c in root.GetComponentsInChildren(s_Game.GetType(cls), true))
+			{
+				object v = field == "" ? c : c.GetType().GetField(field).GetValue(c);
+				if (!(v is Array))
+					AddPart(v is GameObject g ? g : ((Component)v).gameObject, path, component);
+			}
+	}
+
 	static void SizeArrays(GameObject root)
 	{
 		foreach (var (cls, field, count) in s_Arrays)
@@ -166,7 +230,6 @@ public static class Scenes
 			FieldInfo f = t?.GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 			if (f == null)
 				continue;
-			Console.Error.WriteLine("DIAG " + cls + "." + field + " x" + root.GetComponentsInChildren(t, true).Length);
 			foreach (Component c in root.GetComponentsInChildren(t, true))
 			{
 				Type e = f.FieldType.GetElementType();
@@ -182,13 +245,7 @@ public static class Scenes
 					a.SetValue(e == typeof(GameObject) ? go : e == typeof(Transform) ? go.transform : go.GetComponent(e), i);
 					foreach (var (pc, pf, path, pt) in s_SlotParts)
 						if (pc == cls && pf == field)
-						{
-							GameObject p = go;
-							foreach (string n in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
-								p = p.transform.Find(n)?.gameObject ?? Child(p, n, null);
-							if (pt != null)
-								p.AddComponent(pt);
-						}
+							AddPart(go, path, pt);
 				}
 				f.SetValue(c, a);
 			}

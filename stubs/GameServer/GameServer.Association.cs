@@ -24,7 +24,7 @@ public partial class GameServer
 		a.m[c.Id] = 0;
 		c[CI.AssociationID] = V(a.r, AI.ID);
 		c.c[(int)CI.AssociationName] = a.r[(int)AI.Name];
-		c[CI.AssociationEmblem] = V(a.r, AI.Emblem);
+		c.c[(int)CI.AssociationEmblem] = a.r[(int)AI.Emblem];
 	}
 
 	void Leave(Asc a, Club c)
@@ -43,7 +43,8 @@ public partial class GameServer
 		for (int i = 0; i < 5; i++) Set(a.r, f + i, v[i]);
 	}
 
-	string[] AscRow(Asc a) { Set(a.r, AI.MemberCount, a.m.Count); return a.r; }
+	// The info record as sent, building buff times as seconds left.
+	string[] AscRow(Asc a) { Set(a.r, AI.MemberCount, a.m.Count); return a.r.Select((v, i) => i > (int)AI.FootballStadium && i < (int)AI.MemberCount && i % 2 == 0 ? Left(int.Parse(v)).ToString() : v).ToArray(); }
 
 	// Gate of the association edits: 1 not in one, 2 not its leader (or, where sub = true, sub-leader).
 	static int Gate(Asc a, Club c, bool sub = false) { return a == null ? 1 : Role(a, c) < (sub ? 1 : 2) ? 2 : 0; }
@@ -85,7 +86,7 @@ public partial class GameServer
 			if (MyAsc(c) != null) return 1;
 			if (m_mapAsc.Values.Any(a => a.r[1] == q.S("AssociationName"))) return 4;
 			if (!Pay(c, CI.SP, 3000)) return 3;
-			Asc n = new Asc { r = R<AI>("ID", ++m_iSeq, "Name", q.S("AssociationName"), "FounderName", c.Name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd"), "Level", 1, "Emblem", 1) };
+			Asc n = new Asc { r = R<AI>("ID", ++m_iSeq, "Name", q.S("AssociationName"), "FounderName", c.Name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd"), "Level", 1, "Emblem", "") };
 			Lead(n, c, AI.LeaderClubID);
 			m_mapAsc[m_iSeq] = n;
 			Join(n, c);
@@ -167,7 +168,7 @@ public partial class GameServer
 					a.r[(int)Enum.Parse<AI>(f)] = q.S("ChangeAssociation" + f);
 					break;
 			}
-			foreach (Club o in a.m.Keys.Select(k => m_mapClub[k])) { o.c[(int)CI.AssociationName] = a.r[1]; o[CI.AssociationEmblem] = V(a.r, AI.Emblem); }
+			foreach (Club o in a.m.Keys.Select(k => m_mapClub[k])) { o.c[(int)CI.AssociationName] = a.r[1]; o.c[(int)CI.AssociationEmblem] = a.r[(int)AI.Emblem]; }
 			return 0;
 		});
 		On("AssociationLeave", q => { if (MyAsc(q.C) is not Asc a) return 1; Leave(a, q.C); return 0; });
@@ -189,8 +190,8 @@ public partial class GameServer
 			Asc a = MyAsc(q.C);
 			q.P = Flag(q.C.mail.Count(m => m[3] == "201"));
 			if (a == null) return 1;
-			string[] b = Enumerable.Range((int)AI.FootballStadium, 10).Select(i => i % 2 == 0 ? Left(int.Parse(a.r[i])).ToString() : a.r[i]).ToArray();
-			return q.Put("AssociationBuildingInfo", new[] { a.r[0], a.r[1], a.r[(int)AI.Contribution] }.Concat(b).ToArray());
+			string[] r = AscRow(a);
+			return q.Put("AssociationBuildingInfo", new[] { r[0], r[1], r[(int)AI.Contribution] }.Concat(r.Skip((int)AI.FootballStadium).Take(10)).ToArray());
 		});
 		On("AssociationBuildingUpgrade AssociationBuildingBuff", q =>
 		{
@@ -209,7 +210,7 @@ public partial class GameServer
 		On("AuctionRegisterList", q =>
 		{
 			Close();
-			return q.Put("AuctionRegisterList", m_listAuction.Where(a => a[1] == q.C.c[0] && a[16] == "0").Skip(10 * q.I("Page")).Take(10).Select(Shown).ToList());
+			return q.Put("AuctionRegisterList", m_listAuction.Where(a => a[1] == q.C.c[0] && a[16] == "0").Skip(10 * (q.I("Page") - 1)).Take(10).Select(Shown).ToList());
 		});
 		On("AuctionCloseList", q =>
 		{
@@ -244,7 +245,7 @@ public partial class GameServer
 			int n = q.I("Tender");
 			if (n < V(a, AR.Lowest) || top != null && n <= int.Parse(top[7])) return 1;
 			if (!Pay(q.C, CI.SP, n)) return 2;
-			if (top != null) m_mapClub[int.Parse(top[2])][CI.SP] += int.Parse(top[7]);
+			if (top != null && m_mapClub.TryGetValue(int.Parse(top[2]), out Club b)) b[CI.SP] += int.Parse(top[7]);
 			m_listTender.Add(R<eILSMSGAuctionTender>(Who(q.C, "Club", "ID", ++m_iSeq, "AuctionID", a[0], "Tender", n, "RegTime", Stamp)));
 			return 0;
 		});

@@ -77,7 +77,8 @@ public partial class GameServer
 			{
 				if (c.p.Count >= c[CI.PlayerCardMaxCount]) { Mail(c, "System", "100", id, 1); continue; }
 				int lic = m_listPlayer.Count > 0 ? N(m_listPlayer[m_rnd.Next(m_listPlayer.Count)], "iID") : m_rnd.Next(1, 100);
-				string[] p = NewPlayer(c, lic, Grade(it), 1000, new[] { 1, 2, 11, 12 }[Array.IndexOf(card, t)]);
+				int k = Array.IndexOf(card, t);
+				string[] p = NewPlayer(c, lic, Grade(it), k < 2 ? 1000 : 999 + k, new[] { 1, 2, 11, 12 }[k]);
 				c.p.Add(p);
 				yield return Received(id, type, 1, V(p, PL.ID), lic, V(p, PL.Grade));
 			}

@@ -6,7 +6,7 @@ public partial class GameServer
 	class Match { public string[] r; public int t, club, opp, picks; public bool done, clubExp, playerExp; }
 
 	Dictionary<int, Match> m_mapMatch = new Dictionary<int, Match>();
-	static readonly int[] MP = { 5, 10, 1, 10, 10, 10, 7 }, CP = { 5, 10, 0, 0, 10, 10, 10 };
+	static readonly int[] MP = { 10, 10, 1, 10, 10, 10, 7 }, CP = { 10, 10, 0, 0, 10, 10, 10 };
 	static int Year { get { return DateTime.Now.Year; } }
 	static int Round { get { return DateTime.Now.Month; } }
 

@@ -4,7 +4,7 @@ public partial class GameServer
 {
 	static readonly string[] PAY = { "FREE", "WON", "GP", "SP", "TP", "HP" };
 
-	static bool Reserve(string[] r) { return r != null && V(r, PL.Formation) == 1000; }
+	static bool Reserve(string[] r) { return r != null && V(r, PL.Formation) >= 1000; }
 
 	static int Cards(Q q, params string[][] l)
 	{
@@ -93,9 +93,9 @@ public partial class GameServer
 		{
 			string[] p = q.C.Player(q.I("PlayerID"));
 			int s = q.I("ChangeSkillSlot");
-			if (p == null || s < 1 || s > 3) return 1;
+			if (p == null || s < 0 || s > 2) return 1;
 			if (!Pay(q.C, CI.GP, Price(eILSMSGPriceChangeInfo.ChangePlayerSkillGP))) return 2;
-			Set(p, PL.Skill1 + 3 * (s - 1), m_listSkill.Count > 0 ? N(m_listSkill[m_rnd.Next(m_listSkill.Count)], "iID") : m_rnd.Next(1, 31));
+			Set(p, PL.Skill1 + 3 * s, m_listSkill.Count > 0 ? N(m_listSkill[m_rnd.Next(m_listSkill.Count)], "iID") : m_rnd.Next(1, 31));
 			return 0;
 		});
 		On("Addup ExpTransfer", q =>
@@ -107,9 +107,9 @@ public partial class GameServer
 			if (l.Contains(t)) return 2;
 			if (add && V(t, PL.Grade) >= 6) return 3;
 			if (l.Any(p => !Reserve(p))) return 5;
-			if (add && !Pay(q.C, CI.SP, Price(eILSMSGPriceChangeInfo.AddupSP) * l.Count)) return 4;
+			if (!Pay(q.C, CI.SP, add ? Price(eILSMSGPriceChangeInfo.AddupSP) * l.Count : l.Sum(p => 100 << V(p, PL.Grade) - 1))) return 4;
 			foreach (string[] p in l) q.C.p.Remove(p);
-			int x = l.Sum(p => 20 * V(p, PL.Grade) + (add ? 0 : 10 * V(p, PL.Level)));
+			int x = l.Sum(p => add ? 20 * V(p, PL.Grade) : 50 << V(p, PL.Grade) - 1);
 			if (!add) Exp(t, x);
 			else
 			{

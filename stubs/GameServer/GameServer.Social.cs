@@ -37,13 +37,13 @@ public partial class GameServer
 	int MissionReward(Q q, int id)
 	{
 		Row r = Row(m_listMission, "iID", id);
-		Give(q.C, N(r, "iReward"), N(r, "iRewardCount")).ToList();
+		Mail(q.C, "System", id / 1000 == 5 ? "101" : "100", N(r, "iReward"), N(r, "iRewardCount"));
 		return 0;
 	}
 
 	string[] FriendRow(Club me, Club o)
 	{
-		return R<eILSMSGFriend>(Who(o, "Club", "WorldRankingPoint", o[CI.WorldRankingPoint], "State", me.fr.TryGetValue(o.Id, out int s) ? s : 0, "Match", 1 - me["D:FM" + o.Id],
+		return R<eILSMSGFriend>(Who(o, "Club", "WorldRankingPoint", o[CI.WorldRankingPoint], "State", me.fr.TryGetValue(o.Id, out int s) ? s : 0, "RequestTime", DateTimeOffset.FromUnixTimeSeconds(me["FR" + o.Id]).LocalDateTime.ToString("yyyy-MM-dd HH:mm"), "Match", 1 - me["D:FM" + o.Id],
 			"Trophy", 1 - me["D:FT" + o.Id], "Win", me["FW" + o.Id], "Draw", me["FD" + o.Id], "Lose", me["FL" + o.Id]));
 	}
 
@@ -102,6 +102,7 @@ public partial class GameServer
 		On("ReadMemo", q =>
 		{
 			string[] m = q.C.memo.Find(r => r[0] == q.S("MemoID"));
+			if (m == null) return 1;
 			m[4] = "1";
 			return q.Put("MemoDetail", m.Take(4).ToArray());
 		});
@@ -124,6 +125,7 @@ public partial class GameServer
 					if (ByState(o, 30).Count() >= full) return 2;
 					if (ByState(c, 10).Count() >= full) return 3;
 					Link(c, o, 20, 30);
+					o["FR" + c.Id] = Now;
 					break;
 				case "FriendDelete":
 					if (s != 10) return 2;

@@ -17,12 +17,20 @@ namespace UnityEngine
 			if (m_szClass != "currentActivity") { Debug.Log(m_szClass + "." + methodName); return; }
 			switch (methodName)
 			{
-				case "UUID": Answer("AndroidUUID", Guid.NewGuid().ToString()); break;
+				case "UUID": Answer("AndroidUUID", Uuid()); break;
 				case "PhoneInfo": Answer("AndroidPhoneInfo", "{\"DeviceID\":\"" + s_szDevice + "\",\"PhoneNumber\":\"\",\"NetworkCountry\":\"us\"}"); break;
 				case "FCMRegister": Answer("FCMRegisterID", Guid.NewGuid().ToString("N")); break;
 				case "BuyGP": Answer("PurchaseResultInfo", "{\"Result\":\"1\",\"Repair\":\"0\",\"OrderId\":\"\",\"DeveloperPayload\":\"\",\"purchaseData\":\"\",\"signature\":\"\"}"); break;
 				default: Debug.Log("currentActivity." + methodName + " (" + string.Join(", ", args) + ")"); break;
 			}
+		}
+		// The app's device UUID, kept in its storage as the phone keeps it.
+		static string Uuid()
+		{
+			string path = System.IO.Path.Combine(Application.persistentDataPath, "uuid");
+			if (!System.IO.File.Exists(path))
+				System.IO.File.WriteAllText(path, Guid.NewGuid().ToString());
+			return System.IO.File.ReadAllText(path);
 		}
 		static void Answer(string message, string arg)
 		{

@@ -31,6 +31,13 @@ public class LiveTests
 		string[] szResult = ILSLiveManager.cMatchResultList.cMatchResult[0].param;
 		Assert.Equal(ILSLiveState.m_State.iScore[0].ToString(), szResult[(int)eILSMSGMatchResult.HomeScore]);
 		Assert.Equal(ILSLiveState.m_State.iScore[1].ToString(), szResult[(int)eILSMSGMatchResult.AwayScore]);
+
+		// The result popup shows that score and leads to the reward screen.
+		ILSCtrlPopupLiveResult result = Harness.Ctrl<ILSCtrlPopupLiveResult>(eCtrl.PopupLiveResult);
+		Assert.Equal(szResult[(int)eILSMSGMatchResult.HomeScore] + " : " + szResult[(int)eILSMSGMatchResult.AwayScore], result.m_lblScore.text);
+		Harness.Run("click ILSCtrlPopupLiveResult OnClickNext");
+		Assert.False(result.gameObject.activeSelf);
+		Assert.Equal(eILSPanel.LiveReward, ILSPanelManager.inst.GetCurPanel());
 	}
 
 	[Fact]

@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 using Xunit;
 
 [Collection("Engine")]
@@ -40,14 +39,11 @@ public class PopupCardTests
 		// The detail popup follows the card picked and locks it.
 		pick(ID(-1));
 		Assert.Equal(ILSClubManager.inst.GetPlayerbyPlayerID(ID(-1)).param[(int)eILSMSGPlayer.Name], panel.m_ctrlPopupDetail.m_ctrlCard.m_lblName.text);
-		Harness.Run("click m_ctrlPopupDetail OnClickLock");
+		Harness.Run("click ILSCtrlPopupDetail OnClickLock");
 		Assert.Contains("LockPlayerCard", Harness.Requests);
 
 		pick(ID(0));
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Addup);
-		// The scene gives the promote field its slots.
-		if (panel.m_ctrlPopupAddup.m_ctrlField.GetGridRoot().childCount == 0)
-			new GameObject("Slot1", typeof(ILSCtrlFieldItem)).transform.parent = panel.m_ctrlPopupAddup.m_ctrlField.GetGridRoot();
 		pick(ID(-1));
 		Assert.Equal(ILSDataManager.inst.GetClientMessage(69), Message());
 
@@ -72,8 +68,8 @@ public class PopupCardTests
 		Harness.Run("click ILSCtrlPopupPriceGP OnClickOK");
 		Assert.Single(Harness.Requests.FindAll(s => s == "ChangePlayerSkill"));
 
-		// All the GP goes on a joker card; the reset is then refused.
-		Buy(3, "GP", 1);
+		// The other 90 GP go on nine match points; the reset is then refused.
+		Buy(6, "GP", 9);
 		Harness.Run("click ILSCtrlPopupSkillDesc OnClickSkillReset");
 		Harness.Run("click ILSCtrlPopupPriceGP OnClickOK");
 		Assert.Equal(ILSDataManager.inst.GetPopupMessage("notEnoughGP"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);

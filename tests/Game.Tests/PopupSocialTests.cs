@@ -1,0 +1,128 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class PopupSocialTests
+{
+	static T Open<T>(eILSPanel e) where T : ILSPanel
+	{
+		ILSPanelManager.inst.SetCurPanel(e);
+		Harness.Run("wait 0.5");
+		return Harness.Panel<T>(e);
+	}
+
+	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
+
+	[Fact]
+	public void AssociationFoundChecksLevelAndNameThenIsFound()
+	{
+		Harness.NewClub();
+		ILSPanelAssosiation panel = Open<ILSPanelAssosiation>(eILSPanel.Assosiation);
+		ILSCtrlPopupAssosiationFound found = Harness.Ctrl<ILSCtrlPopupAssosiationFound>(eCtrl.PopupAssoFound);
+		Harness.Run("click ILSPanelAssosiation OnClickFound");
+		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 30), Message());
+		Assert.False(found.gameObject.activeSelf);
+
+		// As the panel opens it from level 30; a name with a blank is not sent.
+		found.SetPopup();
+		Harness.Run("type ILSCtrlPopupAssosiationFound.m_inpName Blue Lions");
+		Harness.Run("click ILSCtrlPopupAssosiationFound OnClickOK");
+		Assert.DoesNotContain("AssociationFound", Harness.Requests);
+		Harness.Run("type ILSCtrlPopupAssosiationFound.m_inpName Lions");
+		Harness.Run("click ILSCtrlPopupAssosiationFound OnClickOK");
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("foundSuccess"), Message());
+		Assert.Equal("Lions", panel.m_lblName.text);
+
+		// The search tab lists it under its leader, my club, which cannot join another.
+		Harness.Run("click ILSPanelAssosiation OnClickTab 2");
+		ILSCtrlItemAssosiation row = panel.m_ctrlView[2].GetListItem(ILSClubManager.inst.GetMyClubID()).GetComponent<ILSCtrlItemAssosiation>();
+		Assert.Equal("Lions", row.m_lblName.text);
+		Assert.Equal("Tigers", row.GetItemName());
+		Assert.False(row.m_btnJoin.isEnabled);
+	}
+
+	[Fact]
+	public void AuctionRegistersAReserveCardAndRefusesALowBid()
+	{
+		Harness.NewClub();
+		Harness.Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc).SetPopup(1, "SP", 1, true, false);
+		Harness.Run("click ILSCtrlPopupShopDesc OnClickBuy");
+		Harness.Run("click ILSCtrlPopupCardGet OnClickSkip");
+		ILSPanelAuction panel = Open<ILSPanelAuction>(eILSPanel.Auction);
+
+		// The card bought is the only reserve one.
+		Harness.Run("click ILSPanelAuction OnClickAuctionRegister 0");
+		ILSCtrlPopupPlayerList list = Harness.Ctrl<ILSCtrlPopupPlayerList>(eCtrl.PopupPlayerList);
+		Assert.Equal(1, list.m_ctrlView.GetChildCount());
+		list.m_ctrlView.GetChild(0).SendMessage("OnClick");
+		Harness.Run("type ILSCtrlPopupPlayerList.m_inpLowest 500");
+		Harness.Run("click ILSCtrlPopupPlayerList OnClickOK");
+		Assert.Contains("AuctionRegister", Harness.Requests);
+		Assert.False(list.gameObject.activeSelf);
+
+		ILSCtrlItemAuction row = panel.m_ctrlView[0].GetListItem(0).GetComponent<ILSCtrlItemAuction>();
+		Assert.Equal("Tigers", row.m_lblClub.text);
+		Assert.Equal("500 SP", row.m_lblPrice.text);
+
+		Harness.Run("click ILSPanelAuction OnClickAuctionTender " + row.m_btnTender.parameter);
+		Harness.Run("type ILSCtrlPopupAuctionTenderList.m_inpTender 0");
+		Harness.Run("click ILSCtrlPopupAuctionTenderList OnClickTender");
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.AuctionTender_LessThanLowest), Message());
+		Assert.DoesNotContain("AuctionTender", Harness.Requests);
+	}
+
+	[Fact]
+	public void ClubInfoShowsTheClubAskedButSendsMyOwnNoFriendRequest()
+	{
+		Harness.NewClub();
+		// As a details button asks, with the chat popup closed.
+		ILSWebServer.inst.RequestWebServerChatClubInfo(0, "Tigers");
+		Harness.Idle();
+		ILSCtrlPopupClubInfo info = Harness.Ctrl<ILSCtrlPopupClubInfo>(eCtrl.PupupClubInfo);
+		Assert.True(info.gameObject.activeSelf);
+		Assert.Equal("Tigers", info.m_lblName.text);
+		Assert.Contains("LastSeasonRankInfo", Harness.Requests.SkipWhile(r => r != "ChatClubInfo"));
+
+		Harness.Run("click ILSCtrlPopupClubInfo OnClickFriendAdd");
+		Assert.DoesNotContain("FriendAdd", Harness.Requests);
+	}
+
+	[Fact]
+	public void MemoNeedsARecipientThenIsListedAndRead()
+	{
+		Harness.NewClub();
+		Open<ILSPanelMail>(eILSPanel.Mail);
+		Harness.Run("click ILSPanelMail OnClickMemo");
+		Harness.Run("click ILSCtrlPopupMemo OnClickWrite");
+		Harness.Run("type ILSCtrlPopupEMail.m_inpText hello there");
+		Harness.Run("click ILSCtrlPopupEMail OnClickSend");
+		Assert.DoesNotContain("SendMemo", Harness.Requests);
+
+		// A memo to my own club comes back to me.
+		Harness.Run("type ILSCtrlPopupEMail.m_inpName Tigers");
+		Harness.Run("click ILSCtrlPopupEMail OnClickSend");
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("send"), Message());
+		Assert.False(Harness.Ctrl<ILSCtrlPopupEMail>(eCtrl.PopupMemoSend).gameObject.activeSelf);
+
+		Harness.Run("click ILSPanelMail OnClickMemo");
+		ILSCtrlPopupMemo memo = Harness.Ctrl<ILSCtrlPopupMemo>(eCtrl.PopupMemoList);
+		Transform row = memo.m_ctrlView.GetChild(0);
+		Assert.Equal("Tigers", row.GetComponent<ILSCtrlItemMemo>().m_szSendName);
+		memo.SendMessage("OnClickMemoGet", int.Parse(row.name));
+		Harness.Idle();
+		Assert.Equal("hello there", Harness.Ctrl<ILSCtrlPopupEMailRead>(eCtrl.PopupMemoRead).m_lblText.text);
+	}
+
+	[Fact]
+	public void PlayerRankAsksEachTabOnce()
+	{
+		Harness.NewClub();
+		Open<ILSPanelMatchRanking>(eILSPanel.MatchWorldRaking);
+		Harness.Run("click ILSPanelMatchRanking OnClickPlayerRank");
+		Assert.True(Harness.Ctrl<ILSCtrlPopupPlayerRank>(eCtrl.PopupPlayerRank).gameObject.activeSelf);
+		Harness.Run("click ILSCtrlPopupPlayerRank OnClickTab 0");
+		Harness.Run("click ILSCtrlPopupPlayerRank OnClickTab 1");
+		Assert.Equal(2, Harness.Requests.Count(r => r == "LeaguePlayerRecordList"));
+	}
+}
