@@ -111,6 +111,8 @@ public class ILSLiveManager : ILSSingleton<ILSLiveManager>
 		cWebServer.RequestWebServerMatchResultClubExp(cTeam.eMatchType, cTeam.iClubID, iHome, iAway, iTime);
 		cWebServer.RequestWebServerMatchResultPlayerExp(cTeam.eMatchType, cTeam.iClubID, iHome, iAway, iTime);
 		cWebServer.RequestWebServerMatchResultRewardList(cTeam.eMatchType, cTeam.iClubID, iHome, iAway, iTime);
+		if (cTeam.eMatchType == eILSMatchType.Arcade)
+			((ILSPanelMatchArcade)ILSSingleton<ILSPanelManager>.inst.GetPanel(eILSPanel.MatchArcade)).ClearMissions(ILSLiveState.m_State);
 		ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupLiveResult).gameObject.SetActive(true);
 	}
 

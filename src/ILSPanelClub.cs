@@ -1,12 +1,14 @@
 /// <summary>
 /// Club management: the club's profile, and tabs for the season history, the collection book and
-/// the item box.
+/// the item box; the introduction, emblem, uniform, facilities and (with the shop's ticket) the name are changed here.
 /// </summary>
 public class ILSPanelClub : ILSPanel
 {
 	public UILabel				m_lblClubName;
 	public UILabel				m_lblLevel;
 	public UILabel				m_lblIntroduce;
+	public UIInput				m_inpIntroduce;
+	public UIImageButton		m_btnChangeName;
 	public ILSCtrlClubHistory	m_ctrlHistory;
 	public ILSCtrlClubIllust	m_ctrlIllust;
 	public ILSCtrlClubInven		m_ctrlInven;
@@ -23,7 +25,26 @@ public class ILSPanelClub : ILSPanel
 		m_lblClubName.text = cClub.GetClubName();
 		m_lblLevel.text = string.Format("Lv.{0}", cClub.GetClubLevel());
 		m_lblIntroduce.text = cClub.GetClubIntroduce();
+		m_btnChangeName.gameObject.SetActive(cClub.GetChangeClubNameFlag() == 1);
 	}
+
+	void OnClickIntroduce() { ILSSingleton<ILSWebServer>.inst.RequestWebServerClubIntroduce(m_inpIntroduce.value); }
+
+	// The emblem and uniform pickers send the chosen value.
+	void OnClickEmblem(int iEmblem) { ILSSingleton<ILSWebServer>.inst.RequestWebServerChangeEmblem(iEmblem); }
+
+	void OnClickUniform(int iUniform) { ILSSingleton<ILSWebServer>.inst.RequestWebServerChangeUniform(iUniform); }
+
+	// A facility with an upgrade under way is collected (the server says if it isn't done); otherwise its upgrade popup opens.
+	void OnClickSocial(int iSocial)
+	{
+		if (ILSSingleton<ILSClubManager>.inst.GetClubSocialSuccess((eILSClubSocial)iSocial) == 1)
+			ILSSingleton<ILSWebServer>.inst.RequestWebServerUpgradeSocialComplete((eILSClubSocial)iSocial);
+		else
+			((ILSCtrlPopupSocialDesc)ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupSocialDesc)).SetPopup(transform, iSocial);
+	}
+
+	void OnClickChangeName() { ((ILSCtrlPopupChangeClubName)ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupChangeClubName)).SetPopup(); }
 
 	// 0 profile only, 1 history, 2 collection book, 3 item box.
 	void OnClickTab(int iTab)

@@ -14,8 +14,10 @@ public class ILSPanelMatchArcade : ILSPanel
 	public ILSCtrlItemMatchArcadeMission	m_pfMission;
 
 	CArcadeList	m_cArcadeList;
+	CArcadeMissionList	m_cMission;
 	int			m_iTab;
 	int			m_iArcadeID;
+	int			m_iWinRow;
 
 	protected override void OnEnable()
 	{
@@ -23,6 +25,8 @@ public class ILSPanelMatchArcade : ILSPanel
 		m_pfStage.gameObject.SetActive(false);
 		m_pfMission.gameObject.SetActive(false);
 		ILSSingleton<ILSWebServer>.inst.RequestWebServerArcadeInfo();
+		if (m_iArcadeID > 0)
+			OnClickStage(m_iArcadeID);
 	}
 
 	public void SetArcadeData(int nParam, CArcadeList p)
@@ -59,6 +63,7 @@ public class ILSPanelMatchArcade : ILSPanel
 	// Mission i + 1 of the mission table is cleared by Clear i and rewarded once (Complete i).
 	public void SetArcadeMission(CArcadeMissionList p)
 	{
+		m_cMission = p;
 		m_ctrlMission.DeleteAllItem();
 		m_ctrlMission.BeginAdd();
 		for (int i = 0; p.nCount > 0 && i < 5; i++)
@@ -75,6 +80,22 @@ public class ILSPanelMatchArcade : ILSPanel
 			}
 		}
 		m_ctrlMission.EndAdd();
+	}
+
+	// At full time the stage's missions not cleared yet that the play met (wins in a row, goals, possession, shots, pass rate) are cleared.
+	public void ClearMissions(sGameState s)
+	{
+		m_iWinRow = s.iScore[0] > s.iScore[1] ? m_iWinRow + 1 : 0;
+		int[] iClear = new int[5];
+		for (int i = 0; i < 5; i++)
+		{
+			sDataArcadeMission d;
+			ILSSingleton<ILSDataManager>.inst.m_mapArcadeMission.TryGetValue(i + 1, out d);
+			iClear[i] = m_cMission.cArcadeMission[0].param[(int)eILSMSGArcadeMission.Clear0 + i * 2] != "1" && m_iWinRow >= d.iWin && s.iScore[0] >= d.iScore
+				&& s.iPossetion[0] >= d.iPossetion && s.iShootCount[0] >= d.iShooting && s.iPassRate[0] >= d.iPassSuccessRate ? 1 : 0;
+		}
+		if (System.Array.IndexOf(iClear, 1) >= 0)
+			ILSSingleton<ILSWebServer>.inst.RequestWebServerArcadeMissionClear(m_iArcadeID, iClear);
 	}
 
 	void OnClickReward(int iMissionID)

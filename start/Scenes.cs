@@ -101,6 +101,8 @@ public static class Scenes
 				}
 			}
 
+		// Parts first, so that arrays of the controls they add are sized too; then parts of the slots' own fields.
+		AddParts(root);
 		SizeArrays(root);
 		AddParts(root);
 		Wire(root);
@@ -159,6 +161,9 @@ public static class Scenes
 		("ILSCtrlItemShop", "m_btnPurchase", "", typeof(BoxCollider)),
 		("ILSCtrlPopupAddup", "m_ctrlField", Slots(20), typeof(ILSCtrlFieldItem)), ("ILSCtrlPopupExpAdd", "m_ctrlField", Slots(20), typeof(ILSCtrlFieldItem)),
 		("ILSCtrlPopupExchange", "m_ctrlField", Slots(8), typeof(ILSCtrlFieldItem)),
+		("ILSCtrlPopupExchange", "m_ctrlField", Slots(8, "/Cover/sprEnable", "/Cover/sprDisable", "/Cover/sprShuffleLock", "/Cover/sprShuffleUnlock"), null),
+		("ILSCardManager", "m_pfCardSlot", "", typeof(BoxCollider)),
+		("ILSCtrlPopupTraining", "m_pfItem", "", typeof(UIDragScrollView)), ("ILSCtrlPopupTraining", "m_pfItem", "", typeof(ILoveSoccer.ILSButtonMessage)),
 		("ILSCtrlItemMission", "m_btnReward", "", typeof(UIImageButton)), ("ILSCtrlItemMission", "", "", typeof(UIDragScrollView)),
 		("ILSCtrlItemFriend", "m_btnTrophy", "", typeof(UIImageButton)), ("ILSCtrlItemFriend", "m_btnMatch", "", typeof(UIImageButton)), ("ILSCtrlItemFriend", "m_btnMatch", "lblState", null),
 		("ILSCtrlItemMatchArcadeMission", "m_btnReward", "", typeof(UIImageButton)),
@@ -171,14 +176,17 @@ public static class Scenes
 		("ILSPanelPlayer", "m_popupList", "", typeof(UIImageButton)),
 		("ILSCtrlPopupAddup", "m_ctrlField", "m_grid/Slot1", typeof(ILSCtrlFieldItem)),
 		("ILSCtrlChat", "m_trmItemPrefab", "", typeof(ILSCtrlItemChat)),
+		("ILSCtrlChat", "", "", typeof(UIPanel)), ("ILSCtrlChat", "", "", typeof(UIScrollView)), ("ILSCtrlChat", "m_grdOutput", "", typeof(ILSGridExtention)),
+		("ILSCtrlPopupChatting", "", "", typeof(UIPanel)), ("ILSCtrlPopupChatting", "", "", typeof(UIScrollView)), ("ILSCtrlPopupChatting", "m_grdOutput", "", typeof(ILSGridExtention)),
 	};
 
-	// The slots of a card field: Slot1..SlotN in its grid.
-	static string Slots(int n)
+	// The slots of a card field, Slot1..SlotN in its grid, or the given children of each.
+	static string Slots(int n, params string[] parts)
 	{
-		string sz = "m_grid/Slot1";
-		for (int i = 2; i <= n; i++)
-			sz += ";m_grid/Slot" + i;
+		string sz = "";
+		for (int i = 1; i <= n; i++)
+			foreach (string part in parts.Length == 0 ? new[] { "" } : parts)
+				sz += (sz == "" ? "" : ";") + "m_grid/Slot" + i + part;
 		return sz;
 	}
 
@@ -206,7 +214,7 @@ public static class Scenes
 			GameObject p = go;
 			foreach (string n in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
 				p = p.transform.Find(n)?.gameObject ?? Child(p, n, null);
-			if (component != null)
+			if (component != null && !p.GetComponent(component))
 				p.AddComponent(component);
 		}
 	}

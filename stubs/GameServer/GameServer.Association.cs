@@ -76,7 +76,7 @@ public partial class GameServer
 			Asc a = MyAsc(q.C);
 			q["AssociationInfoList"] = a == null ? new Rows() : new Rows { AscRow(a) };
 			return q.Put("AssociationMemberList", a == null ? new Rows() : a.m.Select(e => m_mapClub[e.Key]).Select(o => R<eILSMSGAssociationMember>(Who(o, "Club", "Leader", Flag(Role(a, o) / 2),
-				"SubLeader", Role(a, o) % 2, "Contribution", a.m[o.Id], "Attendance", o["D:Att"], "Donation", o["D:Don"]))).ToList());
+				"SubLeader", Role(a, o) % 2, "Contribution", a.m[o.Id], "Attendance", 1 - o["D:Att"], "Donation", 1 - o["D:Don"]))).ToList());
 		});
 		On("AssociationMemberList", q => MyAsc(q.C) == null ? 1 : m_mapHandler["AssociationInfo"](q));
 		On("AssociationSearchList", q => q.Put("AssociationInfoList", m_mapAsc.Values.Where(a => a.r[1].Contains(q.S("SearchAssociationName"))).Select(AscRow).ToList()));

@@ -105,11 +105,11 @@ public partial class GameServer
 		On("MatchStart", q =>
 		{
 			Club c = q.C;
-			int t = q.I("MatchType"), opp = q.I("MatchClubID");
-			if (c[CI.MatchPoint] < MP[t]) return 1;
-			c[CI.MatchPoint] -= MP[t];
+			int t = q.I("MatchType"), opp = q.I("MatchClubID"), mp = t == (int)MT.Friendly && c["D:FM" + opp] > 0 ? 5 : MP[t];
+			if (c[CI.MatchPoint] < mp) return 1;
+			c[CI.MatchPoint] -= mp;
 			c[CI.ConditionPoint] = Math.Max(0, c[CI.ConditionPoint] - CP[t]);
-			if (t == (int)MT.Friendly) c["D:FM" + opp] = 1;
+			if (t == (int)MT.Friendly) c["D:FM" + opp]++;
 			if (t == (int)MT.WorldRanking) c["D:LM"]++;
 			m_mapClub.TryGetValue(opp, out Club o);
 			Match m = new Match { t = t, club = c.Id, opp = opp, r = R<MR>("ID", ++m_iSeq, "HomeClubID", c.Id, "HomeClubName", c.Name, "HomeClubEmblem", c[CI.TeamEmblem], "AwayClubID", opp,

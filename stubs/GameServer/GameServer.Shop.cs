@@ -34,8 +34,52 @@ public partial class GameServer
 		return 0;
 	}
 
+	// The exchange market, kept as its ExchangeInfo record in X0..X26: per slot the offered player, shuffle lock and exchanged flag,
+	// then the slot picked (1-based), the card got and when the offer renews. New players go to the unlocked slots.
+	int Market(Q q, bool renew)
+	{
+		Club c = q.C;
+		if (renew || c["X26"] <= Now && c["X25"] == 0)
+			for (int i = 0; i < 8; i++)
+				if (c["X" + (3 * i + 1)] == 0)
+					c["X" + 3 * i] = N(m_listPlayer[m_rnd.Next(m_listPlayer.Count)], "iID");
+		if (c["X26"] <= Now) c["X26"] = Now + 3600;
+		return q.Put("ExchangeInfo", Enumerable.Range(0, 27).Select(i => (i == 26 ? Left(c["X26"]) : c["X" + i]).ToString()).ToArray());
+	}
+
 	void RegisterShop()
 	{
+		On("ExchangeInfo", q => Market(q, false));
+		On("ExchangePlayerShuffle", q => Pay(q.C, CI.SP, 1000) ? Market(q, true) : 1);
+		On("ExchangeShuffleLock", q =>
+		{
+			int l = q.I("Lock");
+			if (l == 1 && q.C["I104"]-- < 1) { q.C["I104"]++; return 1; }
+			q.C["X" + (3 * q.I("Index") + 1)] = l;
+			return Market(q, false);
+		});
+		On("Exchange", q =>
+		{
+			Club c = q.C;
+			string[] p = c.Player(q.I("PlayerID"));
+			int[] free = Enumerable.Range(0, 8).Where(i => c["X" + (3 * i + 2)] == 0).ToArray();
+			if (p == null || free.Length == 0) return 1;
+			if (!Pay(c, CI.GP, V(p, PL.Grade) * (9 - free.Length) * 100)) return 2;
+			int s = free[m_rnd.Next(free.Length)];
+			string[] n = NewPlayer(c, c["X" + 3 * s], V(p, PL.Grade), V(p, PL.Formation));
+			c.p[c.p.IndexOf(p)] = n;
+			c["X" + (3 * s + 2)] = 1;
+			c["X24"] = s + 1;
+			c["X25"] = V(n, PL.ID);
+			Market(q, false);
+			return Cards(q, n);
+		});
+		On("ExchangeConfirmation", q =>
+		{
+			for (int i = 0; i < 8; i++) q.C["X" + (3 * i + 2)] = 0;
+			q.C["X24"] = q.C["X25"] = 0;
+			return Market(q, true);
+		});
 		On("ShopList", q =>
 		{
 			q["ShopList"] = m_listItem.Where(r => N(r, "nShopCategory") > 0).Select(r => R<eILSMSGShop>("ItemID", r["iID"], "ItemType", r["iType"], "ShopCategory", r["nShopCategory"],

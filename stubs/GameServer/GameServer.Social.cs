@@ -43,7 +43,7 @@ public partial class GameServer
 
 	string[] FriendRow(Club me, Club o)
 	{
-		return R<eILSMSGFriend>(Who(o, "Club", "WorldRankingPoint", o[CI.WorldRankingPoint], "State", me.fr.TryGetValue(o.Id, out int s) ? s : 0, "RequestTime", DateTimeOffset.FromUnixTimeSeconds(me["FR" + o.Id]).LocalDateTime.ToString("yyyy-MM-dd HH:mm"), "Match", 1 - me["D:FM" + o.Id],
+		return R<eILSMSGFriend>(Who(o, "Club", "WorldRankingPoint", o[CI.WorldRankingPoint], "State", me.fr.TryGetValue(o.Id, out int s) ? s : 0, "RequestTime", DateTimeOffset.FromUnixTimeSeconds(me["FR" + o.Id]).LocalDateTime.ToString("yyyy-MM-dd HH:mm"), "Match", me["D:FM" + o.Id] == 0 ? 1 : 0,
 			"Trophy", 1 - me["D:FT" + o.Id], "Win", me["FW" + o.Id], "Draw", me["FD" + o.Id], "Lose", me["FL" + o.Id]));
 	}
 
@@ -155,10 +155,11 @@ public partial class GameServer
 		On("FriendMatch", q =>
 		{
 			if (!q.C.fr.TryGetValue(q.I("MatchClubID"), out int s) || s != 10) return 1;
-			if (q.C["D:FM" + q.I("MatchClubID")] == 1) return 2;
+			if (q.C["D:FM" + q.I("MatchClubID")] >= 5) return 2;
 			return Opponent(q, m_mapClub[q.I("MatchClubID")]);
 		});
 
+		On("FriendInvitation", q => { q.C[CI.FriendInvite]++; Mail(q.C, "System", "110", 5, 10); return 0; });
 		On("SendChat", q =>
 		{
 			Club c = q.C, o = null;

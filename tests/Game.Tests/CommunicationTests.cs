@@ -1,0 +1,94 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class CommunicationTests
+{
+	static T Open<T>(eILSPanel e) where T : ILSPanel
+	{
+		ILSPanelManager.inst.SetCurPanel(e);
+		Harness.Run("wait 0.5");
+		return Harness.Panel<T>(e);
+	}
+
+	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
+
+	// A second club, made by a first run on another phone, then this phone's first run.
+	static void TwoClubs()
+	{
+		Harness.NewClub("Lions", "bob");
+		foreach (string f in System.IO.Directory.GetFiles(Application.persistentDataPath))
+			System.IO.File.Delete(f);
+		Harness.Restart();
+		foreach (string c in new[] { "click ILSCtrlPopupLanguage OnClickLanguage 0", "click ILSCtrlPopupLanguage OnClickOK",
+			"click m_chkButton0 OnClick", "click m_chkButton1 OnClick", "click ILSCtrlPopupSignup OnClickAgree",
+			"type ILSPanelLogin.m_inpAccount alice", "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickNewAccount",
+			"type ILSPanelCreateClub.m_inputClubName Tigers", "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate" })
+			Harness.Run(c);
+	}
+
+	[Fact]
+	public void MailClaimsARewardIntoTheClub()
+	{
+		Harness.NewClub();
+		// A tutorial mission claimed, as the mission panel does, sends its reward by mail.
+		ILSWebServer.inst.RequestWebServerMissionTutorialClear(5007);
+		ILSWebServer.inst.RequestWebServerMissionTutorialComplete(5007);
+		Harness.Idle();
+		ILSPanelMail panel = Open<ILSPanelMail>(eILSPanel.Mail);
+		Assert.Equal("1/80", panel.m_lblCount.text);
+		int gp = ILSClubManager.inst.GetGP();
+		Harness.Run("click ILSPanelMail OnClickMailGet " + panel.m_ctrlView.GetChild(0).name);
+		Assert.Equal("0/80", panel.m_lblCount.text);
+		Assert.Equal(gp + 5, ILSClubManager.inst.GetGP());
+	}
+
+	[Fact]
+	public void ChatNeedsLevelThreeAndTheTickerShowsTheLinesSent()
+	{
+		Harness.NewClub();
+		// The chat popup as its opener shows it.
+		Harness.Ctrl<ILSCtrlPopupChatting>(eCtrl.PopupChatting).gameObject.SetActive(true);
+		Harness.Run("type ILSCtrlPopupChatting.m_inpChat hello");
+		Harness.Run("click ILSCtrlPopupChatting OnClickChatSend");
+		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 3), Message());
+		Assert.DoesNotContain("SendChat", Harness.Requests);
+
+		// A line sent as the popup sends it from level 3 comes back through the ticker's poll.
+		ILSWebServer.inst.RequestWebServerSendChat(1, eILSChatType.Normal, "Tigers", ILSClubManager.inst.GetClubNation(), 0, "", "hello");
+		Harness.Run("wait 6");
+		Assert.Contains(Harness.Ctrl<ILSCtrlChat>(eCtrl.Chat).m_grdOutput.GetComponentsInChildren<UILabel>(), l => l.text.Contains("hello"));
+	}
+
+	[Fact]
+	public void FriendRequestGoesToAnotherClubNotMyOwn()
+	{
+		TwoClubs();
+		ILSPanelFriend panel = Open<ILSPanelFriend>(eILSPanel.Friend);
+		Harness.Run("click ILSPanelFriend OnClickTab 2");
+		Assert.Equal("Lions", panel.m_ctrlView[2].GetListItem(1).GetComponent<ILSCtrlItemFriend>().m_lblClubName.text);
+		Harness.Run("click ILSPanelFriend OnClickFriendAdd " + ILSClubManager.inst.GetMyClubID());
+		Assert.DoesNotContain("FriendAdd", Harness.Requests);
+		Harness.Run("click ILSPanelFriend OnClickFriendAdd 1");
+		Assert.Equal(ILSDataManager.inst.GetClientMessage(23), Message());
+		Assert.Null(panel.m_ctrlView[2].GetListItem(1));
+		Assert.Contains("MissionTutorialClear", Harness.Requests);
+	}
+
+	[Fact]
+	public void MessengerInviteCountsAndMailsItsReward()
+	{
+		Harness.NewClub();
+		ILSPanelFriend panel = Open<ILSPanelFriend>(eILSPanel.Friend);
+		Harness.Run("click ILSPanelFriend OnClickTab 3");
+		Harness.Run("click ILSPanelFriend OnClickFriendInvitation");
+		// The messenger answers that the link was shared.
+		ILSAndroidManager.inst.KakaoLink("0");
+		Harness.Idle();
+		Harness.Run("wait 1.5");
+		Assert.Equal(1, ILSClubManager.inst.GetFriendInvite());
+		Assert.Contains("1", panel.m_lblInviteCount.text);
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Message());
+	}
+}

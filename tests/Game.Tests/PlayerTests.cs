@@ -1,0 +1,117 @@
+using System;
+using System.Linq;
+using Xunit;
+
+[Collection("Engine")]
+public class PlayerTests
+{
+	static ILSPanelPlayer s_panel;
+
+	// A new club that bought the shop's item, on the player screen with the first and the bought card.
+	static void Open(int iItem, string szPay, int count = 1)
+	{
+		Harness.NewClub();
+		Harness.Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc).SetPopup(iItem, szPay, count, true, false);
+		Harness.Run("click ILSCtrlPopupShopDesc OnClickBuy");
+		Harness.Run("click ILSCtrlPopupCardGet OnClickSkip");
+		ILSPanelManager.inst.SetCurPanel(eILSPanel.Player);
+		Harness.Idle();
+		s_panel = Harness.Panel<ILSPanelPlayer>(eILSPanel.Player);
+	}
+
+	static int ID(int i)
+	{
+		CPlayerList l = ILSClubManager.inst.m_cMyPlayerList;
+		return Convert.ToInt32(l.cPlayer[(i + l.nCount) % l.nCount].param[(int)eILSMSGPlayer.ID]);
+	}
+
+	static string Get(int id, eILSMSGPlayer e) { return ILSClubManager.inst.GetPlayerbyPlayerID(id).param[(int)e]; }
+
+	// A tap on a card of the list.
+	static void Pick(int id)
+	{
+		Harness.Run("click " + id + " OnClick");
+		Harness.Run("click ILSPanelPlayer OnClickCard");
+	}
+
+	static void Apply(string popup)
+	{
+		Harness.Run("click " + popup + " OnClickApply");
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
+	}
+
+	[Fact]
+	public void EnhanceTakesAJokerOfAnyLicence()
+	{
+		Open(3, "GP");
+		int id = ID(0), joker = ID(-1);
+		Pick(id);
+		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Enhance);
+		Pick(joker);
+		Apply("m_ctrlPopupEnhance");
+		Assert.Equal("1", Get(id, eILSMSGPlayer.Enhance));
+		Assert.DoesNotContain(ILSClubManager.inst.m_cMyPlayerList.cPlayer, p => p.param[(int)eILSMSGPlayer.ID] == joker.ToString());
+	}
+
+	[Fact]
+	public void CombineMakesOneCardOfTwoReserves()
+	{
+		Open(1, "SP", 2);
+		int n = ILSClubManager.inst.m_cMyPlayerList.nCount;
+		Pick(ID(-1));
+		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Combine);
+		Pick(ID(-2));
+		Apply("m_ctrlPopupCombine");
+		Assert.Equal(n - 1, ILSClubManager.inst.m_cMyPlayerList.nCount);
+		Assert.Equal("2", Get(ID(-1), eILSMSGPlayer.Grade));
+	}
+
+	// The SP and EXP the popup shows are what the server takes and gives.
+	[Fact]
+	public void ExpTransferGivesThePreviewedExp()
+	{
+		Open(2, "SP");
+		int id = ID(0), sp = ILSClubManager.inst.GetSP();
+		Pick(id);
+		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.ExpAdd);
+		Pick(ID(-1));
+		Assert.Equal("+" + ILSGlobal.m_transferExp[1], s_panel.m_ctrlPopupExpAdd.m_lblExpUp.text);
+		Apply("m_ctrlPopupExpAdd");
+		Assert.Equal(ILSGlobal.m_transferExp[1].ToString(), Get(id, eILSMSGPlayer.LevelExp));
+		Assert.Equal(sp - ILSGlobal.m_transferSP[1], ILSClubManager.inst.GetSP());
+	}
+
+	[Fact]
+	public void ExchangeScoutsOneOfTheOffered()
+	{
+		Open(1, "SP");
+		Pick(ID(-1));
+		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Exchange);
+		ILSCtrlPopupExchange popup = s_panel.m_ctrlPopupExchange;
+		string[] offered = Enumerable.Range(1, 8).Select(i => popup.m_ctrlField.GetListItem("Slot" + i).GetComponent<ILSCtrlFieldItem>().GetCard().GetName()).ToArray();
+		Harness.Run("click m_ctrlPopupExchange OnClickExchange");
+		Harness.Run("click ILSCtrlPopupExchangeConfirm OnClickBuy");
+		Assert.Equal(1, popup.impossibleCount);
+		Assert.Contains(popup.m_fpCardDetail.GetName(), offered);
+		Assert.Equal(0, ILSClubManager.inst.GetGP());
+
+		Apply("m_ctrlPopupExchange");
+		Assert.Contains(popup.m_fpCardDetail.GetName(), ILSCtrlManager.inst.m_lblMessage.text);
+		Assert.Equal(new[] { "Exchange", "ExchangeConfirmation", "ExchangeInfo" }, Harness.Requests.SkipWhile(r => r != "Exchange").Where(r => r.StartsWith("Exchange")));
+	}
+
+	[Fact]
+	public void TrainingCampStartsOnAReserveCard()
+	{
+		Open(1, "SP");
+		int id = ID(-1), sp = ILSClubManager.inst.GetSP();
+		Pick(id);
+		Harness.Run("click ILSCtrlPopupDetail OnClickTraining 0");
+		Harness.Run("click ILSCtrlPopupTraining OnClickApply");
+		Assert.False(Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).gameObject.activeSelf);
+		Harness.Run("click ILSCtrlPopupTraining OnClickNation 1000");
+		Apply("ILSCtrlPopupTraining");
+		Assert.Equal(sp - ILSDataManager.inst.GetTraingCamp(1000).iPrice, ILSClubManager.inst.GetSP());
+		Assert.Equal(((int)eILSFormation.TrainingCamp).ToString(), Get(id, eILSMSGPlayer.Formation));
+	}
+}

@@ -1,0 +1,163 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// Session, Home, Club and settings jobs, from the start as a user plays them.
+[Collection("Engine")]
+public class SessionTests
+{
+	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
+
+	static ILSPanelClub Club()
+	{
+		Harness.NewClub();
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip");
+		Harness.Run("click m_ctrlMenu OnClickClub");
+		return Harness.Panel<ILSPanelClub>(eILSPanel.ClubManage);
+	}
+
+	[Fact]
+	public void TheIntroIsSkippedIntoTheMainScene()
+	{
+		Harness.Boot();
+		Application.LoadLevel(0);
+		Harness.Run("wait 0.01");
+		Harness.Run("click ILSOpening OnClickLogoSkip");
+		Harness.Run("wait 2");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(eILSPanel.Login, ILSPanelManager.inst.GetCurPanel());
+	}
+
+	[Fact]
+	public void TermsAgreeNeedsBothBoxes()
+	{
+		Harness.Boot();
+		Harness.Run("click ILSCtrlPopupLanguage OnClickLanguage 0");
+		Harness.Run("click ILSCtrlPopupLanguage OnClickOK");
+		ILSCtrlPopupSignup signup = Harness.Ctrl<ILSCtrlPopupSignup>(eCtrl.PopupSignup);
+		Harness.Run("click m_chkButton0 OnClick");
+		Assert.False(signup.m_btnAgree.isEnabled);
+		Harness.Run("click m_chkButton1 OnClick");
+		Assert.True(signup.m_btnAgree.isEnabled);
+		Harness.Run("click ILSCtrlPopupSignup OnClickAgree");
+		Assert.False(signup.gameObject.activeSelf);
+		Assert.True(Harness.Panel<ILSPanelLogin>(eILSPanel.Login).m_trmLogin[1].gameObject.activeSelf);
+	}
+
+	// The phone keeps its UUID, so a guest comes back to the same club.
+	[Fact]
+	public void AGuestComesBackToItsClub()
+	{
+		Harness.Boot();
+		foreach (string c in new[] { "click ILSCtrlPopupLanguage OnClickLanguage 1", "click ILSCtrlPopupLanguage OnClickOK", "click ILSPanelLogin OnClickGuestLogin",
+			"type ILSPanelCreateClub.m_inputClubName Guests", "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate" })
+			Harness.Run(c);
+		Harness.Restart();
+		Assert.Equal(eILSPanel.Home, ILSPanelManager.inst.GetCurPanel());
+		Assert.Equal("Guests", ILSClubManager.inst.GetClubName());
+		Assert.Equal(2, Harness.Requests.FindAll(r => r == "GuestLogin").Count);
+	}
+
+	[Fact]
+	public void AGuestLinksGoogleAndKeepsTheClub()
+	{
+		Harness.Boot();
+		foreach (string c in new[] { "click ILSCtrlPopupLanguage OnClickLanguage 1", "click ILSCtrlPopupLanguage OnClickOK", "click ILSPanelLogin OnClickGuestLogin",
+			"type ILSPanelCreateClub.m_inputClubName Guests", "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate", "click m_ctrlContext OnClickOption" })
+			Harness.Run(c);
+		Environment.SetEnvironmentVariable("ILS_GOOGLE_USER", "gina");
+		try
+		{
+			Harness.Run("click ILSPanelOption OnClickGoogleLink");
+			Harness.Run("click ILSCtrlPopupMsg OnClickOK");
+			Harness.Run("click ILSPanelLogin OnClickGoogleLogin");
+		}
+		finally { Environment.SetEnvironmentVariable("ILS_GOOGLE_USER", null); }
+		Assert.Contains("GuestChangeGoogleLogin", Harness.Requests);
+		Assert.Equal(eILSPanel.Home, ILSPanelManager.inst.GetCurPanel());
+		Assert.Equal("Guests", ILSClubManager.inst.GetClubName());
+		Assert.StartsWith("10,", ILSFile.Read("Login.inl"));
+	}
+
+	[Fact]
+	public void LogoutClearsTheSavedLoginAndQuits()
+	{
+		Harness.NewClub();
+		Harness.Run("click m_ctrlContext OnClickOption");
+		Harness.Run("click ILSPanelOption OnClickLogout");
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
+		Assert.Equal("", ILSFile.Read("Login.inl"));
+		Assert.True(Engine.QuitRequested);
+	}
+
+	// On a first login the basic tutorial comes first; the attendance card shows on coming back Home.
+	[Fact]
+	public void DailyAttendanceShowsAfterTheTutorial()
+	{
+		Harness.NewClub();
+		ILSCtrlPopupDailyCheck daily = Harness.Ctrl<ILSCtrlPopupDailyCheck>(eCtrl.PopupDailyCheck);
+		Assert.True(Harness.Ctrl<ILSCtrlPopupTutorial>(eCtrl.PopupTutorial).gameObject.activeSelf);
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip");
+		Assert.False(daily.gameObject.activeSelf);
+		Assert.NotNull(ILSFile.Read("Tutorial.inl"));
+		Harness.Run("click m_ctrlContext OnClickOption");
+		Harness.Run("key Escape");
+		Assert.True(daily.gameObject.activeSelf);
+		Assert.Equal("1", daily.m_lblCount.text);
+	}
+
+	[Fact]
+	public void HomeMatchLinksCheckTheClubLevel()
+	{
+		Harness.NewClub();
+		Harness.Run("click ILSPanelHome OnClickMatchInfo 1");
+		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 5), Message());
+		Assert.Equal(eILSPanel.Home, ILSPanelManager.inst.GetCurPanel());
+		Harness.Run("click ILSPanelHome OnClickMatchInfo 3");
+		Assert.Equal(eILSPanel.MatchTournament, ILSPanelManager.inst.GetCurPanel());
+	}
+
+	[Fact]
+	public void ClubIntroductionIsSavedAndShown()
+	{
+		ILSPanelClub panel = Club();
+		Assert.Equal("", panel.m_lblIntroduce.text);
+		Harness.Run("type ILSPanelClub.m_inpIntroduce Hello");
+		Harness.Run("click ILSPanelClub OnClickIntroduce");
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("save"), Message());
+		Assert.Equal("Hello", panel.m_lblIntroduce.text);
+		// The tutorial of the club screen runs on its first visit.
+		Assert.True(ILSTutorialManager.inst.IsProgress(eTutorialStage.Club));
+	}
+
+	[Fact]
+	public void FacilityUpgradePaysSPAndIsCollectedWhenDone()
+	{
+		ILSPanelClub panel = Club();
+		Harness.Run("click ILSPanelClub OnClickSocial 1");
+		ILSCtrlPopupSocialDesc popup = Harness.Ctrl<ILSCtrlPopupSocialDesc>(eCtrl.PopupSocialDesc);
+		sDataSocial next = ILSDataManager.inst.GetSocial(1);
+		Assert.Equal(string.Format("{0:n0} SP", next.iCommission), popup.m_lblContent3.text);
+		int sp = ILSClubManager.inst.GetSP();
+		Harness.Run("click ILSCtrlPopupSocialDesc OnClickUpgrade");
+		Assert.Equal(sp - next.iCommission, ILSClubManager.inst.GetSP());
+		Harness.Run("click ILSPanelClub OnClickSocial 1");
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.UpgradeSocialComplete_IsNotUpgradeCompleteState), Message());
+	}
+
+	[Fact]
+	public void TheShopsTicketRenamesTheClub()
+	{
+		ILSPanelClub panel = Club();
+		Assert.False(panel.m_btnChangeName.gameObject.activeSelf);
+		foreach (string c in new[] { "key Escape", "click ILSCtrlPopupDailyCheck OnClickExit", "click m_ctrlContext OnClickShop", "click ILSPanelShop OnClickPurchase 10",
+			"click ILSCtrlPopupShopDesc OnClickBuy", "key Escape", "click m_ctrlMenu OnClickClub" })
+			Harness.Run(c);
+		Assert.True(panel.m_btnChangeName.gameObject.activeSelf);
+		Harness.Run("click ILSPanelClub OnClickChangeName");
+		Harness.Run("type ILSCtrlPopupChangeClubName.m_inpClubName Pumas");
+		Harness.Run("click ILSCtrlPopupChangeClubName OnClickApply");
+		Assert.Equal("Pumas", panel.m_lblClubName.text);
+		Assert.False(panel.m_btnChangeName.gameObject.activeSelf);
+	}
+}
