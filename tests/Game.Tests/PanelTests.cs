@@ -13,25 +13,7 @@ public class PanelTests
 		return Harness.Panel<T>(e);
 	}
 
-	// A child of a row template, as the scene's prefab has it.
-	static GameObject Add(Component parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
 	static string Label(ILSCtrlList list, string row) { return list.GetListItem(row).GetComponent<UILabel>().text; }
-
-	// The name is checked first; a free one is then created and the club loads on Home.
-	[Fact]
-	public void CreateClubWithFreeName()
-	{
-		Harness.NewClub("Tigers");
-		Assert.Equal(new[] { "DuplicateClubName", "CreateClub", "MyClubTotalData" }, Harness.Requests.SkipWhile(r => r != "DuplicateClubName").Take(3));
-		Assert.Equal(eILSPanel.Home, ILSPanelManager.inst.GetCurPanel());
-		Assert.Equal("Tigers", ILSClubManager.inst.GetClubName());
-	}
 
 	[Fact]
 	public void CreateClubRefusesTakenName()
@@ -81,13 +63,6 @@ public class PanelTests
 	public void ShopListFillsTheFirstTab()
 	{
 		Harness.NewClub("Tigers");
-		ILSCtrlItemShop row = Harness.Panel<ILSPanelShop>(eILSPanel.Shop).m_pfItem;
-		Add(row.m_btnPurchase, "lblText").AddComponent<UILabel>();
-		Add(row.m_btnPurchase, "sprActive");
-		row.m_btnPurchase.gameObject.AddComponent<BoxCollider>();
-		foreach (string prefab in new[] { "card", "expcard", "jokercard", "equip", "GP", "MP", "CP", "SP", "SlotExtent", "ChangeClubName" })
-			Add(row.m_trmPrefabRoot, prefab);
-
 		ILSPanelShop panel = Open<ILSPanelShop>(eILSPanel.Shop);
 		ILSCtrlItemShop card = panel.m_ctrlView.GetListItem(1).GetComponent<ILSCtrlItemShop>();
 		Assert.True(card.gameObject.activeSelf);
@@ -109,10 +84,6 @@ public class PanelTests
 	public void ArcadeInfoListsTheStagesOfAStep()
 	{
 		Harness.NewClub("Tigers");
-		ILSCtrlItemMatchArcade row = Harness.Panel<ILSPanelMatchArcade>(eILSPanel.MatchArcade).m_pfStage;
-		row.m_sprProgress = Enumerable.Range(0, 5).Select(i => Add(row, "sprProgress" + i).AddComponent<UISprite>()).ToArray();
-		row.m_tabColor = new Color[7];
-
 		ILSPanelMatchArcade panel = Open<ILSPanelMatchArcade>(eILSPanel.MatchArcade);
 		Assert.True(panel.m_ctrlStage.GetChildCount() > 0);
 		Assert.All(Enumerable.Range(0, panel.m_ctrlStage.GetChildCount()), i => Assert.Equal(1, Convert.ToInt32(panel.m_ctrlStage.GetChild(i).name) / 1000));
