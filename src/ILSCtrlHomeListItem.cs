@@ -58,6 +58,17 @@ public class ILSCtrlHomeListItem : ILSCtrl
 		m_objEvent.SetActive(list != null && list.Exists(e => e.param[(int)eILSMSGEvent.EventFlag] == "1"));
 	}
 
+	// The event and bingo lines open their popups.
+	void OnClickEvent()
+	{
+		((ILSCtrlPopupEvent)ILSCtrlManager.inst.GetCtrl(eCtrl.PopupEvent)).SetPopup();
+	}
+
+	void OnClickBingo()
+	{
+		((ILSCtrlPopupEventBingo)ILSCtrlManager.inst.GetCtrl(eCtrl.PopupEventBingo)).SetPopup();
+	}
+
 	public void SetEventBingoInfo(CBingoInfo cBingoInfo)
 	{
 		m_objBingo.SetActive(cBingoInfo.param[(int)eILSMSGBingoInfo.EventFlag] == "1");

@@ -78,6 +78,7 @@ public class ILSCtrlPopupItemDesc : ILSCtrl
 	public void OnSuccessSell()
 	{
 		ILSCtrlManager.inst.ActiveMessage(ILSDataManager.inst.GetClientMessage((int)eGameMessage.SaleComplete_int));
+		ILSWebServer.inst.RequestWebServerCabinetList();
 		OnClickExit();
 	}
 

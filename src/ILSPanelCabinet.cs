@@ -2,8 +2,8 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// The equipment cabinet: its items with grade and level and the "count/max" label; two chosen
-/// items are combined into a new one.
+/// The equipment cabinet: its items with grade and level and the "count/max" label; a tapped item
+/// opens its description, the last two tapped are combined into a new one.
 /// </summary>
 public class ILSPanelCabinet : ILSPanel
 {
@@ -12,6 +12,7 @@ public class ILSPanelCabinet : ILSPanel
 	public UILabel		m_lblCount;
 
 	int[]	m_iSelect = new int[2];
+	CCabinetList	m_cList;
 
 	protected override void OnEnable()
 	{
@@ -23,7 +24,7 @@ public class ILSPanelCabinet : ILSPanel
 
 	public override void SetList(object list)
 	{
-		CCabinetList cList = (CCabinetList)list;
+		CCabinetList cList = m_cList = (CCabinetList)list;
 		m_lblCount.text = string.Format("{0}/{1}", ILSSingleton<ILSClubManager>.inst.GetClubCabinetCount(), ILSSingleton<ILSClubManager>.inst.GetClubCabinetMaxCount());
 		m_ctrlView.DeleteAllItem();
 		m_ctrlView.BeginAdd();
@@ -32,9 +33,7 @@ public class ILSPanelCabinet : ILSPanel
 			string[] param = cList.cCabinet[i].param;
 			GameObject obj = m_ctrlView.Adding(m_pfItem.gameObject);
 			obj.name = param[(int)eILSMSGCabinet.ID];
-			sDataItem data = ILSSingleton<ILSDataManager>.inst.GetItem(Convert.ToInt32(param[(int)eILSMSGCabinet.Type]));
-			obj.GetComponent<UILabel>().text = string.Format("{0} {1} +{2}", ILSGlobal.m_szGradeName[Convert.ToInt32(param[(int)eILSMSGCabinet.Grade])],
-				ILSSingleton<ILSDataManager>.inst.GetString("item", data.szKeyName), param[(int)eILSMSGCabinet.Level]);
+			obj.GetComponent<UILabel>().text = ILSCtrlPopupItemDesc.GetEquipName(cList.cCabinet[i]);
 		}
 		m_ctrlView.EndAdd();
 	}
@@ -44,6 +43,12 @@ public class ILSPanelCabinet : ILSPanel
 	{
 		m_iSelect[0] = m_iSelect[1];
 		m_iSelect[1] = iCabinetID;
+		((ILSCtrlPopupItemDesc)ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupItemDesc)).SetPopup(Array.Find(m_cList.cCabinet, c => c.param[(int)eILSMSGCabinet.ID] == iCabinetID.ToString()), 0);
+	}
+
+	void OnClickSell()
+	{
+		((ILSCtrlPopupCabinetSell)ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupCabinetSell)).SetPopup();
 	}
 
 	void OnClickCombine()

@@ -133,7 +133,7 @@ public static class Scenes
 		("ILSPanelFriend", "m_ctrlView", 3),
 		("ILSPanelAssosiation", "m_ctrlView", 4), ("ILSPanelAssosiation", "m_objPage", 2),
 		("ILSPanelAuction", "m_ctrlView", 3),
-		("ILSCtrlContextMenu", "m_sprNewAlarm", 5),
+		("ILSCtrlContextMenu", "m_sprNewAlarm", 5), ("ILSCtrlHomeListItem", "m_ctrlEventBuff", 8),
 		("ILSCtrlChat", "m_trmItemPrefab", 2),
 		("ILSCtrlPopupChatting", "m_ctrlItemPrefab", 2),
 		("ILSCtrlChatColorTable", "m_colorList", 1),
@@ -156,7 +156,7 @@ public static class Scenes
 	// What a field's object (each slot of an array field; "" the component's own object) carried besides its type:
 	// a component on it, or children at the paths (';' between them) that the code finds.
 	static readonly (string, string, string, Type)[] s_SlotParts = {
-		("ILSCtrlItemShop", "m_trmPrefabRoot", "card;expcard;jokercard;equip;GP;SP;MP;CP;SlotExtent;ChangeClubName", null),
+		("ILSCtrlItemShop", "m_trmPrefabRoot", "card;expcard;jokercard;equip;GP;SP;MP;CP;SlotExtent;ChangeClubName;herocard", null),
 		("ILSCtrlItemShop", "m_btnPurchase", "lblText", typeof(UILabel)), ("ILSCtrlItemShop", "m_btnPurchase", "sprActive", null),
 		("ILSCtrlItemShop", "m_btnPurchase", "", typeof(BoxCollider)),
 		("ILSCtrlPopupAddup", "m_ctrlField", Slots(20), typeof(ILSCtrlFieldItem)), ("ILSCtrlPopupExpAdd", "m_ctrlField", Slots(20), typeof(ILSCtrlFieldItem)),

@@ -62,7 +62,7 @@ public partial class GameServer
 	string[] Give(Club c, CI f, int n)
 	{
 		c[f] += n;
-		return Received(0, (int)f, n);
+		return Received(N(m_listItem.Find(r => r["szKeyName"] == f.ToString()), "iID"), (int)f, n);
 	}
 
 	// Grants an item of the Item table by its szKeyType; the cards and cabinet items made land in c.

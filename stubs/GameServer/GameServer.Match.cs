@@ -64,7 +64,8 @@ public partial class GameServer
 		c["GF" + t] += q.I("HomeScore");
 		c["GA" + t] += q.I("AwayScore");
 		if (o != null) { o[(res > 0 ? "L" : res == 0 ? "D" : "W") + t]++; o["GF" + t] += q.I("AwayScore"); o["GA" + t] += q.I("HomeScore"); }
-		if (t == (int)MT.WorldRanking) { c[CI.WorldRankingPoint] += res > 0 ? 3 : res == 0 ? 1 : 0; c["D:LP"] += res > 0 ? 3 : res == 0 ? 1 : 0; }
+		if (t == (int)MT.WorldRanking) { c[CI.WorldRankingPoint] += res > 0 ? 3 : res == 0 ? 1 : 0; c["D:LP"] += res > 0 ? 3 : res == 0 ? 1 : 0; c[CI.AchieveLeaguePoint] += res > 0 ? 3 : res == 0 ? 1 : 0; }
+		if (t == (int)MT.Arcade || t == (int)MT.DreamLeague || t == (int)MT.Friendly) c[t == (int)MT.Arcade ? CI.AchieveAcrade : t == (int)MT.DreamLeague ? CI.AchieveLeague : CI.AchieveFriendly]++;
 		if (t == (int)MT.Friendly) c["F" + k + m.opp]++;
 		if (t == (int)MT.Challenge) { c["CCount"] = res > 0 ? c["CCount"] + 1 : 0; c["CMax"] = Math.Max(c["CMax"], c["CCount"]); }
 		if (t == (int)MT.AMatch && res > 0) c["AT" + m.opp]++;

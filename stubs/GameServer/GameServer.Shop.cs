@@ -132,7 +132,15 @@ public partial class GameServer
 		On("LockPlayerCard", q => { Set(q.C.Player(q.I("PlayerID")), PL.Locking, q.I("Locking")); return 0; });
 		On("ChangePlayerName", q => { Set(q.C.Player(q.I("PlayerID")), PL.Name, q.S("ChangePlayerName")); return 0; });
 		On("ChangePrivateTactics", q => { Set(q.C.Player(q.I("PlayerID")), PL.PrivateTactics, q.I("PrivateTactics")); return 0; });
-		On("HeroUpgrade", q => { string[] p = q.C.Player(q.I("PlayerID")); Set(p, PL.CardType, 2); return Cards(q, p); });
+		// A hero of grade SuperStar (4) or Regend (5) goes up one grade.
+		On("HeroUpgrade", q =>
+		{
+			string[] p = q.C.Player(q.I("PlayerID"));
+			if (V(p, PL.CardType) != 2 || V(p, PL.Grade) < 4 || V(p, PL.Grade) > 5) return 1;
+			Set(p, PL.Grade, V(p, PL.Grade) + 1);
+			Set(p, PL.MaxLevel, V(p, PL.MaxLevel) + 10);
+			return Cards(q, p);
+		});
 		On("ChangePlayerSkill", q =>
 		{
 			string[] p = q.C.Player(q.I("PlayerID"));
@@ -221,7 +229,7 @@ public partial class GameServer
 			if (q.Name == "TrainingCampEarlyComplete" && !Pay(q.C, CI.GP, Price(eILSMSGPriceChangeInfo.ChangeTrainingCampGP))) return 1;
 			PL f = PL.TrainingCamp1 + 4 * q.C["TS" + p[0]];
 			if (q.Name == "TrainingCampCancel") Set(p, f, 0);
-			else Set(p, f + 1, V(p, f + 1) + 1);
+			else { Set(p, f + 1, V(p, f + 1) + 1); q.C[CI.AchieveTraining]++; }
 			Set(p, PL.Formation, 1000);
 			Set(p, PL.TrainingCampCool, 0);
 			q.C.n.Remove("TC" + p[0]);

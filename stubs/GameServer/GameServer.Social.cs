@@ -150,6 +150,7 @@ public partial class GameServer
 			if (q.C["D:FT" + q.I("TrophyClubID")] == 1 || !m_mapClub.TryGetValue(q.I("TrophyClubID"), out Club o)) return 1;
 			q.C["D:FT" + o.Id] = 1;
 			o[CI.TP]++;
+			o[CI.AchieveTP]++;
 			return 0;
 		});
 		On("FriendMatch", q =>

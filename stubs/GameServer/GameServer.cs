@@ -19,7 +19,7 @@ using LitJson;
 public partial class GameServer
 {
 	// Keys a reply case parses that its handler leaves to the defaults: C = club record, P = player list, KeyN = N zeros, Key*N = empty list of N-wide records.
-	const string KEYS = "MyClubTotalData C P;MyClubData C P;MyClubInfo C;MyClubState C;MyPlayerList P;ShopList ShopBuyCoolList*2;TrainingCampList C P;CabinetList C P;ReceiveMail C P ReceiveItemList*9;MatchStart C;MatchGiveup C P;MatchResultClubExp C;MatchReward C;LeagueSeasonHistory LeagueSeasonHistoryList*7;TournamentJoin C;FriendInvitation C;DSLeagueSeasonHistory DSLeagueSeasonHistoryList*8;ExchangeInfo ExchangeInfo27;Exchange ExchangeInfo27 PlayerList*83;ExchangePlayerShuffle ExchangeInfo27;ExchangeShuffleLock ExchangeInfo27;EventItemList EventList*7;EventItemRankList EventRankerList*7;UpdateMannerPoint C;BuffEventList BuffEventInfoList*3;EventMatchCool EventMatchCool2;BingoInfo BingoInfo2 BingoLineList*2 BingoPlayerList*2;AssociationShopList ShopList*8";
+	const string KEYS = "MyClubTotalData C P;MyClubData C P;MyClubInfo C;MyClubState C;MyPlayerList P;ShopList ShopBuyCoolList*2;TrainingCampList C P;CabinetList C P;ReceiveMail C P ReceiveItemList*9;MatchStart C;MatchGiveup C P;MatchResultClubExp C;MatchReward C;LeagueSeasonHistory LeagueSeasonHistoryList*7;TournamentJoin C;FriendInvitation C;DSLeagueSeasonHistory DSLeagueSeasonHistoryList*8;ExchangeInfo ExchangeInfo27;Exchange ExchangeInfo27 PlayerList*83;ExchangePlayerShuffle ExchangeInfo27;ExchangeShuffleLock ExchangeInfo27;UpdateMannerPoint C;AssociationShopList ShopList*8";
 
 	public class Q
 	{
@@ -140,5 +140,6 @@ public partial class GameServer
 		RegisterShop();
 		RegisterMatch();
 		RegisterAssociation();
+		RegisterEvent();
 	}
 }

@@ -1,6 +1,7 @@
-// Stand-in for the Unity engine: Social, the sign-in platform; the local user comes from the setting ILS_GOOGLE_USER.
+// Stand-in for the Unity engine: Social, the sign-in platform; the local user comes from the setting ILS_GOOGLE_USER, achievements are kept per user.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine.SocialPlatforms
@@ -40,9 +41,9 @@ namespace UnityEngine
 		public static ILocalUser localUser { get; } = new LocalUser();
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
-			if (localUser.authenticated) s_mapProgress[achievementID] = progress;
+			if (localUser.authenticated) s_mapProgress[localUser.id + " " + achievementID] = progress;
 			callback?.Invoke(localUser.authenticated);
 		}
-		public static void ShowAchievementsUI() { Debug.Log("Achievements: " + string.Join(", ", s_mapProgress)); }
+		public static void ShowAchievementsUI() { Debug.Log("Achievements: " + string.Join(", ", s_mapProgress.Where(p => p.Key.StartsWith(localUser.id + " ")).Select(p => p.Key.Substring(localUser.id.Length + 1) + " " + p.Value))); }
 	}
 }

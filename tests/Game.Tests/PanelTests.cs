@@ -39,7 +39,7 @@ public class PanelTests
 		Harness.Run("click ILSPanelClub OnClickTab 3");
 		CInventory item = ILSClubManager.inst.m_listInven[0];
 		string id = item.param[(int)eILSMSGInventory.InventoryItemID];
-		Assert.Equal(ILSClubManager.inst.m_listInven.Count, panel.m_ctrlInven.m_ctrlView.GetChildCount());
+		Assert.Equal(ILSClubManager.inst.m_listInven.Count + ILSClubManager.inst.m_listEvent.Count, panel.m_ctrlInven.m_ctrlView.GetChildCount());
 		Assert.Equal(string.Format("{0} x{1}", ILSDataManager.inst.GetString("item", ILSDataManager.inst.GetItem(Convert.ToInt32(id)).szKeyName), item.param[(int)eILSMSGInventory.InventoryItemCount]),
 			Label(panel.m_ctrlInven.m_ctrlView, id));
 	}

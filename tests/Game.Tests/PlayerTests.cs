@@ -114,4 +114,38 @@ public class PlayerTests
 		Assert.Equal(sp - ILSDataManager.inst.GetTraingCamp(1000).iPrice, ILSClubManager.inst.GetSP());
 		Assert.Equal(((int)eILSFormation.TrainingCamp).ToString(), Get(id, eILSMSGPlayer.Formation));
 	}
+
+	// A shop hero of grade A or S is offered the hero upgrade, which raises its grade.
+	[Fact]
+	public void HeroUpgradeRaisesATopHerosGrade()
+	{
+		Open(11, "SP");
+		int id = ID(-1), grade = Convert.ToInt32(Get(id, eILSMSGPlayer.Grade));
+		Pick(id);
+		Harness.Run("click ILSCtrlPopupDetail OnClickTrade");
+		Assert.True(Harness.Ctrl<ILSCtrlPopupTrade>(eCtrl.PopupTrade).m_btnHeroUpgrade.isEnabled);
+		Harness.Run("click ILSCtrlPopupTrade OnClickUpgrade");
+		Harness.Run("click ILSCtrlPopupUpgrade OnClickUpgrade");
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
+		Assert.Equal((grade + 1).ToString(), Get(id, eILSMSGPlayer.Grade));
+		Assert.Equal(ILSGlobal.m_szGradeName[grade + 1], Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).m_lblGrade.text);
+	}
+
+	// A card's empty slot takes an item of that slot from the cabinet; the worn item is then upgraded (or fails to be).
+	[Fact]
+	public void EquipmentIsWornFromTheCabinetAndUpgraded()
+	{
+		Open(4, "SP");
+		int id = ID(0);
+		Pick(id);
+		ILSCtrlPopupCabinet cabinet = Harness.Ctrl<ILSCtrlPopupCabinet>(eCtrl.PopupCabinet);
+		int slot = Enumerable.Range(1, 3).First(s => { Harness.Run("click ILSCtrlPopupDetail OnClickEquip " + s); return cabinet.m_lblList.text != ""; });
+		Harness.Run("click ILSCtrlPopupCabinet OnClickItem 0");
+		Harness.Run("click ILSCtrlPopupCabinet OnClickEquip");
+		Assert.NotEqual("0", Get(id, eILSMSGPlayer.Equip1Type + 6 * (slot - 1)));
+		Harness.Run("click ILSCtrlPopupDetail OnClickEquip " + slot);
+		Harness.Run("click ILSCtrlPopupItemDesc OnClickUpgrade 0");
+		Assert.True(Harness.Ctrl<ILSCtrlPopupItemDesc>(eCtrl.PopupItemDesc).m_lblName.text.EndsWith("+1")
+			|| ILSCtrlManager.inst.m_lblMessage.text == ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.PlayerUpgradeEquipment_FailedUpgrade));
+	}
 }

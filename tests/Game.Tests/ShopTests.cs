@@ -1,0 +1,76 @@
+using System.Linq;
+using UnityEngine.Advertisements;
+using Xunit;
+
+[Collection("Engine")]
+public class ShopTests
+{
+	static ILSCtrlPopupMsg Msg { get { return Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg); } }
+
+	static void OpenShop()
+	{
+		Harness.NewClub();
+		Harness.Run("click m_ctrlContext OnClickShop");
+	}
+
+	// The store leaves the purchase unpaid: only the ticket is asked for, nothing is granted, Buy stays off.
+	[Fact]
+	public void GPForMoneyStaysUnpaid()
+	{
+		OpenShop();
+		int gp = ILSClubManager.inst.GetGP();
+		Harness.Run("click ILSPanelShop OnClickTab 1");
+		Harness.Run("click ILSPanelShop OnClickPurchase 5");
+		Harness.Run("click ILSCtrlPopupShopDesc OnClickBuy");
+		ILSCtrlPopupShopDesc popup = Harness.Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc);
+		Assert.Equal("GPTicket", Harness.Requests.Last());
+		Assert.True(popup.gameObject.activeSelf);
+		Assert.False(popup.m_btnBuy.isEnabled);
+		Assert.Equal(gp, ILSClubManager.inst.GetGP());
+	}
+
+	// No ad ready: the free card is asked for at once. A failed ad gives nothing, a finished one the reward.
+	[Fact]
+	public void AdRewardUnlessTheAdFails()
+	{
+		OpenShop();
+		Harness.Run("click ILSPanelShop OnClickAds 1");
+		Assert.Equal("BuyPlayerCard", Harness.Requests.SkipWhile(r => r != "BuyPlayerCard").First());
+		Assert.True(Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).gameObject.activeSelf);
+		try
+		{
+			foreach (ShowResult r in new[] { ShowResult.Failed, ShowResult.Finished })
+			{
+				Advertisement.TestResult = r;
+				Harness.Run("click ILSPanelShop OnClickAds 0");
+				Assert.Equal(ILSDataManager.inst.GetPopupMessage("viewADS"), Msg.m_lblMsg.text);
+				Harness.Run("click ILSCtrlPopupMsg OnClickOK");
+				Assert.Equal(r == ShowResult.Finished, Harness.Requests.Contains("AdvertisementReward"));
+			}
+		}
+		finally { Advertisement.TestResult = null; }
+		Assert.Equal("SP x500", Harness.Ctrl<ILSCtrlPopupEventBox>(eCtrl.PopupEventBox3D).m_lblItem.text);
+	}
+
+	// A tapped item opens its description and is sold there; the last two tapped are combined.
+	[Fact]
+	public void CabinetSellsAnItemAndCombinesTwo()
+	{
+		Harness.NewClub();
+		Harness.Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc).SetPopup(4, "SP", 3, true, false);
+		Harness.Run("click ILSCtrlPopupShopDesc OnClickBuy");
+		Harness.Run("click m_ctrlContext OnClickCabinet");
+		ILSCtrlList view = Harness.Panel<ILSPanelCabinet>(eILSPanel.Cabinet).m_ctrlView;
+		string[] ids = Enumerable.Range(0, 3).Select(i => view.GetChild(i).name).ToArray();
+		Harness.Run("click ILSPanelCabinet OnClickItem " + ids[0]);
+		Assert.Equal(view.GetListItem(ids[0]).GetComponent<UILabel>().text, Harness.Ctrl<ILSCtrlPopupItemDesc>(eCtrl.PopupItemDesc).m_lblName.text);
+		Harness.Run("click ILSCtrlPopupItemDesc OnClickSell");
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
+		Assert.Equal(2, ILSClubManager.inst.GetClubCabinetCount());
+		Harness.Run("click ILSPanelCabinet OnClickItem " + ids[1]);
+		Harness.Run("click ILSPanelCabinet OnClickItem " + ids[2]);
+		Harness.Run("click ILSPanelCabinet OnClickCombine");
+		Assert.Equal(1, view.GetChildCount());
+		Assert.Equal(view.GetChild(0).GetComponent<UILabel>().text, Harness.Ctrl<ILSCtrlPopupEquipGet>(eCtrl.PopupEquipGet).m_lblName.text);
+	}
+}
