@@ -20,6 +20,7 @@ public static class Harness
 	public static void Boot()
 	{
 		Engine.Reset();
+		UnityEngine.Advertisements.Advertisement.TestResult = null;
 		s_server?.Stop();
 		foreach (string f in Directory.GetFiles(Application.persistentDataPath))
 			File.Delete(f);

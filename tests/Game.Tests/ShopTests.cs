@@ -37,18 +37,14 @@ public class ShopTests
 		Harness.Run("click ILSPanelShop OnClickAds 1");
 		Assert.Equal("BuyPlayerCard", Harness.Requests.SkipWhile(r => r != "BuyPlayerCard").First());
 		Assert.True(Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).gameObject.activeSelf);
-		try
+		foreach (ShowResult r in new[] { ShowResult.Failed, ShowResult.Finished })
 		{
-			foreach (ShowResult r in new[] { ShowResult.Failed, ShowResult.Finished })
-			{
-				Advertisement.TestResult = r;
-				Harness.Run("click ILSPanelShop OnClickAds 0");
-				Assert.Equal(ILSDataManager.inst.GetPopupMessage("viewADS"), Msg.m_lblMsg.text);
-				Harness.Run("click ILSCtrlPopupMsg OnClickOK");
-				Assert.Equal(r == ShowResult.Finished, Harness.Requests.Contains("AdvertisementReward"));
-			}
+			Advertisement.TestResult = r;
+			Harness.Run("click ILSPanelShop OnClickAds 0");
+			Assert.Equal(ILSDataManager.inst.GetPopupMessage("viewADS"), Msg.m_lblMsg.text);
+			Harness.Run("click ILSCtrlPopupMsg OnClickOK");
+			Assert.Equal(r == ShowResult.Finished, Harness.Requests.Contains("AdvertisementReward"));
 		}
-		finally { Advertisement.TestResult = null; }
 		Assert.Equal("SP x500", Harness.Ctrl<ILSCtrlPopupEventBox>(eCtrl.PopupEventBox3D).m_lblItem.text);
 	}
 
