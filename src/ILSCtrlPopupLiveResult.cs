@@ -24,6 +24,7 @@ public class ILSCtrlPopupLiveResult : ILSCtrlPopupBase
 
 	public void OnSetMatchResult(int nParam)
 	{
+		ILSDataManager.inst.DeleteCurrentMatchFile();
 		string[] p = ILSLiveManager.cMatchResultList.cMatchResult[0].param;
 		m_lblHome.text = p[(int)eILSMSGMatchResult.HomeClubName];
 		m_lblAway.text = p[(int)eILSMSGMatchResult.AwayClubName];

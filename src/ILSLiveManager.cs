@@ -106,6 +106,8 @@ public class ILSLiveManager : ILSSingleton<ILSLiveManager>
 		int iHome = ILSLiveState.m_State.iScore[0], iAway = ILSLiveState.m_State.iScore[1], iTime = ILSLiveState.m_State.iMin;
 		int[] iSlot = Enumerable.Range(0, 11).Where(i => ILSLiveTeam.m_HomeTeam.m_iPlayerID[i] != 0).ToArray();
 		ILSWebServer cWebServer = ILSSingleton<ILSWebServer>.inst;
+		// Kept until the result is delivered, so that Home sends it again after a lost reply.
+		ILSSingleton<ILSDataManager>.inst.WriteCurrentMatchFile(cTeam.eMatchType, cTeam.iClubID, iHome, iAway);
 		cWebServer.RequestWebServerMatchResult(cTeam.eMatchType, cTeam.iClubID, iHome, iAway, iSlot.Length,
 			iSlot.Select(i => ILSLiveTeam.m_HomeTeam.m_iPlayerID[i]).ToArray(), iSlot.Select(i => m_iGoal[i]).ToArray(), iSlot.Select(i => m_iAssist[i]).ToArray());
 		cWebServer.RequestWebServerMatchResultClubExp(cTeam.eMatchType, cTeam.iClubID, iHome, iAway, iTime);

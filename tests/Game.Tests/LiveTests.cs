@@ -32,6 +32,8 @@ public class LiveTests
 		Assert.Equal(ILSLiveState.m_State.iScore[0].ToString(), szResult[(int)eILSMSGMatchResult.HomeScore]);
 		Assert.Equal(ILSLiveState.m_State.iScore[1].ToString(), szResult[(int)eILSMSGMatchResult.AwayScore]);
 
+		Assert.False(ILSDataManager.inst.IsExistMatchFile());
+
 		// The result popup shows that score and leads to the reward screen.
 		ILSCtrlPopupLiveResult result = Harness.Ctrl<ILSCtrlPopupLiveResult>(eCtrl.PopupLiveResult);
 		Assert.Equal(szResult[(int)eILSMSGMatchResult.HomeScore] + " : " + szResult[(int)eILSMSGMatchResult.AwayScore], result.m_lblScore.text);
@@ -47,5 +49,20 @@ public class LiveTests
 		Harness.Run("key Escape");
 		Assert.Contains("MatchGiveup", Harness.Requests);
 		Assert.False(ILSLiveManager.m_bEnableMatch);
+	}
+
+	[Fact]
+	public void AResultNotDeliveredIsSentAgainFromHome()
+	{
+		Harness.NewClub();
+		ILSDataManager.inst.WriteCurrentMatchFile(eILSMatchType.AMatch, 1, 2, 1);
+		ILSPanelManager.inst.SetCurPanel(eILSPanel.Mail);
+		Harness.Idle();
+		ILSPanelManager.inst.SetCurPanel(eILSPanel.Home);
+		Harness.Idle();
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("matchRecovery"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
+		Assert.Contains("MatchResult", Harness.Requests);
+		Assert.False(ILSDataManager.inst.IsExistMatchFile());
 	}
 }
