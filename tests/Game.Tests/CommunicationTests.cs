@@ -1,5 +1,4 @@
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 [Collection("Engine")]
@@ -13,20 +12,6 @@ public class CommunicationTests
 	}
 
 	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
-
-	// A second club, made by a first run on another phone, then this phone's first run.
-	static void TwoClubs()
-	{
-		Harness.NewClub("Lions", "bob");
-		foreach (string f in System.IO.Directory.GetFiles(Application.persistentDataPath))
-			System.IO.File.Delete(f);
-		Harness.Restart();
-		foreach (string c in new[] { "click ILSCtrlPopupLanguage OnClickLanguage 0", "click ILSCtrlPopupLanguage OnClickOK",
-			"click m_chkButton0 OnClick", "click m_chkButton1 OnClick", "click ILSCtrlPopupSignup OnClickAgree",
-			"type ILSPanelLogin.m_inpAccount alice", "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickNewAccount",
-			"type ILSPanelCreateClub.m_inputClubName Tigers", "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate" })
-			Harness.Run(c);
-	}
 
 	[Fact]
 	public void MailClaimsARewardIntoTheClub()
@@ -64,7 +49,7 @@ public class CommunicationTests
 	[Fact]
 	public void FriendRequestGoesToAnotherClubNotMyOwn()
 	{
-		TwoClubs();
+		Harness.TwoClubs();
 		ILSPanelFriend panel = Open<ILSPanelFriend>(eILSPanel.Friend);
 		Harness.Run("click ILSPanelFriend OnClickTab 2");
 		Assert.Equal("Lions", panel.m_ctrlView[2].GetListItem(1).GetComponent<ILSCtrlItemFriend>().m_lblClubName.text);

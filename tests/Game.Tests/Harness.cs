@@ -63,13 +63,24 @@ public static class Harness
 	public static T Ctrl<T>(eCtrl e) where T : ILSCtrl { return (T)ILSCtrlManager.inst.GetCtrl(e); }
 
 	// The first run: language, terms, a new account, a new club; ends on the Home screen.
-	public static void NewClub(string name = "Tigers", string account = "alice")
+	public static void NewClub(string name = "Tigers", string account = "alice", bool bBoot = true)
 	{
-		Boot();
+		if (bBoot)
+			Boot();
 		foreach (string c in new[] { "click ILSCtrlPopupLanguage OnClickLanguage 0", "click ILSCtrlPopupLanguage OnClickOK",
 			"click m_chkButton0 OnClick", "click m_chkButton1 OnClick", "click ILSCtrlPopupSignup OnClickAgree",
 			"type ILSPanelLogin.m_inpAccount " + account, "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickNewAccount",
 			"type ILSPanelCreateClub.m_inputClubName " + name, "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate" })
 			Run(c);
+	}
+
+	// "bob"'s club Lions (id 1) made on another phone, then this phone's first run: "alice"'s Tigers (id 2).
+	public static void TwoClubs()
+	{
+		NewClub("Lions", "bob");
+		foreach (string f in Directory.GetFiles(Application.persistentDataPath))
+			File.Delete(f);
+		Restart();
+		NewClub("Tigers", "alice", false);
 	}
 }

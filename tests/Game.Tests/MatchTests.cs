@@ -70,4 +70,37 @@ public class MatchTests
 		Assert.Equal(ILSDataManager.inst.GetString("tour", "register2"), panel.m_lblState[0].text);
 		Assert.False(panel.m_btnApply[0].isEnabled);
 	}
+
+	// Alice asks Bob; Bob, logged in on this phone, accepts and plays her for 1 match point.
+	[Fact]
+	public void AnAcceptedFriendIsPlayedInAFriendlyMatch()
+	{
+		Harness.TwoClubs();
+		Run("click m_ctrlContext OnClickFriend", "click ILSPanelFriend OnClickTab 2", "click ILSPanelFriend OnClickFriendAdd 1",
+			"click m_ctrlContext OnClickOption", "click ILSPanelOption OnClickLogout", "click ILSCtrlPopupMsg OnClickOK");
+		Harness.Restart();
+		Run("type ILSPanelLogin.m_inpAccount bob", "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickLogin",
+			"click m_ctrlContext OnClickFriend", "click ILSPanelFriend OnClickTab 1", "click ILSPanelFriend OnClickFriendAccept 2");
+		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage(24), "Tigers"), Message());
+		int mp = ILSClubManager.inst.GetClubMatchPoint();
+		Run("click ILSPanelFriend OnClickTab 0", "click ILSPanelFriend OnClickFriendMatch 2", "click ILSCtrlPopupMsg OnClickOK");
+		Assert.Equal(eILSPanel.Live, ILSPanelManager.inst.GetCurPanel());
+		Assert.Equal(eILSMatchType.Friendly, ILSLiveTeam.m_OpponentTeam.eMatchType);
+		Assert.Equal(2, ILSLiveTeam.m_OpponentTeam.iClubID);
+		Assert.Equal(mp - 1, ILSClubManager.inst.GetClubMatchPoint());
+	}
+
+	// A club of another league is refused; one of the own group is played, and giving up counts as a loss in the table.
+	[Fact]
+	public void DreamLeagueMatchIsPlayedAgainstTheGroup()
+	{
+		Harness.TwoClubs();
+		Run("click ILSPanelHome OnClickMatchInfo 0", "click ILSPanelMatchDSLeague OnClickMatch 3");
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.DSLeagueMatchTeamInfo_IsNotSameDSLeague), Message());
+		Run("click ILSPanelMatchDSLeague OnClickMatch 1");
+		Assert.Equal(eILSMatchType.DreamLeague, ILSLiveTeam.m_OpponentTeam.eMatchType);
+		Assert.Equal(1, ILSLiveTeam.m_OpponentTeam.iClubID);
+		Run("key Escape", "click ILSPanelHome OnClickMatchInfo 0");
+		Assert.Contains("Tigers Lv.1 0-0-1", Harness.Panel<ILSPanelMatchDSLeague>(eILSPanel.MatchDreamLeague).m_ctrlView.GetListItem("2").GetComponent<UILabel>().text);
+	}
 }
