@@ -1,5 +1,5 @@
-/// <summary>Count of the squad's formation indexes.</summary>
+/// <summary>One past the last squad position (eILSFormation.Sub6): the size of a table indexed by position.</summary>
 public enum eILSHorizonPosIndex
 {
-	ILSHorizonPosEnd = 18,
+	ILSHorizonPosEnd = eILSFormation.Sub6 + 1,
 }

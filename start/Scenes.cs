@@ -177,6 +177,7 @@ public static class Scenes
 		("ILSCtrlPopupAddup", "m_ctrlField", "m_grid/Slot1", typeof(ILSCtrlFieldItem)),
 		("ILSCtrlChat", "m_trmItemPrefab", "", typeof(ILSCtrlItemChat)),
 		("ILSCtrlChat", "", "", typeof(UIPanel)), ("ILSCtrlChat", "", "", typeof(UIScrollView)), ("ILSCtrlChat", "m_grdOutput", "", typeof(ILSGridExtention)),
+		("ILSCtrlPopupSquadList", "m_prefSquad", "", typeof(ILoveSoccer.ILSButtonMessage)),
 		("ILSCtrlPopupChatting", "", "", typeof(UIPanel)), ("ILSCtrlPopupChatting", "", "", typeof(UIScrollView)), ("ILSCtrlPopupChatting", "m_grdOutput", "", typeof(ILSGridExtention)),
 	};
 

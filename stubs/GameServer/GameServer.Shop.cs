@@ -131,7 +131,7 @@ public partial class GameServer
 		});
 		On("LockPlayerCard", q => { Set(q.C.Player(q.I("PlayerID")), PL.Locking, q.I("Locking")); return 0; });
 		On("ChangePlayerName", q => { Set(q.C.Player(q.I("PlayerID")), PL.Name, q.S("ChangePlayerName")); return 0; });
-		On("ChangePrivateTactics", q => { Set(q.C.Player(q.I("PlayerID")), PL.PrivateTactics, q.I("PrivateTactics")); return 0; });
+		On("ChangePrivateTactics", q => { Set(q.C.Player(q.I("PlayerID")), PL.PrivateTactics, q.S("PrivateTactics")); return 0; });
 		// A hero of grade SuperStar (4) or Regend (5) goes up one grade.
 		On("HeroUpgrade", q =>
 		{
