@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Linq;
-using UnityEngine;
 
 /// <summary>
 /// The collection book: one row per base licence with its filled places; a licence's places are
@@ -27,20 +26,13 @@ public class ILSCtrlClubIllust : ILSCtrl
 		UpdateControl();
 	}
 
-	void AddItem(ILSCtrlList ctrlView, string szName, string szText)
-	{
-		GameObject obj = ctrlView.Adding(m_pfItem.gameObject);
-		obj.name = szName;
-		obj.GetComponent<UILabel>().text = szText;
-	}
-
 	protected override void UpdateControl()
 	{
 		m_ctrlView.DeleteAllItem();
 		m_ctrlView.BeginAdd();
 		foreach (var pair in ILSSingleton<ILSIllustratedManager>.inst.m_mapProgress.OrderBy(p => p.Key))
 		{
-			AddItem(m_ctrlView, pair.Key.ToString(), string.Format("{0} {1}/{2}", ILSSingleton<ILSDataManager>.inst.GetString("player", pair.Key), pair.Value, ILSIllustratedManager.REGISTER_MAX));
+			m_ctrlView.AddLabel(m_pfItem, pair.Key.ToString(), string.Format("{0} {1}/{2}", ILSSingleton<ILSDataManager>.inst.GetString("player", pair.Key), pair.Value, ILSIllustratedManager.REGISTER_MAX));
 		}
 		m_ctrlView.EndAdd();
 	}
@@ -61,7 +53,7 @@ public class ILSCtrlClubIllust : ILSCtrl
 			string[] param = p0.cCollectionPlayer[i].param;
 			for (int j = (int)eILSMSGCollectionPlayer.PlayerRegister1; j <= (int)eILSMSGCollectionPlayer.PlayerRegister10; j++)
 			{
-				AddItem(m_ctrlRegister, j.ToString(), param[j] == "0" ? "-" : param[j]);
+				m_ctrlRegister.AddLabel(m_pfItem, j.ToString(), param[j] == "0" ? "-" : param[j]);
 			}
 		}
 		m_ctrlRegister.EndAdd();

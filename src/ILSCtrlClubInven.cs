@@ -1,4 +1,3 @@
-using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
@@ -16,13 +15,6 @@ public class ILSCtrlClubInven : ILSCtrl
 		ILSSingleton<ILSWebServer>.inst.RequestWebServerInventoryItemList((int)eILSInventory.None);
 	}
 
-	void AddItem(string szName, string szText)
-	{
-		GameObject obj = m_ctrlView.Adding(m_pfItem.gameObject);
-		obj.name = szName;
-		obj.GetComponent<UILabel>().text = szText;
-	}
-
 	public void OnSetInvenItem()
 	{
 		ILSClubManager cClub = ILSSingleton<ILSClubManager>.inst;
@@ -31,11 +23,11 @@ public class ILSCtrlClubInven : ILSCtrl
 		foreach (CInventory cItem in cClub.m_listInven ?? new List<CInventory>())
 		{
 			sDataItem data = ILSSingleton<ILSDataManager>.inst.GetItem(System.Convert.ToInt32(cItem.param[(int)eILSMSGInventory.InventoryItemID]));
-			AddItem(cItem.param[(int)eILSMSGInventory.InventoryItemID], string.Format("{0} x{1}", ILSSingleton<ILSDataManager>.inst.GetString("item", data.szKeyName), cItem.param[(int)eILSMSGInventory.InventoryItemCount]));
+			m_ctrlView.AddLabel(m_pfItem, cItem.param[(int)eILSMSGInventory.InventoryItemID], string.Format("{0} x{1}", ILSSingleton<ILSDataManager>.inst.GetString("item", data.szKeyName), cItem.param[(int)eILSMSGInventory.InventoryItemCount]));
 		}
 		foreach (CEvent cEvent in cClub.m_listEvent ?? new List<CEvent>())
 		{
-			AddItem("event" + cEvent.param[(int)eILSMSGEvent.EventID], string.Format("{0} x{1}", ILSSingleton<ILSDataManager>.inst.GetString("event", cEvent.param[(int)eILSMSGEvent.EventID]), cEvent.param[(int)eILSMSGEvent.EventUseCount]));
+			m_ctrlView.AddLabel(m_pfItem, "event" + cEvent.param[(int)eILSMSGEvent.EventID], string.Format("{0} x{1}", ILSSingleton<ILSDataManager>.inst.GetString("event", cEvent.param[(int)eILSMSGEvent.EventID]), cEvent.param[(int)eILSMSGEvent.EventUseCount]));
 		}
 		m_ctrlView.EndAdd();
 	}

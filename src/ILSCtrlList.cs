@@ -35,6 +35,14 @@ public class ILSCtrlList : ILSCtrl
 		return obj;
 	}
 
+	// A row of one label, named szName.
+	public void AddLabel(UILabel pfItem, string szName, string szText)
+	{
+		GameObject obj = Adding(pfItem.gameObject);
+		obj.name = szName;
+		obj.GetComponent<UILabel>().text = szText;
+	}
+
 	public GameObject AddItem(GameObject prefab)
 	{
 		GameObject obj = Adding(prefab);

@@ -19,7 +19,7 @@ public class ILSCtrlPopupBase : ILSCtrl
 
 	// A name typed for the club's own use: an invalid one is dropped, one the filter changes is
 	// refused with client message 1 (as the club name change does).
-	protected static string GetValidName(UIInput inp)
+	public static string GetValidName(UIInput inp)
 	{
 		string szName = inp.value;
 		if (!ILSGlobal.IsValidString(szName))

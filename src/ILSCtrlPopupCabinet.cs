@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// Picks, from the cabinet, the equipment a player puts on in one wear slot (1 to 3): the cabinet's
 /// items for that slot are listed numbered, OnClickItem picks one by its number, Equip wears it.
 /// </summary>
-public class ILSCtrlPopupCabinet : ILSCtrl
+public class ILSCtrlPopupCabinet : ILSCtrlPopupBase
 {
 	public UILabel			m_lblList;
 	public UIImageButton	m_btnEquip;
@@ -23,8 +23,7 @@ public class ILSCtrlPopupCabinet : ILSCtrl
 		m_listEquip.Clear();
 		OnClickItem(-1);
 
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 		ILSWebServer.inst.RequestWebServerCabinetList();
 	}
 
@@ -53,11 +52,5 @@ public class ILSCtrlPopupCabinet : ILSCtrl
 	{
 		ILSCtrlManager.inst.ActiveMessage(ILSDataManager.inst.GetClientMessage("complete"));
 		OnClickExit();
-	}
-
-	void OnClickExit()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Sells every cabinet item of one grade at once.
 /// </summary>
-public class ILSCtrlPopupCabinetSell : ILSCtrl
+public class ILSCtrlPopupCabinetSell : ILSCtrlPopupBase
 {
 	public UILabel	m_lblGrade;
 
@@ -12,8 +12,7 @@ public class ILSCtrlPopupCabinetSell : ILSCtrl
 	public void SetPopup()
 	{
 		OnClickGrade(0);
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 	}
 
 	void OnClickGrade(int iGrade)
@@ -39,11 +38,5 @@ public class ILSCtrlPopupCabinetSell : ILSCtrl
 	{
 		ILSCtrlManager.inst.ActiveMessage(string.Format(ILSDataManager.inst.GetClientMessage((int)eGameMessage.SaleComplete_int), nParam));
 		OnClickExit();
-	}
-
-	void OnClickExit()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
 	}
 }

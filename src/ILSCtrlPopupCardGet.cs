@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// Shows the player cards just received, one at a time: Next shows the following one and closes
 /// after the last; Skip, offered for several cards or where the caller allows it, closes at once.
 /// </summary>
-public class ILSCtrlPopupCardGet : ILSCtrl
+public class ILSCtrlPopupCardGet : ILSCtrlPopupBase
 {
 	public ILSCtrlCard	m_ctrlCard;
 	public UILabel		m_lblGrade;
@@ -28,8 +28,7 @@ public class ILSCtrlPopupCardGet : ILSCtrl
 	{
 		m_queCard = new Queue<CPlayer>(cards);
 		m_objSkip.SetActive(bSkip);
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 		OnClickNext();
 	}
 
@@ -37,7 +36,7 @@ public class ILSCtrlPopupCardGet : ILSCtrl
 	{
 		if (m_queCard.Count == 0)
 		{
-			OnClickSkip();
+			OnClickExit();
 			return;
 		}
 		CPlayer c = m_queCard.Dequeue();
@@ -45,9 +44,5 @@ public class ILSCtrlPopupCardGet : ILSCtrl
 		m_lblGrade.text = ILSGlobal.m_szGradeName[Convert.ToInt32(c.param[(int)eILSMSGPlayer.Grade])];
 	}
 
-	void OnClickSkip()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
-	}
+	void OnClickSkip() { OnClickExit(); }
 }

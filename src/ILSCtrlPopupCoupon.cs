@@ -3,15 +3,14 @@ using UnityEngine;
 /// <summary>
 /// Coupon entry: the code typed is sent to the server; its reward comes by mail.
 /// </summary>
-public class ILSCtrlPopupCoupon : ILSCtrl
+public class ILSCtrlPopupCoupon : ILSCtrlPopupBase
 {
 	public UIInput	m_inpCoupon;
 
 	public void SetPopup()
 	{
 		m_inpCoupon.text = string.Empty;
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 	}
 
 	// An empty code is not sent.
@@ -26,11 +25,5 @@ public class ILSCtrlPopupCoupon : ILSCtrl
 	{
 		ILSCtrlManager.inst.ActiveMessage(ILSDataManager.inst.GetClientMessage("receiveMail"));
 		OnClickExit();
-	}
-
-	void OnClickExit()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
 	}
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 /// The daily attendance card: one stamp a day logged in, up to today's count; when today's reward
 /// was just given, its mark shows (the reward itself comes by mail).
 /// </summary>
-public class ILSCtrlPopupDailyCheck : ILSCtrl
+public class ILSCtrlPopupDailyCheck : ILSCtrlPopupBase
 {
 	public UILabel		m_lblCount;
 	public UISprite[]	m_sprStamp;
@@ -17,13 +17,6 @@ public class ILSCtrlPopupDailyCheck : ILSCtrl
 			m_sprStamp[i].gameObject.SetActive(i < count);
 		m_objReward.SetActive(bReward);
 
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
-	}
-
-	void OnClickExit()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
+		Open();
 	}
 }

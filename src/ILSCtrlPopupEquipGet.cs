@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Shows the equipment just received, one at a time, as ILSCtrlPopupCardGet does the cards.
 /// </summary>
-public class ILSCtrlPopupEquipGet : ILSCtrl
+public class ILSCtrlPopupEquipGet : ILSCtrlPopupBase
 {
 	public UISprite		m_sprIcon;
 	public UILabel		m_lblName;
@@ -26,8 +26,7 @@ public class ILSCtrlPopupEquipGet : ILSCtrl
 	{
 		m_queEquip = new Queue<CCabinet>(equips);
 		m_objSkip.SetActive(bSkip);
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 		OnClickNext();
 	}
 
@@ -35,7 +34,7 @@ public class ILSCtrlPopupEquipGet : ILSCtrl
 	{
 		if (m_queEquip.Count == 0)
 		{
-			OnClickSkip();
+			OnClickExit();
 			return;
 		}
 		CCabinet c = m_queEquip.Dequeue();
@@ -43,9 +42,5 @@ public class ILSCtrlPopupEquipGet : ILSCtrl
 		m_lblName.text = ILSCtrlPopupItemDesc.GetEquipName(c);
 	}
 
-	void OnClickSkip()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
-	}
+	void OnClickSkip() { OnClickExit(); }
 }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// The running item event: the event items held and ranking points, their exchange (not while
 /// the exchange cools down), the event ranking and its reward (once the event marks it due).
 /// </summary>
-public class ILSCtrlPopupEvent : ILSCtrl
+public class ILSCtrlPopupEvent : ILSCtrlPopupBase
 {
 	public UILabel	m_lblInfo;
 	public UILabel	m_lblRank;
@@ -19,8 +19,7 @@ public class ILSCtrlPopupEvent : ILSCtrl
 		m_lblRank.text = string.Empty;
 		UpdateInfo();
 
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 		ILSWebServer.inst.RequestWebServerEventItemRankList(Get(eILSMSGEvent.EventID));
 	}
 
@@ -70,11 +69,5 @@ public class ILSCtrlPopupEvent : ILSCtrl
 	public void OnReciveRankReward()
 	{
 		ILSCtrlManager.inst.ActiveMessage(ILSDataManager.inst.GetClientMessage("receiveMail"));
-	}
-
-	void OnClickExit()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
 	}
 }

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// that player, and its lines. A line's Complete is 1 when it is done and its reward not taken
 /// yet; the reward is asked for with OnClickLineComplete and comes by mail.
 /// </summary>
-public class ILSCtrlPopupEventBingo : ILSCtrl
+public class ILSCtrlPopupEventBingo : ILSCtrlPopupBase
 {
 	public UILabel	m_lblBoard;
 	public UILabel	m_lblLine;
@@ -18,8 +18,7 @@ public class ILSCtrlPopupEventBingo : ILSCtrl
 	{
 		m_cLineList = null;
 		m_lblBoard.text = m_lblLine.text = string.Empty;
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 		ILSWebServer.inst.RequestWebServerBingoInfo();
 	}
 
@@ -44,11 +43,5 @@ public class ILSCtrlPopupEventBingo : ILSCtrl
 			ILSCtrlManager.inst.ActiveMessage(ILSDataManager.inst.GetClientMessage("impossible"));
 		else
 			ILSWebServer.inst.RequestWebServerBingoLineComplete();
-	}
-
-	void OnClickExit()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
 	}
 }

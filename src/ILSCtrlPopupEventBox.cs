@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The contents of a box just opened (an exchange, a reward): one line an item, with its count.
 /// </summary>
-public class ILSCtrlPopupEventBox : ILSCtrl
+public class ILSCtrlPopupEventBox : ILSCtrlPopupBase
 {
 	public UILabel	m_lblItem;
 
@@ -16,8 +16,7 @@ public class ILSCtrlPopupEventBox : ILSCtrl
 			lines.Add(string.Format("{0} x{1}", GetName(item), item.param[(int)eILSMSGReceiveItem.Count]));
 		m_lblItem.text = string.Join("\n", lines);
 
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 	}
 
 	// A player card by its licence, equipment by its kind, anything else by the item table.
@@ -32,10 +31,4 @@ public class ILSCtrlPopupEventBox : ILSCtrl
 	}
 
 	static int Get(CReceiveItem item, eILSMSGReceiveItem e) { return Convert.ToInt32(item.param[(int)e]); }
-
-	void OnClickExit()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
-	}
 }

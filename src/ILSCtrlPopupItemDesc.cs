@@ -5,7 +5,7 @@ using System;
 /// One equipment item: a cabinet item (upgrade, sell) or one a player wears (upgrade, take off).
 /// An upgrade costs the price list's CabinetUpgradeSP.
 /// </summary>
-public class ILSCtrlPopupItemDesc : ILSCtrl
+public class ILSCtrlPopupItemDesc : ILSCtrlPopupBase
 {
 	static readonly string[] ms_szEquipKind = { string.Empty, "equip", "magicequip", "rareequip" };
 
@@ -42,8 +42,7 @@ public class ILSCtrlPopupItemDesc : ILSCtrl
 		m_btnSell.gameObject.SetActive(iPlayerID == 0);
 		m_btnDetach.gameObject.SetActive(iPlayerID != 0);
 
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 	}
 
 	int GetPrice() { return Convert.ToInt32(ILSClubManager.inst.m_cPriceInfo.param[(int)eILSMSGPriceChangeInfo.CabinetUpgradeSP]); }
@@ -92,11 +91,5 @@ public class ILSCtrlPopupItemDesc : ILSCtrl
 		}
 		ILSWebServer.inst.RequestWebServerDetachEquipment(m_iPlayerID, Get(m_cCabinet, eILSMSGCabinet.WearType));
 		OnClickExit();
-	}
-
-	void OnClickExit()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
 	}
 }

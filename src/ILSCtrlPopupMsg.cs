@@ -4,7 +4,7 @@ using UnityEngine;
 /// The message popup of ILSCtrlManager.ActivePopup. Server notices (handle 10000 and up, no
 /// target) end the game on OK, the update notice going to the market first.
 /// </summary>
-public class ILSCtrlPopupMsg : ILSCtrl
+public class ILSCtrlPopupMsg : ILSCtrlPopupBase
 {
 	public UILabel		m_lblMsg;
 	public UILabel		m_lblOK;
@@ -22,20 +22,13 @@ public class ILSCtrlPopupMsg : ILSCtrl
 		m_lblMsg.text = szMsg;
 		m_lblOK.text = szOK ?? ILSDataManager.inst.GetString("msg", "confirm");
 		m_objCancel.SetActive(type == ePopupType.Coution || type == ePopupType.Confirm || type == ePopupType.UseItem || type == ePopupType.Mail_OKCancel);
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 	}
 
 	// Closed before the answer is sent, so a handler may open the popup again.
-	void Close()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
-	}
-
 	void OnClickOK()
 	{
-		Close();
+		OnClickExit();
 		if (m_target)
 			m_target.SendMessage("OnPopupOK", m_iHandle, SendMessageOptions.DontRequireReceiver);
 		else if (m_iHandle >= 10000)
@@ -48,7 +41,7 @@ public class ILSCtrlPopupMsg : ILSCtrl
 
 	void OnClickCancel()
 	{
-		Close();
+		OnClickExit();
 		if (m_target)
 			m_target.SendMessage("OnPopupCancel", m_iHandle, SendMessageOptions.DontRequireReceiver);
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Asks to pay a GP price before going on: shows the price and the GP left after it; OK sends the
 /// caller's handler to the caller's object once the club has the GP.
 /// </summary>
-public class ILSCtrlPopupPriceGP : ILSCtrl
+public class ILSCtrlPopupPriceGP : ILSCtrlPopupBase
 {
 	public UILabel	m_lblTitle;
 	public UILabel	m_lblDesc;
@@ -26,8 +26,7 @@ public class ILSCtrlPopupPriceGP : ILSCtrl
 		// The balance after paying shows in red when it would go below zero.
 		m_lblPrice.text = string.Format("{0:n0} GP\n{1}{2:n0}[-] GP", iPrice, iGP >= iPrice ? "[ffffff]" : "[ff0000]", iGP - iPrice);
 
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 	}
 
 	void OnClickOK()
@@ -37,11 +36,5 @@ public class ILSCtrlPopupPriceGP : ILSCtrl
 			ILSCtrlManager.inst.ActivePopup(101, null, ePopupType.Confirm, ILSDataManager.inst.GetPopupMessage("notEnoughGP"));
 		else
 			m_parent.SendMessage(m_szCallback);
-	}
-
-	void OnClickExit()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
 	}
 }

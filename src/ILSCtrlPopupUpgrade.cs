@@ -4,7 +4,7 @@ using UnityEngine;
 /// Hero upgrade of one card (the card menu offers it to heroes of the top grades); the upgraded
 /// card shows as a card received.
 /// </summary>
-public class ILSCtrlPopupUpgrade : ILSCtrl
+public class ILSCtrlPopupUpgrade : ILSCtrlPopupBase
 {
 	public ILSCtrlCard	m_ctrlCard;
 	public UILabel		m_lblGrade;
@@ -13,8 +13,7 @@ public class ILSCtrlPopupUpgrade : ILSCtrl
 	{
 		m_ctrlCard.CopyPlayerData(eDisplayCardType.Detail, targetIndex);
 		m_lblGrade.text = ILSGlobal.m_szGradeName[m_ctrlCard.GetGrade()];
-		gameObject.SetActive(true);
-		ILSCtrlManager.inst.SetCollider(gameObject);
+		Open();
 	}
 
 	void OnClickUpgrade()
@@ -31,11 +30,5 @@ public class ILSCtrlPopupUpgrade : ILSCtrl
 	{
 		OnClickExit();
 		((ILSCtrlPopupCardGet)ILSCtrlManager.inst.GetCtrl(eCtrl.PopupCardGet)).SetPopup(player, false, ILSPanelPlayer.eMode.Base);
-	}
-
-	void OnClickExit()
-	{
-		gameObject.SetActive(false);
-		ILSCtrlManager.inst.ReleaseCollider(gameObject);
 	}
 }

@@ -15,7 +15,7 @@ public class ILSCtrlPopupWorldRankingResult : ILSCtrlPopupBase
 	// Every season record starts with the season's year and round.
 	protected void SetPopup(string[] p, string szResult)
 	{
-		m_lblTitle.text = string.Format("{0} {1} {2} {3}", p[0], ILSDataManager.inst.GetString("label", "year"), p[1], ILSDataManager.inst.GetString("label", "season"));
+		m_lblTitle.text = ILSGlobal.GetSeasonTitle(p[0], p[1]);
 		m_lblResult.text = szResult;
 		Open();
 	}

@@ -140,6 +140,21 @@ public class ILSGlobal
 		return szName != string.Empty ? szName : ILSSingleton<ILSDataManager>.inst.GetString("player", iKind % 10000);
 	}
 
+	// A season title: "<year> year <round> season" in the current language.
+	public static string GetSeasonTitle(object oYear, object oRound)
+	{
+		return string.Format("{0} {1} {2} {3}", oYear, ILSSingleton<ILSDataManager>.inst.GetString("label", "year"), oRound, ILSSingleton<ILSDataManager>.inst.GetString("label", "season"));
+	}
+
+	// True once after each club level-up since iCheckedLevel (not at the first check, iCheckedLevel 0).
+	public static bool CheckLevelUp(ref int iCheckedLevel)
+	{
+		int iLevel = ILSSingleton<ILSClubManager>.inst.GetClubLevel();
+		bool bLevelUp = iCheckedLevel > 0 && iLevel > iCheckedLevel;
+		iCheckedLevel = iLevel;
+		return bLevelUp;
+	}
+
 	public static string GetMailAddress()	{ return "support@ils-live.example"; }
 	public static int GetFriendMaxCount()	{ return 30; }
 	// A licence is grade * 10000 + base id.

@@ -1,4 +1,3 @@
-using UnityEngine;
 using System;
 
 /// <summary>
@@ -30,10 +29,7 @@ public class ILSPanelCabinet : ILSPanel
 		m_ctrlView.BeginAdd();
 		for (int i = 0; i < cList.nCount; i++)
 		{
-			string[] param = cList.cCabinet[i].param;
-			GameObject obj = m_ctrlView.Adding(m_pfItem.gameObject);
-			obj.name = param[(int)eILSMSGCabinet.ID];
-			obj.GetComponent<UILabel>().text = ILSCtrlPopupItemDesc.GetEquipName(cList.cCabinet[i]);
+			m_ctrlView.AddLabel(m_pfItem, cList.cCabinet[i].param[(int)eILSMSGCabinet.ID], ILSCtrlPopupItemDesc.GetEquipName(cList.cCabinet[i]));
 		}
 		m_ctrlView.EndAdd();
 	}

@@ -22,16 +22,9 @@ public class ILSPanelCreateClub : ILSPanel
 	// Same checks as the club-name change: an invalid name does nothing, a filtered one is put back.
 	void OnClickCheckName()
 	{
-		string szClubName = m_inputClubName.text;
-		if (ILSGlobal.IsValidString(szClubName) == false)
+		string szClubName = ILSCtrlPopupBase.GetValidName(m_inputClubName);
+		if (szClubName == null)
 		{
-			return;
-		}
-		string szFilteringClubName = ILSSingleton<ILSDataManager>.inst.ChatFiltering(szClubName);
-		m_inputClubName.text = szFilteringClubName;
-		if (szFilteringClubName != szClubName)
-		{
-			ILSSingleton<ILSCtrlManager>.inst.ActiveMessage(ILSSingleton<ILSDataManager>.inst.GetClientMessage(1));
 			return;
 		}
 		m_szCheckedName = szClubName;

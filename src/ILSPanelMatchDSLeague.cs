@@ -1,4 +1,3 @@
-using UnityEngine;
 using System;
 
 /// <summary>
@@ -26,7 +25,7 @@ public class ILSPanelMatchDSLeague : ILSPanel
 	public void SetDreamLeagueInfo(CDreamLeagueInfo p0)
 	{
 		m_cInfo = p0;
-		m_lblTitle.text = string.Format("{0} {1} {2} {3}", Info(eILSMSGDreamLeagueInfo.Year), ILSSingleton<ILSDataManager>.inst.GetString("label", "year"), Info(eILSMSGDreamLeagueInfo.Round), ILSSingleton<ILSDataManager>.inst.GetString("label", "season"));
+		m_lblTitle.text = ILSGlobal.GetSeasonTitle(Info(eILSMSGDreamLeagueInfo.Year), Info(eILSMSGDreamLeagueInfo.Round));
 		OnClickLeague(0);
 	}
 
@@ -48,10 +47,8 @@ public class ILSPanelMatchDSLeague : ILSPanel
 		for (int i = 0; i < p0.nCount; i++)
 		{
 			string[] c = p0.cDreamLeagueClub[i].param;
-			GameObject obj = m_ctrlView.Adding(m_pfItem.gameObject);
-			obj.name = c[(int)eILSMSGDreamLeagueClub.ClubID];
-			obj.GetComponent<UILabel>().text = string.Format("{0}. {1} Lv.{2} {3}-{4}-{5} {6}:{7}", c[(int)eILSMSGDreamLeagueClub.Rank], c[(int)eILSMSGDreamLeagueClub.ClubName], c[(int)eILSMSGDreamLeagueClub.ClubLevel],
-				c[(int)eILSMSGDreamLeagueClub.Win], c[(int)eILSMSGDreamLeagueClub.Draw], c[(int)eILSMSGDreamLeagueClub.Lose], c[(int)eILSMSGDreamLeagueClub.Goals], c[(int)eILSMSGDreamLeagueClub.Conceded]);
+			m_ctrlView.AddLabel(m_pfItem, c[(int)eILSMSGDreamLeagueClub.ClubID], string.Format("{0}. {1} Lv.{2} {3}-{4}-{5} {6}:{7}", c[(int)eILSMSGDreamLeagueClub.Rank], c[(int)eILSMSGDreamLeagueClub.ClubName], c[(int)eILSMSGDreamLeagueClub.ClubLevel],
+				c[(int)eILSMSGDreamLeagueClub.Win], c[(int)eILSMSGDreamLeagueClub.Draw], c[(int)eILSMSGDreamLeagueClub.Lose], c[(int)eILSMSGDreamLeagueClub.Goals], c[(int)eILSMSGDreamLeagueClub.Conceded]));
 		}
 		m_ctrlView.EndAdd();
 	}

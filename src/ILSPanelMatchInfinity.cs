@@ -1,4 +1,3 @@
-using UnityEngine;
 using System;
 
 /// <summary>
@@ -25,7 +24,7 @@ public class ILSPanelMatchInfinity : ILSPanel
 	{
 		string[] info = p0.param;
 		m_iAreaID = Convert.ToInt32(info[(int)eILSMSGChallengeInfo.AreaID]);
-		m_lblTitle.text = string.Format("{0} {1} {2} {3}", info[(int)eILSMSGChallengeInfo.Year], ILSSingleton<ILSDataManager>.inst.GetString("label", "year"), info[(int)eILSMSGChallengeInfo.Round], ILSSingleton<ILSDataManager>.inst.GetString("label", "season"));
+		m_lblTitle.text = ILSGlobal.GetSeasonTitle(info[(int)eILSMSGChallengeInfo.Year], info[(int)eILSMSGChallengeInfo.Round]);
 		m_lblRecord.text = string.Format("{0} {1} Win {2}/{3}", ILSSingleton<ILSDataManager>.inst.GetString("group", m_iAreaID), info[(int)eILSMSGChallengeInfo.Win], info[(int)eILSMSGChallengeInfo.CurCount], info[(int)eILSMSGChallengeInfo.MaxCount]);
 
 		m_ctrlView.DeleteAllItem();
@@ -33,10 +32,8 @@ public class ILSPanelMatchInfinity : ILSPanel
 		for (int i = 0; i < p1.nCount; i++)
 		{
 			string[] a = p1.cChallengeAreaInfo[i].param;
-			GameObject obj = m_ctrlView.Adding(m_pfItem.gameObject);
-			obj.name = a[(int)eILSMSGChallengeAreaInfo.AreaID];
-			obj.GetComponent<UILabel>().text = string.Format("{0} ({1}) {2} {3} Win / {4} {5}", ILSSingleton<ILSDataManager>.inst.GetString("group", a[(int)eILSMSGChallengeAreaInfo.AreaID]), a[(int)eILSMSGChallengeAreaInfo.AreaJoinCount],
-				a[(int)eILSMSGChallengeAreaInfo.WinClubName], a[(int)eILSMSGChallengeAreaInfo.Win], a[(int)eILSMSGChallengeAreaInfo.MaxCountClubName], a[(int)eILSMSGChallengeAreaInfo.MaxCount]);
+			m_ctrlView.AddLabel(m_pfItem, a[(int)eILSMSGChallengeAreaInfo.AreaID], string.Format("{0} ({1}) {2} {3} Win / {4} {5}", ILSSingleton<ILSDataManager>.inst.GetString("group", a[(int)eILSMSGChallengeAreaInfo.AreaID]), a[(int)eILSMSGChallengeAreaInfo.AreaJoinCount],
+				a[(int)eILSMSGChallengeAreaInfo.WinClubName], a[(int)eILSMSGChallengeAreaInfo.Win], a[(int)eILSMSGChallengeAreaInfo.MaxCountClubName], a[(int)eILSMSGChallengeAreaInfo.MaxCount]));
 		}
 		m_ctrlView.EndAdd();
 	}

@@ -38,9 +38,7 @@ public class ILSPanelSquad : ILSPanel
 			CPlayer cPlayer = iPlayerID == 0 ? null : ILSSingleton<ILSClubManager>.inst.GetPlayerbyPlayerID(iPlayerID);
 			// Tactics mode shows each player's private tactics, set pieces mode each player's role.
 			string szMode = cPlayer == null ? "" : m_curMode == 1 ? " " + cPlayer.param[(int)eILSMSGPlayer.PrivateTactics] : m_curMode == 2 && iRole >= 0 ? " " + (eILSRollPos)iRole : "";
-			GameObject obj = m_ctrlView.Adding(m_pfItem.gameObject);
-			obj.name = i.ToString();
-			obj.GetComponent<UILabel>().text = string.Format("{0} {1}{2}", (eILSFormation)cTactics.m_aFMT[iSquad, i], cPlayer == null ? "-" : cPlayer.param[(int)eILSMSGPlayer.Name], szMode);
+			m_ctrlView.AddLabel(m_pfItem, i.ToString(), string.Format("{0} {1}{2}", (eILSFormation)cTactics.m_aFMT[iSquad, i], cPlayer == null ? "-" : cPlayer.param[(int)eILSMSGPlayer.Name], szMode));
 			if (iPlayerID != 0)
 				cSquad.m_mPlayer[iPlayerID] = cTactics.m_aFMT[iSquad, i];
 		}

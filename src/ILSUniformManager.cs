@@ -6,11 +6,5 @@ public class ILSUniformManager : ILSSingleton<ILSUniformManager>
 	int m_iCheckedLevel;
 
 	// True once after each club level-up (not at the first check).
-	public bool CheckCurrentRelease()
-	{
-		int iLevel = ILSSingleton<ILSClubManager>.inst.GetClubLevel();
-		bool bRelease = m_iCheckedLevel > 0 && iLevel > m_iCheckedLevel;
-		m_iCheckedLevel = iLevel;
-		return bRelease;
-	}
+	public bool CheckCurrentRelease() { return ILSGlobal.CheckLevelUp(ref m_iCheckedLevel); }
 }

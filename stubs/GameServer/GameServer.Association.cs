@@ -49,6 +49,9 @@ public partial class GameServer
 	// Gate of the association edits: 1 not in one, 2 not its leader (or, where sub = true, sub-leader).
 	static int Gate(Asc a, Club c, bool sub = false) { return a == null ? 1 : Role(a, c) < (sub ? 1 : 2) ? 2 : 0; }
 
+	// A handler of the club's own association, run once its Gate passes.
+	Func<Q, int> Led(Func<Q, Asc, int> h, bool sub = false) { return q => { Asc a = MyAsc(q.C); int g = Gate(a, q.C, sub); return g != 0 ? g : h(q, a); }; }
+
 	bool Spend(Asc a, int n)
 	{
 		if (V(a.r, AI.Contribution) < n) return false;
@@ -92,15 +95,12 @@ public partial class GameServer
 			Join(n, c);
 			return 0;
 		});
-		On("AssociationClose", q =>
+		On("AssociationClose", Led((q, a) =>
 		{
-			Asc a = MyAsc(q.C);
-			int g = Gate(a, q.C);
-			if (g != 0) return g;
 			foreach (Club o in a.m.Keys.Select(k => m_mapClub[k]).ToList()) { Leave(a, o); Mail(o, a.r[1], "203", MailItem("Association_Mail"), 1); }
 			m_mapAsc.Remove(V(a.r, AI.ID));
 			return 0;
-		});
+		}));
 		On("AssociationInvite", q =>
 		{
 			Asc a = MyAsc(q.C);
@@ -134,11 +134,8 @@ public partial class GameServer
 			Join(a, o);
 			return 0;
 		});
-		On("AssociationExpulsion AssociationLeaderChange AssociationSubLeaderChange", q =>
+		On("AssociationExpulsion AssociationLeaderChange AssociationSubLeaderChange", Led((q, a) =>
 		{
-			Asc a = MyAsc(q.C);
-			int g = Gate(a, q.C);
-			if (g != 0) return g;
 			int id = q.I(q.Name == "AssociationExpulsion" ? "ExpulsionClubID" : "ChangeClubID");
 			if (!a.m.ContainsKey(id) || id == q.C.Id) return 3;
 			Club o = m_mapClub[id];
@@ -146,12 +143,9 @@ public partial class GameServer
 			else if (q.Name == "AssociationLeaderChange") { if (Role(a, o) == 1) Lead(a, null, AI.SubLeaderClubID); Lead(a, o, AI.LeaderClubID); }
 			else Lead(a, o, AI.SubLeaderClubID);
 			return 0;
-		});
-		On("AssociationLevelUp AssociationNameChange AssociationNoticeChange AssociationIntroduceChange AssociationEmblemChange", q =>
+		}));
+		On("AssociationLevelUp AssociationNameChange AssociationNoticeChange AssociationIntroduceChange AssociationEmblemChange", Led((q, a) =>
 		{
-			Asc a = MyAsc(q.C);
-			int g = Gate(a, q.C);
-			if (g != 0) return g;
 			switch (q.Name)
 			{
 				case "AssociationLevelUp":
@@ -170,7 +164,7 @@ public partial class GameServer
 			}
 			foreach (Club o in a.m.Keys.Select(k => m_mapClub[k])) { o.c[(int)CI.AssociationName] = a.r[1]; o.c[(int)CI.AssociationEmblem] = a.r[(int)AI.Emblem]; }
 			return 0;
-		});
+		}));
 		On("AssociationLeave", q => { if (MyAsc(q.C) is not Asc a) return 1; Leave(a, q.C); return 0; });
 		On("AssociationDonation AssociationAttendance", q =>
 		{
@@ -193,18 +187,16 @@ public partial class GameServer
 			string[] r = AscRow(a);
 			return q.Put("AssociationBuildingInfo", new[] { r[0], r[1], r[(int)AI.Contribution] }.Concat(r.Skip((int)AI.FootballStadium).Take(10)).ToArray());
 		});
-		On("AssociationBuildingUpgrade AssociationBuildingBuff", q =>
+		On("AssociationBuildingUpgrade AssociationBuildingBuff", Led((q, a) =>
 		{
-			Asc a = MyAsc(q.C);
-			int g = Gate(a, q.C, true), f = (int)AI.FootballStadium + 2 * (q.I("BuildingType") - 1);
-			if (g != 0) return g;
+			int f = (int)AI.FootballStadium + 2 * (q.I("BuildingType") - 1);
 			bool up = q.Name == "AssociationBuildingUpgrade";
 			if (up ? int.Parse(a.r[f]) >= 5 : int.Parse(a.r[f + 1]) > Now) return 3;
 			if (!Spend(a, up ? 500 * (int.Parse(a.r[f]) + 1) : 100 * (q.I("BuildingBuffHourType") + 1))) return 4;
 			if (up) a.r[f] = (int.Parse(a.r[f]) + 1).ToString();
 			else a.r[f + 1] = (Now + 3600 * (q.I("BuildingBuffHourType") + 1)).ToString();
 			return 0;
-		});
+		}, true));
 
 		On("AuctionInfo", q => { Close(); return q.Put("AuctionRegisterList", m_listAuction.Where(a => a[16] == "0").Select(Shown).ToList()); });
 		On("AuctionRegisterList", q =>

@@ -169,7 +169,7 @@ public partial class GameServer
 			foreach (Acc a in m_mapAcc.Values.Where(a => a.Club == q.C.Id)) a.Club = 0;
 			return 0;
 		});
-		On("AdvertisementList", q => q.Put("AdvertisementList", new Rows { R<eILSMSGAdvertisement>("CoolTime", Left(q.C["D:AdCool"]), "PlayCount", q.C["D:Ad"], "PlayLimitCount", 5) }));
+		On("AdvertisementList", q => q.Put("AdvertisementList", Ads(q.C)));
 		On("AdvertisementReward", q =>
 		{
 			Club c = q.C;
@@ -199,6 +199,8 @@ public partial class GameServer
 	}
 
 	static int Flag(int n) { return n > 0 ? 1 : 0; }
+
+	static Rows Ads(Club c) { return new Rows { R<eILSMSGAdvertisement>("CoolTime", Left(c["D:AdCool"]), "PlayCount", c["D:Ad"], "PlayLimitCount", 5) }; }
 
 	Club ClubByName(string name) { return Clubs.FirstOrDefault(c => c.Name == name); }
 

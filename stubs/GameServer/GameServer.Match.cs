@@ -38,7 +38,7 @@ public partial class GameServer
 
 	IEnumerable<Match> MyMatches(Club c, int t) { return m_mapMatch.Values.Where(m => m.club == c.Id && m.t == t && m.done); }
 
-	string[] Reward(Club c, Match m, int slot)
+	string[] Reward(int slot)
 	{
 		List<Row> l = m_listItem.Where(r => N(r, "iType") > 20 && N(r, "iType") < 30).ToList();
 		Row it = l.Count > 0 ? l[m_rnd.Next(l.Count)] : null;
@@ -64,7 +64,7 @@ public partial class GameServer
 		c["GF" + t] += q.I("HomeScore");
 		c["GA" + t] += q.I("AwayScore");
 		if (o != null) { o[(res > 0 ? "L" : res == 0 ? "D" : "W") + t]++; o["GF" + t] += q.I("AwayScore"); o["GA" + t] += q.I("HomeScore"); }
-		if (t == (int)MT.WorldRanking) { c[CI.WorldRankingPoint] += res > 0 ? 3 : res == 0 ? 1 : 0; c["D:LP"] += res > 0 ? 3 : res == 0 ? 1 : 0; c[CI.AchieveLeaguePoint] += res > 0 ? 3 : res == 0 ? 1 : 0; }
+		if (t == (int)MT.WorldRanking) { int pt = new[] { 0, 1, 3 }[res + 1]; c[CI.WorldRankingPoint] += pt; c["D:LP"] += pt; c[CI.AchieveLeaguePoint] += pt; }
 		if (t == (int)MT.Arcade || t == (int)MT.DreamLeague || t == (int)MT.Friendly) c[t == (int)MT.Arcade ? CI.AchieveAcrade : t == (int)MT.DreamLeague ? CI.AchieveLeague : CI.AchieveFriendly]++;
 		if (t == (int)MT.Friendly) c["F" + k + m.opp]++;
 		if (t == (int)MT.Challenge) { c["CCount"] = res > 0 ? c["CCount"] + 1 : 0; c["CMax"] = Math.Max(c["CMax"], c["CCount"]); }
@@ -85,7 +85,7 @@ public partial class GameServer
 					for (int j = 1; j <= 2; j++)
 						foreach (int f in new[] { rec + j, rec + 3 + j }) p[f] = (int.Parse(p[f]) + q.I((j == 1 ? "RecordGoal" : "RecordAssist") + i)).ToString();
 		}
-		for (int s = 0; s < 3; s++) Array.Copy(Reward(c, m, s), 0, m.r, (int)MR.RewardItem0 + 4 * s, 4);
+		for (int s = 0; s < 3; s++) Array.Copy(Reward(s), 0, m.r, (int)MR.RewardItem0 + 4 * s, 4);
 		CountMissions(c);
 	}
 

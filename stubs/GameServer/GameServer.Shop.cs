@@ -84,7 +84,7 @@ public partial class GameServer
 		{
 			q["ShopList"] = m_listItem.Where(r => N(r, "nShopCategory") > 0).Select(r => R<eILSMSGShop>("ItemID", r["iID"], "ItemType", r["iType"], "ShopCategory", r["nShopCategory"],
 				"PayType", Array.IndexOf(PAY, r["szKeyPay"]), "Price", r["iPrice"], "PriceUSD", r["fPriceUSD"], "BuyCount", q.C["Buy" + r["iID"]])).ToList();
-			return q.Put("AdvertisementList", new Rows { R<eILSMSGAdvertisement>("CoolTime", Left(q.C["D:AdCool"]), "PlayCount", q.C["D:Ad"], "PlayLimitCount", 5) });
+			return q.Put("AdvertisementList", Ads(q.C));
 		});
 		On("BuyPlayerCard BuyEquipment BuyETC BuySP", q =>
 		{

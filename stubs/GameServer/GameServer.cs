@@ -18,8 +18,8 @@ using LitJson;
 
 public partial class GameServer
 {
-	// Keys a reply case parses that its handler leaves to the defaults: C = club record, P = player list, KeyN = N zeros, Key*N = empty list of N-wide records.
-	const string KEYS = "MyClubTotalData C P;MyClubData C P;MyClubInfo C;MyClubState C;MyPlayerList P;ShopList ShopBuyCoolList*2;TrainingCampList C P;CabinetList C P;ReceiveMail C P ReceiveItemList*9;MatchStart C;MatchGiveup C P;MatchResultClubExp C;MatchReward C;LeagueSeasonHistory LeagueSeasonHistoryList*7;TournamentJoin C;FriendInvitation C;DSLeagueSeasonHistory DSLeagueSeasonHistoryList*8;ExchangeInfo ExchangeInfo27;Exchange ExchangeInfo27 PlayerList*83;ExchangePlayerShuffle ExchangeInfo27;ExchangeShuffleLock ExchangeInfo27;UpdateMannerPoint C;AssociationShopList ShopList*8";
+	// Keys a reply case parses that its handler leaves to the defaults: C = club record, P = player list, any other an empty list.
+	const string KEYS = "MyClubTotalData C P;MyClubData C P;MyClubInfo C;MyClubState C;MyPlayerList P;ShopList ShopBuyCoolList;TrainingCampList C P;CabinetList C P;ReceiveMail C P;MatchStart C;MatchGiveup C P;MatchResultClubExp C;MatchReward C;LeagueSeasonHistory LeagueSeasonHistoryList;TournamentJoin C;FriendInvitation C;DSLeagueSeasonHistory DSLeagueSeasonHistoryList;UpdateMannerPoint C;AssociationShopList ShopList";
 
 	public class Q
 	{
@@ -94,12 +94,7 @@ public partial class GameServer
 		catch (Exception) { r = -1000000; }
 		Dictionary<string, object> o = new Dictionary<string, object> { ["Message"] = msg, ["ResultNumber"] = r, ["Param"] = q.P };
 		foreach (string k in KEYS.Split(';').FirstOrDefault(e => e.Split(' ')[0] == q.Name)?.Split(' ').Skip(1) ?? new string[0])
-		{
-			string key = k == "C" ? "ClubInfo" : k == "P" ? "PlayerList" : k.TrimEnd('*', '0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
-			if (q.O.ContainsKey(key)) continue;
-			int w = int.Parse("0" + new string(k.Where(char.IsDigit).ToArray()));
-			q.O[key] = k == "C" ? (q.C?.c ?? Zero(71)) : k == "P" ? (q.C?.p ?? new Rows()) : k.Contains('*') ? new Rows() : Zero(w);
-		}
+			q.O.TryAdd(k == "C" ? "ClubInfo" : k == "P" ? "PlayerList" : k, k == "C" ? q.C?.c ?? Zero((int)CI.Num) : k == "P" && q.C != null ? q.C.p : new Rows());
 		foreach (KeyValuePair<string, object> e in q.O) o[e.Key] = e.Value;
 		return JsonMapper.ToJson(o);
 	}

@@ -17,12 +17,11 @@ public class InvGameItem
 	// Twelve grades, worst first.
 	public enum Quality { Broken, Cursed, Damaged, Worn, Sturdy, Polished, Improved, Crafted, Superior, Enchanted, Epic, Legendary }
 
-	public int id;
 	public InvBaseItem baseItem;
 	public Quality quality = Quality.Sturdy;
 	public int itemLevel = 1;
 
-	public InvGameItem(int id, InvBaseItem bi) { this.id = id; baseItem = bi; }
+	public InvGameItem(int id, InvBaseItem bi) { baseItem = bi; }
 }
 
 public class InvDatabase : MonoBehaviour

@@ -13,7 +13,6 @@ public static class NGUITools
 		volume *= soundVolume;
 		if (!clip || volume <= 0.01f) return null;
 		if (!s_source) s_source = new GameObject("NGUI Sound").AddComponent<AudioSource>();
-		s_source.pitch = pitch;
 		s_source.PlayOneShot(clip, volume);
 		return s_source;
 	}
@@ -29,7 +28,6 @@ public static class NGUITools
 		t.localPosition = Vector3.zero;
 		t.localRotation = Quaternion.identity;
 		t.localScale = Vector3.one;
-		go.layer = parent.layer;
 		return go;
 	}
 
@@ -50,7 +48,7 @@ public class BetterList<T>
 {
 	List<T> m_list = new List<T>();
 	public int size { get { return m_list.Count; } }
-	public T this[int i] { get { return m_list[i]; } set { m_list[i] = value; } }
+	public T this[int i] { get { return m_list[i]; } }
 	public void Add(T item) { m_list.Add(item); }
 	public bool Remove(T item) { return m_list.Remove(item); }
 }
@@ -76,13 +74,12 @@ public class EventDelegate
 	}
 }
 
-// Touch state: what the pointer is over and where the last touch hit.
+// Touch state: where the last touch hit; no pointer hovers over anything here.
 public class UICamera : MonoBehaviour
 {
-	public static GameObject hoveredObject;
 	public static RaycastHit lastHit;
 
-	public static bool IsHighlighted(GameObject go) { return hoveredObject && hoveredObject == go; }
+	public static bool IsHighlighted(GameObject go) { return false; }
 }
 
 // Holds the address of a picture to fetch; nothing is fetched or drawn here.

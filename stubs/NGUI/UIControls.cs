@@ -26,11 +26,10 @@ public class UIButtonMessage : MonoBehaviour
 	}
 }
 
-public class UIToggle : UIWidgetContainer
+public class UIToggle : MonoBehaviour
 {
 	// The enabled toggles.
 	public static BetterList<UIToggle> list = new BetterList<UIToggle>();
-	public static UIToggle current;
 
 	public int group;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
@@ -47,10 +46,7 @@ public class UIToggle : UIWidgetContainer
 			if (value && group != 0)
 				for (int i = 0; i < list.size; i++)
 					if (list[i] != this && list[i].group == group) list[i].value = false;
-			UIToggle prev = current;
-			current = this;
 			EventDelegate.Execute(onChange);
-			current = prev;
 		}
 	}
 	public bool isChecked { get { return value; } set { this.value = value; } }
@@ -88,7 +84,7 @@ public class UIInput : MonoBehaviour
 	void OnSelect(bool isSelected) { selected = isSelected; }
 }
 
-public class UIPopupList : UIWidgetContainer
+public class UIPopupList : MonoBehaviour
 {
 	// The list whose onChange is running.
 	public static UIPopupList current;
@@ -121,7 +117,7 @@ public class UIPopupList : UIWidgetContainer
 	void OnEnable() { if (m_bInitAtEnable && items.Count > 0) value = items[0]; }
 }
 
-public class UIProgressBar : UIWidgetContainer
+public class UIProgressBar : MonoBehaviour
 {
 	float m_fValue = 1f;
 	public float value { get { return m_fValue; } set { m_fValue = Math.Clamp(value, 0f, 1f); } }

@@ -28,15 +28,14 @@ public class SpringPanel : MonoBehaviour
 	public Vector3 target;
 }
 
-public class UIGrid : UIWidgetContainer
+public class UIGrid : MonoBehaviour
 {
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 	// Items per row, 0 for a single row.
 	public int maxPerLine;
-	public bool sorted;
 
-	// Lays the active children out row by row, in name order when sorted.
+	// Lays the active children out row by row.
 	public void Reposition()
 	{
 		List<Transform> list = new List<Transform>();
@@ -45,7 +44,6 @@ public class UIGrid : UIWidgetContainer
 			Transform t = transform.GetChild(i);
 			if (t.gameObject.activeSelf) list.Add(t);
 		}
-		if (sorted) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
 		for (int i = 0; i < list.Count; i++)
 		{
 			int x = maxPerLine > 0 ? i % maxPerLine : i, y = maxPerLine > 0 ? i / maxPerLine : 0;

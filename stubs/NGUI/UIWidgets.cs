@@ -16,9 +16,7 @@ public class UIWidget : UIRect
 	public override float alpha { get { return color.a; } set { color.a = value; } }
 }
 
-public class UIBasicSprite : UIWidget { }
-
-public class UISprite : UIBasicSprite
+public class UISprite : UIWidget
 {
 	public string spriteName;
 }
@@ -37,5 +35,3 @@ public class UIPanel : UIRect
 	// Rebuilds the draw calls; there is nothing drawn here.
 	public void Refresh() { }
 }
-
-public class UIWidgetContainer : MonoBehaviour { }

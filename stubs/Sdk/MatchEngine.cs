@@ -1,7 +1,7 @@
 // Stand-in for the game's native match engine, a native library that can't be had. A plain simulation, not
 // the original: two teams of eleven, handed in as [position, attack, defense, goalkeeper] a player (position
 // 0 GK, 1 DF, 2 MF, 3 FW; slot 0 keeps goal), played frame by frame through kick-off, play, goals, half time
-// and full time to a final score. Two real seconds of play make three match minutes.
+// and full time to a final score. Three real seconds of play make two match minutes.
 using System;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stand-in for the unity-webview plugin: no page is shown; the view holds its address, visibility, margins and history.
+// Stand-in for the unity-webview plugin: no page is shown; the view holds its address and history.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -6,11 +6,9 @@ using UnityEngine;
 public class WebViewObject : MonoBehaviour
 {
 	public string url;
-	public bool visibility;
-	public int[] margins = new int[4];
 	Stack<string> m_stackBack = new Stack<string>(), m_stackForward = new Stack<string>();
 
-	public void Init(Action<string> cb = null, bool transparent = false, string ua = "", Action<string> err = null, Action<string> ld = null, bool enableWKWebView = false) { }
+	public void Init(Action<string> cb, bool transparent, string ua, Action<string> err, Action<string> ld, bool enableWKWebView) { }
 
 	public void LoadURL(string url)
 	{
@@ -19,8 +17,8 @@ public class WebViewObject : MonoBehaviour
 		this.url = url;
 	}
 
-	public void SetMargins(int left, int top, int right, int bottom) { margins = new[] { left, top, right, bottom }; }
-	public void SetVisibility(bool v) { visibility = v; }
+	public void SetMargins(int left, int top, int right, int bottom) { }
+	public void SetVisibility(bool v) { }
 	public bool CanGoBack() { return m_stackBack.Count > 0; }
 	public bool CanGoForward() { return m_stackForward.Count > 0; }
 

@@ -1,4 +1,4 @@
-// Stand-in for the iTween Visual Editor's iTweenEvent: the named tween is started and stopped, nothing moves.
+// Stand-in for the iTween Visual Editor's iTweenEvent: nothing moves, so starting and stopping a tween changes nothing.
 using System;
 using UnityEngine;
 
@@ -6,7 +6,6 @@ public class iTweenEvent : MonoBehaviour
 {
 	public string tweenName = "";
 	public bool playAutomatically = true;
-	public bool playing;
 
 	public static iTweenEvent GetEvent(GameObject obj, string name)
 	{
@@ -15,7 +14,6 @@ public class iTweenEvent : MonoBehaviour
 		throw new ArgumentException("No iTweenEvent named " + name + " on " + obj.name);
 	}
 
-	void Start() { if (playAutomatically) Play(); }
-	public void Play() { playing = true; }
-	public void Stop() { playing = false; }
+	public void Play() { }
+	public void Stop() { }
 }

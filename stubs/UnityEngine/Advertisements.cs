@@ -11,9 +11,8 @@ namespace UnityEngine.Advertisements
 	{
 		// For tests only: the result that Show reports (and IsReady true) while set.
 		public static ShowResult? TestResult;
-		public static string AppId { get; private set; }
-		public static void Initialize(string appId, bool testMode = false) { AppId = appId; }
-		public static bool IsReady(string zoneId = null) { return TestResult != null; }
-		public static void Show(string zoneId = null, ShowOptions options = null) { options?.resultCallback?.Invoke(TestResult ?? ShowResult.Failed); }
+		public static void Initialize(string appId) { }
+		public static bool IsReady() { return TestResult != null; }
+		public static void Show(string zoneId, ShowOptions options) { options?.resultCallback?.Invoke(TestResult ?? ShowResult.Failed); }
 	}
 }

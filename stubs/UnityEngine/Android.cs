@@ -3,11 +3,11 @@ using System;
 
 namespace UnityEngine
 {
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		static readonly string s_szDevice = Guid.NewGuid().ToString();
 		readonly string m_szClass;
-		public AndroidJavaObject(string className, params object[] args) { m_szClass = className; }
+		public AndroidJavaObject(string className) { m_szClass = className; }
 		public T GetStatic<T>(string fieldName)
 		{
 			return m_szClass == "com.unity3d.player.UnityPlayer" && fieldName == "currentActivity" ? (T)(object)new AndroidJavaObject(fieldName) : default(T);
@@ -37,7 +37,6 @@ namespace UnityEngine
 			GameObject go = GameObject.Find("ILSAndroidManager");
 			if (go) go.SendMessage(message, arg);
 		}
-		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

@@ -1,34 +1,25 @@
-// Stand-in for the Unity engine: Animation, Animator and animation curves; they hold state, nothing is drawn.
+// Stand-in for the Unity engine: Animation, Animator and animation curves; nothing is drawn.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-	public class AnimationClip : Object { public float length; }
+	public class AnimationClip : Object { }
 
 	public class AnimationState
 	{
 		public AnimationClip clip;
 		public int layer;
-		public string name;
-		public bool enabled;
 	}
 
+	// No clip is loaded here, so an animation has no states and plays nothing.
 	public class Animation : Behaviour, IEnumerable
 	{
-		readonly List<AnimationState> m_listState = new List<AnimationState>();
-		public AnimationClip clip;
-		public void AddClip(AnimationClip clip, string name) { m_listState.Add(new AnimationState { clip = clip, name = name }); }
-		public IEnumerator GetEnumerator() { return m_listState.GetEnumerator(); }
-		public bool Play() { return clip != null && Play(clip.name); }
-		public bool Play(string animation)
-		{
-			AnimationState st = m_listState.Find(s => s.name == animation);
-			foreach (AnimationState s in m_listState) s.enabled = s == st;
-			return st != null;
-		}
-		public void CrossFade(string animation) { Play(animation); }
+		public IEnumerator GetEnumerator() { yield break; }
+		public bool Play() { return false; }
+		public bool Play(string animation) { return false; }
+		public void CrossFade(string animation) { }
 	}
 
 	public class Animator : Behaviour
@@ -37,7 +28,6 @@ namespace UnityEngine
 		T Get<T>(string name) { return m_mapParam.TryGetValue(name, out object v) ? (T)v : default(T); }
 		public bool GetBool(string name) { return Get<bool>(name); }
 		public float GetFloat(string name) { return Get<float>(name); }
-		public int GetInteger(string name) { return Get<int>(name); }
 		public void SetBool(string name, bool value) { m_mapParam[name] = value; }
 		public void SetFloat(string name, float value) { m_mapParam[name] = value; }
 		public void SetInteger(string name, int value) { m_mapParam[name] = value; }
@@ -50,7 +40,6 @@ namespace UnityEngine
 	public struct Keyframe
 	{
 		public float time, value, inTangent, outTangent;
-		public Keyframe(float time, float value) : this(time, value, 0, 0) { }
 		public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
 	}
 

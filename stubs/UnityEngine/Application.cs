@@ -5,12 +5,11 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
 	public static class Application
 	{
 		public static int loadedLevel { get; internal set; }
-		public static bool isPlaying { get { return true; } }
 		public static RuntimePlatform platform { get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer; } }
 		public static string persistentDataPath { get { return Directory.CreateDirectory(Path.Combine(Directory.GetCurrentDirectory(), "persistent")).FullName; } }
 		public static string dataPath { get { return persistentDataPath + "/Data"; } }
@@ -26,8 +25,6 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
@@ -40,9 +37,7 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		public byte[] bytes { get; }
-		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes).TrimStart((char)0xFEFF); } }
-		public TextAsset(string text) : this(System.Text.Encoding.UTF8.GetBytes(text)) { }
-		internal TextAsset(byte[] data) { bytes = data; }
+		public string text { get; }
+		internal TextAsset(byte[] data) { text = System.Text.Encoding.UTF8.GetString(data).TrimStart((char)0xFEFF); }
 	}
 }

@@ -28,7 +28,7 @@ namespace UnityEngine
 		public static void Step(float deltaTime)
 		{
 			Time.frameCount++;
-			Time.deltaTime = deltaTime * Time.timeScale;
+			Time.deltaTime = deltaTime;
 			Time.time += Time.deltaTime;
 			s_setKey.UnionWith(s_setKeyNext);
 			s_setKeyNext.Clear();
@@ -56,7 +56,6 @@ namespace UnityEngine
 			Application.loadedLevel = 0;
 			Time.time = Time.deltaTime = 0;
 			Time.frameCount = 0;
-			Time.timeScale = 1;
 			QuitRequested = false;
 		}
 
@@ -66,7 +65,7 @@ namespace UnityEngine
 		{
 			int n = s_iLoad;
 			s_iLoad = -1;
-			foreach (GameObject g in s_listRoots.ToArray()) if (!g.m_bKeep) DestroyNow(g);
+			foreach (GameObject g in s_listRoots.ToArray()) DestroyNow(g);
 			Application.loadedLevel = n;
 			if (s_mapScene.TryGetValue(n, out Action build)) build(); else Debug.LogError("Scene " + n + " is not registered");
 			if (s_opLoad != null) { s_opLoad.isDone = true; s_opLoad.progress = 1; s_opLoad = null; }
@@ -154,19 +153,18 @@ namespace UnityEngine
 		static void Wake(Component c)
 		{
 			if (!c.m_bAwoken) { c.m_bAwoken = true; Message(c, "Awake"); }
-			if (c && c is Behaviour b && b.enabled && c.m_go.activeInHierarchy) Message(c, "OnEnable");
+			if (c is Behaviour && Live(c)) Message(c, "OnEnable");
 		}
 		// Called when g's activeInHierarchy has changed to 'on'.
 		internal static void Activate(GameObject g, bool on)
 		{
 			foreach (Component c in g.m_listComp.ToArray())
 				if (on) Wake(c);
-				else if (c is MonoBehaviour mb)
+				else if (c is Behaviour b)
 				{
-					if (mb.enabled && c.m_bAwoken) Message(c, "OnDisable");
-					mb.StopAllCoroutines();
+					if (b.enabled && c.m_bAwoken) Message(c, "OnDisable");
+					(c as MonoBehaviour)?.StopAllCoroutines();
 				}
-				else if (c is Behaviour b && b.enabled && c.m_bAwoken) Message(c, "OnDisable");
 			foreach (Transform t in g.transform.m_listChild.ToArray()) if (t.m_go.m_bActive && t.m_go.activeInHierarchy == on) Activate(t.m_go, on);
 		}
 
@@ -222,7 +220,7 @@ namespace UnityEngine
 		}
 		static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
 		{
-			GameObject g = new GameObject(src.name) { tag = src.tag, layer = src.layer, m_bActive = src.m_bActive };
+			GameObject g = new GameObject(src.name) { m_bActive = src.m_bActive };
 			map[src] = g;
 			Transform st = src.transform, t = g.transform;
 			map[st] = t;

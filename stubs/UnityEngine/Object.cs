@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: Object, the base of scene objects and assets, with Unity's "destroyed equals null".
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -20,13 +19,7 @@ namespace UnityEngine
 		internal Object Copy() { return (Object)MemberwiseClone(); }
 
 		public static void Destroy(Object obj) { Engine.QueueDestroy(obj); }
-		public static void Destroy(Object obj, float t) { Engine.QueueDestroy(obj); }
 		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object obj)
-		{
-			GameObject go = obj is Component c ? c.gameObject : obj as GameObject;
-			if (go) go.transform.root.gameObject.m_bKeep = true;
-		}
 		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 		public static Object[] FindObjectsOfType(Type type)
@@ -34,7 +27,6 @@ namespace UnityEngine
 			return Engine.AllObjects().Where(g => g.activeInHierarchy)
 				.SelectMany(g => type.IsInstanceOfType(g) ? new Object[] { g } : g.m_listComp.Where(type.IsInstanceOfType).ToArray<Object>()).ToArray();
 		}
-		public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
 		public static Object Instantiate(Object original) { return Engine.Clone(original); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{

@@ -6,14 +6,10 @@ using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine.SocialPlatforms
 {
-	public interface IUserProfile
+	public interface ILocalUser
 	{
 		string userName { get; }
 		string id { get; }
-	}
-
-	public interface ILocalUser : IUserProfile
-	{
 		void Authenticate(Action<bool> callback);
 		bool authenticated { get; }
 	}

@@ -21,12 +21,9 @@ namespace UnityEngine
 		readonly CancellationTokenSource m_cts = new CancellationTokenSource();
 		volatile bool m_bDone;
 		public string text { get; private set; } = "";
-		public byte[] bytes { get; private set; } = new byte[0];
 		public string error { get; private set; }
 		public bool isDone { get { return m_bDone; } }
-		public Texture2D texture { get { return new Texture2D(2, 2); } }
 
-		public WWW(string url) : this(url, null) { }
 		public WWW(string url, WWWForm form)
 		{
 			Interlocked.Increment(ref Engine.s_iWeb);
@@ -34,10 +31,9 @@ namespace UnityEngine
 			{
 				try
 				{
-					using (HttpResponseMessage r = form == null ? await s_http.GetAsync(url, m_cts.Token) : await s_http.PostAsync(url, new FormUrlEncodedContent(form.m_list), m_cts.Token))
+					using (HttpResponseMessage r = await s_http.PostAsync(url, new FormUrlEncodedContent(form.m_list), m_cts.Token))
 					{
-						bytes = await r.Content.ReadAsByteArrayAsync(m_cts.Token);
-						text = Encoding.UTF8.GetString(bytes);
+						text = Encoding.UTF8.GetString(await r.Content.ReadAsByteArrayAsync(m_cts.Token));
 						if (!r.IsSuccessStatusCode) error = (int)r.StatusCode + " " + r.ReasonPhrase;
 					}
 				}

@@ -1,21 +1,16 @@
-using System.Linq;
 using Xunit;
 
 [Collection("Engine")]
 public class AssociationTests
 {
-	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
-
 	// My club founds "Lions" through the popup, as the panel opens it from level 30.
 	static ILSPanelAssosiation Found()
 	{
 		Harness.NewClub();
-		ILSPanelManager.inst.SetCurPanel(eILSPanel.Assosiation);
-		Harness.Run("wait 0.5");
+		ILSPanelAssosiation panel = Harness.Open<ILSPanelAssosiation>(eILSPanel.Assosiation);
 		Harness.Ctrl<ILSCtrlPopupAssosiationFound>(eCtrl.PopupAssoFound).SetPopup();
-		Harness.Run("type ILSCtrlPopupAssosiationFound.m_inpName Lions");
-		Harness.Run("click ILSCtrlPopupAssosiationFound OnClickOK");
-		return Harness.Panel<ILSPanelAssosiation>(eILSPanel.Assosiation);
+		Harness.Run("type ILSCtrlPopupAssosiationFound.m_inpName Lions", "click ILSCtrlPopupAssosiationFound OnClickOK");
+		return panel;
 	}
 
 	[Fact]

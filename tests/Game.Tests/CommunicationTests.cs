@@ -1,18 +1,8 @@
-using System.Linq;
 using Xunit;
 
 [Collection("Engine")]
 public class CommunicationTests
 {
-	static T Open<T>(eILSPanel e) where T : ILSPanel
-	{
-		ILSPanelManager.inst.SetCurPanel(e);
-		Harness.Run("wait 0.5");
-		return Harness.Panel<T>(e);
-	}
-
-	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
-
 	[Fact]
 	public void MailClaimsARewardIntoTheClub()
 	{
@@ -21,7 +11,7 @@ public class CommunicationTests
 		ILSWebServer.inst.RequestWebServerMissionTutorialClear(5007);
 		ILSWebServer.inst.RequestWebServerMissionTutorialComplete(5007);
 		Harness.Idle();
-		ILSPanelMail panel = Open<ILSPanelMail>(eILSPanel.Mail);
+		ILSPanelMail panel = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
 		Assert.Equal("1/80", panel.m_lblCount.text);
 		int gp = ILSClubManager.inst.GetGP();
 		Harness.Run("click ILSPanelMail OnClickMailGet " + panel.m_ctrlView.GetChild(0).name);
@@ -37,7 +27,7 @@ public class CommunicationTests
 		Harness.Ctrl<ILSCtrlPopupChatting>(eCtrl.PopupChatting).gameObject.SetActive(true);
 		Harness.Run("type ILSCtrlPopupChatting.m_inpChat hello");
 		Harness.Run("click ILSCtrlPopupChatting OnClickChatSend");
-		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 3), Message());
+		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 3), Harness.Message());
 		Assert.DoesNotContain("SendChat", Harness.Requests);
 
 		// A line sent as the popup sends it from level 3 comes back through the ticker's poll.
@@ -50,13 +40,13 @@ public class CommunicationTests
 	public void FriendRequestGoesToAnotherClubNotMyOwn()
 	{
 		Harness.TwoClubs();
-		ILSPanelFriend panel = Open<ILSPanelFriend>(eILSPanel.Friend);
+		ILSPanelFriend panel = Harness.Open<ILSPanelFriend>(eILSPanel.Friend);
 		Harness.Run("click ILSPanelFriend OnClickTab 2");
 		Assert.Equal("Lions", panel.m_ctrlView[2].GetListItem(1).GetComponent<ILSCtrlItemFriend>().m_lblClubName.text);
 		Harness.Run("click ILSPanelFriend OnClickFriendAdd " + ILSClubManager.inst.GetMyClubID());
 		Assert.DoesNotContain("FriendAdd", Harness.Requests);
 		Harness.Run("click ILSPanelFriend OnClickFriendAdd 1");
-		Assert.Equal(ILSDataManager.inst.GetClientMessage(23), Message());
+		Assert.Equal(ILSDataManager.inst.GetClientMessage(23), Harness.Message());
 		Assert.Null(panel.m_ctrlView[2].GetListItem(1));
 		Assert.Contains("MissionTutorialClear", Harness.Requests);
 	}
@@ -65,7 +55,7 @@ public class CommunicationTests
 	public void MessengerInviteCountsAndMailsItsReward()
 	{
 		Harness.NewClub();
-		ILSPanelFriend panel = Open<ILSPanelFriend>(eILSPanel.Friend);
+		ILSPanelFriend panel = Harness.Open<ILSPanelFriend>(eILSPanel.Friend);
 		Harness.Run("click ILSPanelFriend OnClickTab 3");
 		Harness.Run("click ILSPanelFriend OnClickFriendInvitation");
 		// The messenger answers that the link was shared.
@@ -74,6 +64,6 @@ public class CommunicationTests
 		Harness.Run("wait 1.5");
 		Assert.Equal(1, ILSClubManager.inst.GetFriendInvite());
 		Assert.Contains("1", panel.m_lblInviteCount.text);
-		Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Message());
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Harness.Message());
 	}
 }

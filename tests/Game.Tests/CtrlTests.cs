@@ -8,9 +8,7 @@ public class CtrlTests
 	public void PopupAnswersReachTargetWithHandle()
 	{
 		Harness.NewClub();
-		ILSPanelManager.inst.SetCurPanel(eILSPanel.Friend);
-		Harness.Run("wait 0.5");
-		GameObject friend = Harness.Panel<ILSPanelFriend>(eILSPanel.Friend).gameObject;
+		GameObject friend = Harness.Open<ILSPanelFriend>(eILSPanel.Friend).gameObject;
 		ILSCtrlPopupMsg popup = Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg);
 
 		// Declining the condition item: the friend screen offers the shop instead.

@@ -3,8 +3,6 @@ using Xunit;
 [Collection("Engine")]
 public class EventTests
 {
-	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
-
 	[Fact]
 	public void EventExchangeRanksTheClubAndTheRankRewardGoesByMail()
 	{
@@ -17,13 +15,13 @@ public class EventTests
 		Assert.Equal("0\n6", popup.m_lblInfo.text);
 		Assert.EndsWith(" x1", Harness.Ctrl<ILSCtrlPopupEventBox>(eCtrl.PopupEventBox3D).m_lblItem.text);
 		Harness.Run("click ILSCtrlPopupEvent OnClickExchange 0");
-		Assert.Equal("Not possible.", Message());
+		Assert.Equal("Not possible.", Harness.Message());
 		Harness.Run("click m_ctrlHomeItemList OnClickEvent");
 		Assert.Equal("1. Tigers 6", popup.m_lblRank.text);
 		Harness.Run("click ILSCtrlPopupEvent OnClickRankReward");
-		Assert.Equal("Sent to your mailbox.", Message());
+		Assert.Equal("Sent to your mailbox.", Harness.Message());
 		Harness.Run("click ILSCtrlPopupEvent OnClickRankReward");
-		Assert.Equal("Not possible.", Message());
+		Assert.Equal("Not possible.", Harness.Message());
 	}
 
 	[Fact]
@@ -35,7 +33,7 @@ public class EventTests
 		Assert.Equal(9, popup.m_lblBoard.text.Split("[ffffff]").Length - 1);
 		Assert.Equal("0/8", popup.m_lblLine.text);
 		Harness.Run("click ILSCtrlPopupEventBingo OnClickLineComplete");
-		Assert.Equal("Not possible.", Message());
+		Assert.Equal("Not possible.", Harness.Message());
 		Assert.DoesNotContain("BingoLineComplete", Harness.Requests);
 	}
 

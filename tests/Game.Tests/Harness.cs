@@ -47,7 +47,16 @@ public static class Harness
 		Idle();
 	}
 
-	public static void Run(string command) { Program.Run(command, TextWriter.Null); }
+	// Typed commands, in order, each a touch on the screen; one whose object or input isn't there fails the test.
+	public static void Run(params string[] commands)
+	{
+		foreach (string c in commands)
+		{
+			StringWriter w = new StringWriter();
+			Program.Run(c, w);
+			Assert.True(w.ToString() == "", c + ": " + w);
+		}
+	}
 
 	public static string Show()
 	{
@@ -62,16 +71,40 @@ public static class Harness
 
 	public static T Ctrl<T>(eCtrl e) where T : ILSCtrl { return (T)ILSCtrlManager.inst.GetCtrl(e); }
 
+	// A screen opened as the menus open it.
+	public static T Open<T>(eILSPanel e) where T : ILSPanel
+	{
+		ILSPanelManager.inst.SetCurPanel(e);
+		Run("wait 0.5");
+		return Panel<T>(e);
+	}
+
+	// The toast shown last.
+	public static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
+
+	// As the shop screen opens its item popup and buys.
+	public static void Buy(int iItem, string szPay, int count = 1)
+	{
+		Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc).SetPopup(iItem, szPay, count, true, false);
+		Run("click ILSCtrlPopupShopDesc OnClickBuy");
+	}
+
+	// The player ID of the i-th card of the club's list, from the end when negative (cards bought come last).
+	public static int CardID(int i)
+	{
+		CPlayerList l = ILSClubManager.inst.m_cMyPlayerList;
+		return Convert.ToInt32(l.cPlayer[(i + l.nCount) % l.nCount].param[(int)eILSMSGPlayer.ID]);
+	}
+
 	// The first run: language, terms, a new account, a new club; ends on the Home screen.
 	public static void NewClub(string name = "Tigers", string account = "alice", bool bBoot = true)
 	{
 		if (bBoot)
 			Boot();
-		foreach (string c in new[] { "click ILSCtrlPopupLanguage OnClickLanguage 0", "click ILSCtrlPopupLanguage OnClickOK",
+		Run("click ILSCtrlPopupLanguage OnClickLanguage 0", "click ILSCtrlPopupLanguage OnClickOK",
 			"click m_chkButton0 OnClick", "click m_chkButton1 OnClick", "click ILSCtrlPopupSignup OnClickAgree",
 			"type ILSPanelLogin.m_inpAccount " + account, "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickNewAccount",
-			"type ILSPanelCreateClub.m_inputClubName " + name, "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate" })
-			Run(c);
+			"type ILSPanelCreateClub.m_inputClubName " + name, "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate");
 	}
 
 	// "bob"'s club Lions (id 1) made on another phone, then this phone's first run: "alice"'s Tigers (id 2).

@@ -4,30 +4,26 @@ using Xunit;
 [Collection("Engine")]
 public class MatchTests
 {
-	static void Run(params string[] commands)
-	{
-		foreach (string c in commands)
-			Harness.Run(c);
-	}
-
-	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
-
-	// An arcade stage played to full time clears the missions the play met; a won match's first mission then pays out.
+	// The first tab lists the stages of step 1 (ids are step * 1000 + stage); a stage played to full time clears the missions the play met,
+	// and a won match's first mission then pays out.
 	[Fact]
 	public void ArcadeMatchClearsTheMissionsItsPlayMet()
 	{
 		Harness.NewClub();
-		Run("wait 3", "click m_ctrlMenu OnClickMatch", "click ILSPanelMatch OnClickSelectMatch 0", "click ILSPanelMatch OnClickSelectMatch 0",
-			"click ILSPanelMatchArcade OnClickStage 1001", "click ILSPanelMatchArcade OnClickStart", "click ILSCtrlPopupMsg OnClickOK", "wait 240");
+		Harness.Run("wait 3", "click m_ctrlMenu OnClickMatch", "click ILSPanelMatch OnClickSelectMatch 0", "click ILSPanelMatch OnClickSelectMatch 0");
+		ILSCtrlList stages = Harness.Panel<ILSPanelMatchArcade>(eILSPanel.MatchArcade).m_ctrlStage;
+		Assert.NotEqual(0, stages.GetChildCount());
+		Assert.All(Enumerable.Range(0, stages.GetChildCount()), i => Assert.Equal(1, int.Parse(stages.GetChild(i).name) / 1000));
+		Harness.Run("click ILSPanelMatchArcade OnClickStage 1001", "click ILSPanelMatchArcade OnClickStart", "click ILSCtrlPopupMsg OnClickOK", "wait 240");
 		bool bWon = ILSLiveState.m_State.iScore[0] > ILSLiveState.m_State.iScore[1];
-		Run("click ILSCtrlPopupLiveResult OnClickNext", "click ILSPanelLiveReward OnClickExit");
+		Harness.Run("click ILSCtrlPopupLiveResult OnClickNext", "click ILSPanelLiveReward OnClickExit");
 		Assert.Equal(eILSPanel.MatchArcade, ILSPanelManager.inst.GetCurPanel());
 		ILSCtrlList missions = Harness.Panel<ILSPanelMatchArcade>(eILSPanel.MatchArcade).m_ctrlMission;
 		Assert.Equal(bWon, missions.GetListItem("0").GetComponent<ILSCtrlItemMatchArcadeMission>().m_btnReward.GetComponent<UIImageButton>().isEnabled);
 		if (bWon)
 		{
-			Run("click ILSPanelMatchArcade OnClickReward 1");
-			Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Message());
+			Harness.Run("click ILSPanelMatchArcade OnClickReward 1");
+			Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Harness.Message());
 			Assert.False(missions.GetListItem("0").activeSelf);
 		}
 	}
@@ -37,14 +33,14 @@ public class MatchTests
 	public void WorldRankingJoinsThenSearchesAnOpponent()
 	{
 		Harness.NewClub();
-		Run("click ILSPanelHome OnClickMatchInfo 1");
-		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 5), Message());
-		ILSPanelManager.inst.SetCurPanel(eILSPanel.MatchWorldRaking);
-		ILSPanelMatchRanking panel = Harness.Panel<ILSPanelMatchRanking>(eILSPanel.MatchWorldRaking);
-		Run("wait 0.5", "click ILSPanelMatchRanking OnClickLeagueJoin");
-		Assert.Equal(ILSDataManager.inst.GetString("tour", "register2"), Message());
+		Harness.Run("click ILSPanelHome OnClickMatchInfo 1");
+		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 5), Harness.Message());
+		Assert.Equal(eILSPanel.Home, ILSPanelManager.inst.GetCurPanel());
+		ILSPanelMatchRanking panel = Harness.Open<ILSPanelMatchRanking>(eILSPanel.MatchWorldRaking);
+		Harness.Run("click ILSPanelMatchRanking OnClickLeagueJoin");
+		Assert.Equal(ILSDataManager.inst.GetString("tour", "register2"), Harness.Message());
 		Assert.True(panel.m_btnStart.gameObject.activeSelf);
-		Run("click ILSPanelMatchRanking OnClickStart", "click ILSCtrlPopupMsg OnClickOK", "wait 2");
+		Harness.Run("click ILSPanelMatchRanking OnClickStart", "click ILSCtrlPopupMsg OnClickOK", "wait 2");
 		Assert.Contains("LeagueMatchTeamSearch", Harness.Requests);
 	}
 
@@ -52,7 +48,7 @@ public class MatchTests
 	public void AMatchPlaysTheChosenNation()
 	{
 		Harness.NewClub();
-		Run("wait 3", "click m_ctrlMenu OnClickMatch", "click ILSPanelMatch OnClickSelectMatch 1", "click ILSPanelMatch OnClickSelectMatch 1",
+		Harness.Run("wait 3", "click m_ctrlMenu OnClickMatch", "click ILSPanelMatch OnClickSelectMatch 1", "click ILSPanelMatch OnClickSelectMatch 1",
 			"click ILSPanelMatchAMatch OnClickSelectNation 2", "click ILSPanelMatchAMatch OnClickStart", "click ILSCtrlPopupMsg OnClickOK");
 		Assert.Equal(eILSPanel.Live, ILSPanelManager.inst.GetCurPanel());
 		Assert.Equal(eILSMatchType.AMatch, ILSLiveTeam.m_OpponentTeam.eMatchType);
@@ -64,8 +60,9 @@ public class MatchTests
 	public void TournamentJoinPaysTheFeeAndRegisters()
 	{
 		Harness.NewClub();
-		Run("click ILSPanelHome OnClickMatchInfo 3", "click ILSPanelMatchTournament OnClickJoin 0", "click ILSCtrlPopupMsg OnClickOK");
+		Harness.Run("click ILSPanelHome OnClickMatchInfo 3", "click ILSPanelMatchTournament OnClickJoin 0", "click ILSCtrlPopupMsg OnClickOK");
 		Assert.Equal(10000 - ILSGlobal.m_tournamentSP[0], ILSClubManager.inst.GetSP());
+		Assert.Equal(eILSPanel.MatchTournament, ILSPanelManager.inst.GetCurPanel());
 		ILSPanelMatchTournament panel = Harness.Panel<ILSPanelMatchTournament>(eILSPanel.MatchTournament);
 		Assert.Equal(ILSDataManager.inst.GetString("tour", "register2"), panel.m_lblState[0].text);
 		Assert.False(panel.m_btnApply[0].isEnabled);
@@ -76,14 +73,14 @@ public class MatchTests
 	public void AnAcceptedFriendIsPlayedInAFriendlyMatch()
 	{
 		Harness.TwoClubs();
-		Run("click m_ctrlContext OnClickFriend", "click ILSPanelFriend OnClickTab 2", "click ILSPanelFriend OnClickFriendAdd 1",
+		Harness.Run("click m_ctrlContext OnClickFriend", "click ILSPanelFriend OnClickTab 2", "click ILSPanelFriend OnClickFriendAdd 1",
 			"click m_ctrlContext OnClickOption", "click ILSPanelOption OnClickLogout", "click ILSCtrlPopupMsg OnClickOK");
 		Harness.Restart();
-		Run("type ILSPanelLogin.m_inpAccount bob", "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickLogin",
+		Harness.Run("type ILSPanelLogin.m_inpAccount bob", "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickLogin",
 			"click m_ctrlContext OnClickFriend", "click ILSPanelFriend OnClickTab 1", "click ILSPanelFriend OnClickFriendAccept 2");
-		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage(24), "Tigers"), Message());
+		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage(24), "Tigers"), Harness.Message());
 		int mp = ILSClubManager.inst.GetClubMatchPoint();
-		Run("click ILSPanelFriend OnClickTab 0", "click ILSPanelFriend OnClickFriendMatch 2", "click ILSCtrlPopupMsg OnClickOK");
+		Harness.Run("click ILSPanelFriend OnClickTab 0", "click ILSPanelFriend OnClickFriendMatch 2", "click ILSCtrlPopupMsg OnClickOK");
 		Assert.Equal(eILSPanel.Live, ILSPanelManager.inst.GetCurPanel());
 		Assert.Equal(eILSMatchType.Friendly, ILSLiveTeam.m_OpponentTeam.eMatchType);
 		Assert.Equal(2, ILSLiveTeam.m_OpponentTeam.iClubID);
@@ -95,12 +92,14 @@ public class MatchTests
 	public void DreamLeagueMatchIsPlayedAgainstTheGroup()
 	{
 		Harness.TwoClubs();
-		Run("click ILSPanelHome OnClickMatchInfo 0", "click ILSPanelMatchDSLeague OnClickMatch 3");
-		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.DSLeagueMatchTeamInfo_IsNotSameDSLeague), Message());
-		Run("click ILSPanelMatchDSLeague OnClickMatch 1");
+		Harness.Run("click ILSPanelHome OnClickMatchInfo 0", "click ILSPanelMatchDSLeague OnClickMatch 3");
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.DSLeagueMatchTeamInfo_IsNotSameDSLeague), Harness.Message());
+		Harness.Run("click ILSPanelMatchDSLeague OnClickMatch 1");
 		Assert.Equal(eILSMatchType.DreamLeague, ILSLiveTeam.m_OpponentTeam.eMatchType);
 		Assert.Equal(1, ILSLiveTeam.m_OpponentTeam.iClubID);
-		Run("key Escape", "click ILSPanelHome OnClickMatchInfo 0");
-		Assert.Contains("Tigers Lv.1 0-0-1", Harness.Panel<ILSPanelMatchDSLeague>(eILSPanel.MatchDreamLeague).m_ctrlView.GetListItem("2").GetComponent<UILabel>().text);
+		Harness.Run("key Escape", "click ILSPanelHome OnClickMatchInfo 0");
+		ILSPanelMatchDSLeague panel = Harness.Panel<ILSPanelMatchDSLeague>(eILSPanel.MatchDreamLeague);
+		Assert.Contains(ILSDataManager.inst.GetString("label", "season"), panel.m_lblTitle.text);
+		Assert.Contains("Tigers Lv.1 0-0-1", panel.m_ctrlView.GetListItem("2").GetComponent<UILabel>().text);
 	}
 }

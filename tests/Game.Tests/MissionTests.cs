@@ -1,5 +1,3 @@
-using System.Linq;
-using UnityEngine;
 using Xunit;
 
 [Collection("Engine")]
@@ -9,10 +7,8 @@ public class MissionTests
 	public void TutorialMissionClearedByPlayIsClaimedToTheMailbox()
 	{
 		Harness.NewClub();
-		ILSPanelManager.inst.SetCurPanel(eILSPanel.Mission);
-		Harness.Run("wait 0.5");
+		ILSPanelMission panel = Harness.Open<ILSPanelMission>(eILSPanel.Mission);
 		Harness.Run("click ILSPanelMission OnClickTab 2");
-		ILSPanelMission panel = Harness.Panel<ILSPanelMission>(eILSPanel.Mission);
 		Assert.False(panel.m_ctrlView.GetListItem(5007).GetComponent<ILSCtrlItemMission>().m_btnReward.GetComponent<UIImageButton>().isEnabled);
 
 		// As a squad save clears it.
@@ -21,7 +17,7 @@ public class MissionTests
 		ILSCtrlItemMission row = panel.m_ctrlView.GetListItem(5007).GetComponent<ILSCtrlItemMission>();
 		Assert.True(row.m_btnReward.GetComponent<UIImageButton>().isEnabled);
 		Harness.Run("click ILSPanelMission OnClickReward 5007");
-		Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), ILSCtrlManager.inst.m_lblMessage.text);
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Harness.Message());
 		Assert.False(row.gameObject.activeSelf);
 	}
 }

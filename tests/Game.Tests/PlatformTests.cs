@@ -6,12 +6,6 @@ using Xunit;
 [Collection("Engine")]
 public class PlatformTests
 {
-	static void Run(params string[] commands)
-	{
-		foreach (string c in commands)
-			Harness.Run(c);
-	}
-
 	// Volume and push are saved as they change; a new language re-labels the localised labels.
 	[Fact]
 	public void OptionsSaveVolumeAndPushAndRelabelOnLanguage()
@@ -23,13 +17,13 @@ public class PlatformTests
 		go.AddComponent<ILSLocalLabel>().m_LanguageKey = "eventPage";
 		go.SetActive(true);
 		Assert.Equal("이벤트 페이지", lbl.text);
-		Run("click m_ctrlContext OnClickOption");
+		Harness.Run("click m_ctrlContext OnClickOption");
 		Harness.Panel<ILSPanelOption>(eILSPanel.Option).m_sliderBGM.value = 0.4f;
-		Run("click ILSPanelOption OnChangeSliderBGM", "click ILSPanelOption OnClickPushAlarm 0");
+		Harness.Run("click ILSPanelOption OnChangeSliderBGM", "click ILSPanelOption OnClickPushAlarm 0");
 		Assert.StartsWith("0,40,", ILSFile.Read("Option.inl"));
 		Assert.Contains("GCMUnregister", Harness.Requests);
 		Assert.EndsWith(",0", ILSFile.Read("Android.inl"));
-		Run("click ILSPanelOption OnClickLanguage", "click ILSCtrlPopupLanguage OnClickLanguage 1", "click ILSCtrlPopupLanguage OnClickOK");
+		Harness.Run("click ILSPanelOption OnClickLanguage", "click ILSCtrlPopupLanguage OnClickLanguage 1", "click ILSCtrlPopupLanguage OnClickOK");
 		Assert.Equal("Event Page", lbl.text);
 		Assert.StartsWith("1,40,", ILSFile.Read("Option.inl"));
 	}
@@ -52,12 +46,12 @@ public class PlatformTests
 		try
 		{
 			Harness.Boot();
-			Run("click ILSCtrlPopupLanguage OnClickLanguage 1", "click ILSCtrlPopupLanguage OnClickOK", "click ILSPanelLogin OnClickGoogleLogin",
+			Harness.Run("click ILSCtrlPopupLanguage OnClickLanguage 1", "click ILSCtrlPopupLanguage OnClickOK", "click ILSPanelLogin OnClickGoogleLogin",
 				"type ILSPanelCreateClub.m_inputClubName Eagles", "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate", "wait 3");
 		}
 		finally { Environment.SetEnvironmentVariable("ILS_GOOGLE_USER", null); }
 		Assert.DoesNotContain("EVALUATION_MATCH_MASTER_1", Achievements());
-		Run("click m_ctrlMenu OnClickMatch", "click ILSPanelMatch OnClickSelectMatch 0", "click ILSPanelMatch OnClickSelectMatch 0", "click ILSPanelMatchArcade OnClickStage 1001",
+		Harness.Run("click m_ctrlMenu OnClickMatch", "click ILSPanelMatch OnClickSelectMatch 0", "click ILSPanelMatch OnClickSelectMatch 0", "click ILSPanelMatchArcade OnClickStage 1001",
 			"click ILSPanelMatchArcade OnClickStart", "click ILSCtrlPopupMsg OnClickOK", "wait 240", "click ILSCtrlPopupLiveResult OnClickNext", "click ILSPanelLiveReward OnClickExit");
 		ILSPanelManager.inst.SetCurPanel(eILSPanel.Home);
 		Harness.Idle();
@@ -68,22 +62,17 @@ public class PlatformTests
 	[Fact]
 	public void ManyFriendlyMatchesAskForTheNumberCheck()
 	{
-		// Another phone's club, then a guest's first run on this one.
-		Harness.NewClub("Lions", "bob");
-		foreach (string f in Directory.GetFiles(Application.persistentDataPath))
-			File.Delete(f);
-		Harness.Restart();
-		Run("click ILSCtrlPopupLanguage OnClickLanguage 1", "click ILSCtrlPopupLanguage OnClickOK", "click ILSPanelLogin OnClickGuestLogin", "type ILSPanelCreateClub.m_inputClubName Tigers",
-			"click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate", "click m_ctrlContext OnClickFriend", "click ILSPanelFriend OnClickTab 2");
+		Harness.TwoClubs();
+		Harness.Run("click m_ctrlContext OnClickFriend", "click ILSPanelFriend OnClickTab 2");
 		for (int i = 0; i < 11; i++)
-			Run("click ILSPanelFriend OnClickFriendMatch 1", "click ILSCtrlPopupMsg OnClickCancel");
+			Harness.Run("click ILSPanelFriend OnClickFriendMatch 1", "click ILSCtrlPopupMsg OnClickCancel");
 		ILSCtrlPopupCheckMacro check = Harness.Ctrl<ILSCtrlPopupCheckMacro>(eCtrl.PopupCheckMacro);
 		Assert.True(check.gameObject.activeSelf);
 		Assert.False(Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).gameObject.activeSelf);
 		int n = int.Parse(check.m_lblText.text);
-		Run("click ILSCtrlPopupCheckMacro OnClickNumberPad 0", "click ILSCtrlPopupCheckMacro OnClickNumberPad 0");
+		Harness.Run("click ILSCtrlPopupCheckMacro OnClickNumberPad 0", "click ILSCtrlPopupCheckMacro OnClickNumberPad 0");
 		Assert.Equal("", check.m_lblInput.text);
-		Run("click ILSCtrlPopupCheckMacro OnClickNumberPad " + n / 10, "click ILSCtrlPopupCheckMacro OnClickNumberPad " + n % 10);
+		Harness.Run("click ILSCtrlPopupCheckMacro OnClickNumberPad " + n / 10, "click ILSCtrlPopupCheckMacro OnClickNumberPad " + n % 10);
 		Assert.False(check.gameObject.activeSelf);
 		Assert.Equal(string.Format(ILSDataManager.inst.GetPopupMessage("startMatch"), 1, 0), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
 	}
@@ -93,14 +82,14 @@ public class PlatformTests
 	public void EventPageRemembersNotTodayAndGoesBack()
 	{
 		Harness.NewClub();
-		Run("click m_ctrlContext OnClickOption", "click ILSPanelOption OnClickOpenEvent");
+		Harness.Run("click m_ctrlContext OnClickOption", "click ILSPanelOption OnClickOpenEvent");
 		ILSCtrlWebView web = Harness.Ctrl<ILSCtrlWebView>(eCtrl.PopupWebView);
 		Assert.True(web.gameObject.activeSelf);
 		Assert.Equal("이벤트 페이지", web.m_lblTitle.text);
-		Run("click ILSCtrlWebView OnClickDoNotDisplay");
+		Harness.Run("click ILSCtrlWebView OnClickDoNotDisplay");
 		Assert.False(web.gameObject.activeSelf);
 		Assert.StartsWith(DateTime.Today.ToString("yyyy-MM-dd") + ",", ILSFile.Read("Android.inl"));
-		Run("click ILSPanelOption OnClickOpenEvent", "click ILSCtrlWebView OnClickGoBoard", "click ILSCtrlWebView OnClickGoBack");
+		Harness.Run("click ILSPanelOption OnClickOpenEvent", "click ILSCtrlWebView OnClickGoBoard", "click ILSCtrlWebView OnClickGoBack");
 		Assert.True(web.m_toggle.value);
 		Assert.Equal(ILSDataManager.inst.GetString("url", "eventGlobal"), web.webViewObject.url);
 		Assert.True(web.m_btnMovePage[1].isEnabled);

@@ -11,18 +11,11 @@ public class PlayerTests
 	static void Open(int iItem, string szPay, int count = 1)
 	{
 		Harness.NewClub();
-		Harness.Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc).SetPopup(iItem, szPay, count, true, false);
-		Harness.Run("click ILSCtrlPopupShopDesc OnClickBuy");
+		Harness.Buy(iItem, szPay, count);
 		Harness.Run("click ILSCtrlPopupCardGet OnClickSkip");
 		ILSPanelManager.inst.SetCurPanel(eILSPanel.Player);
 		Harness.Idle();
 		s_panel = Harness.Panel<ILSPanelPlayer>(eILSPanel.Player);
-	}
-
-	static int ID(int i)
-	{
-		CPlayerList l = ILSClubManager.inst.m_cMyPlayerList;
-		return Convert.ToInt32(l.cPlayer[(i + l.nCount) % l.nCount].param[(int)eILSMSGPlayer.ID]);
 	}
 
 	static string Get(int id, eILSMSGPlayer e) { return ILSClubManager.inst.GetPlayerbyPlayerID(id).param[(int)e]; }
@@ -44,7 +37,7 @@ public class PlayerTests
 	public void EnhanceTakesAJokerOfAnyLicence()
 	{
 		Open(3, "GP");
-		int id = ID(0), joker = ID(-1);
+		int id = Harness.CardID(0), joker = Harness.CardID(-1);
 		Pick(id);
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Enhance);
 		Pick(joker);
@@ -58,12 +51,12 @@ public class PlayerTests
 	{
 		Open(1, "SP", 2);
 		int n = ILSClubManager.inst.m_cMyPlayerList.nCount;
-		Pick(ID(-1));
+		Pick(Harness.CardID(-1));
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Combine);
-		Pick(ID(-2));
+		Pick(Harness.CardID(-2));
 		Apply("m_ctrlPopupCombine");
 		Assert.Equal(n - 1, ILSClubManager.inst.m_cMyPlayerList.nCount);
-		Assert.Equal("2", Get(ID(-1), eILSMSGPlayer.Grade));
+		Assert.Equal("2", Get(Harness.CardID(-1), eILSMSGPlayer.Grade));
 	}
 
 	// The SP and EXP the popup shows are what the server takes and gives.
@@ -71,10 +64,10 @@ public class PlayerTests
 	public void ExpTransferGivesThePreviewedExp()
 	{
 		Open(2, "SP");
-		int id = ID(0), sp = ILSClubManager.inst.GetSP();
+		int id = Harness.CardID(0), sp = ILSClubManager.inst.GetSP();
 		Pick(id);
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.ExpAdd);
-		Pick(ID(-1));
+		Pick(Harness.CardID(-1));
 		Assert.Equal("+" + ILSGlobal.m_transferExp[1], s_panel.m_ctrlPopupExpAdd.m_lblExpUp.text);
 		Apply("m_ctrlPopupExpAdd");
 		Assert.Equal(ILSGlobal.m_transferExp[1].ToString(), Get(id, eILSMSGPlayer.LevelExp));
@@ -85,7 +78,7 @@ public class PlayerTests
 	public void ExchangeScoutsOneOfTheOffered()
 	{
 		Open(1, "SP");
-		Pick(ID(-1));
+		Pick(Harness.CardID(-1));
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Exchange);
 		ILSCtrlPopupExchange popup = s_panel.m_ctrlPopupExchange;
 		string[] offered = Enumerable.Range(1, 8).Select(i => popup.m_ctrlField.GetListItem("Slot" + i).GetComponent<ILSCtrlFieldItem>().GetCard().GetName()).ToArray();
@@ -96,7 +89,7 @@ public class PlayerTests
 		Assert.Equal(0, ILSClubManager.inst.GetGP());
 
 		Apply("m_ctrlPopupExchange");
-		Assert.Contains(popup.m_fpCardDetail.GetName(), ILSCtrlManager.inst.m_lblMessage.text);
+		Assert.Contains(popup.m_fpCardDetail.GetName(), Harness.Message());
 		Assert.Equal(new[] { "Exchange", "ExchangeConfirmation", "ExchangeInfo" }, Harness.Requests.SkipWhile(r => r != "Exchange").Where(r => r.StartsWith("Exchange")));
 	}
 
@@ -104,7 +97,7 @@ public class PlayerTests
 	public void TrainingCampStartsOnAReserveCard()
 	{
 		Open(1, "SP");
-		int id = ID(-1), sp = ILSClubManager.inst.GetSP();
+		int id = Harness.CardID(-1), sp = ILSClubManager.inst.GetSP();
 		Pick(id);
 		Harness.Run("click ILSCtrlPopupDetail OnClickTraining 0");
 		Harness.Run("click ILSCtrlPopupTraining OnClickApply");
@@ -120,7 +113,7 @@ public class PlayerTests
 	public void HeroUpgradeRaisesATopHerosGrade()
 	{
 		Open(11, "SP");
-		int id = ID(-1), grade = Convert.ToInt32(Get(id, eILSMSGPlayer.Grade));
+		int id = Harness.CardID(-1), grade = Convert.ToInt32(Get(id, eILSMSGPlayer.Grade));
 		Pick(id);
 		Harness.Run("click ILSCtrlPopupDetail OnClickTrade");
 		Assert.True(Harness.Ctrl<ILSCtrlPopupTrade>(eCtrl.PopupTrade).m_btnHeroUpgrade.isEnabled);
@@ -136,7 +129,7 @@ public class PlayerTests
 	public void EquipmentIsWornFromTheCabinetAndUpgraded()
 	{
 		Open(4, "SP");
-		int id = ID(0);
+		int id = Harness.CardID(0);
 		Pick(id);
 		ILSCtrlPopupCabinet cabinet = Harness.Ctrl<ILSCtrlPopupCabinet>(eCtrl.PopupCabinet);
 		int slot = Enumerable.Range(1, 3).First(s => { Harness.Run("click ILSCtrlPopupDetail OnClickEquip " + s); return cabinet.m_lblList.text != ""; });
@@ -146,6 +139,6 @@ public class PlayerTests
 		Harness.Run("click ILSCtrlPopupDetail OnClickEquip " + slot);
 		Harness.Run("click ILSCtrlPopupItemDesc OnClickUpgrade 0");
 		Assert.True(Harness.Ctrl<ILSCtrlPopupItemDesc>(eCtrl.PopupItemDesc).m_lblName.text.EndsWith("+1")
-			|| ILSCtrlManager.inst.m_lblMessage.text == ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.PlayerUpgradeEquipment_FailedUpgrade));
+			|| Harness.Message() == ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.PlayerUpgradeEquipment_FailedUpgrade));
 	}
 }

@@ -4,28 +4,11 @@ using Xunit;
 [Collection("Engine")]
 public class PopupCardTests
 {
-	// The player ID of the i-th card of the club's list, from the end when negative (cards bought come last).
-	static int ID(int i)
-	{
-		CPlayerList l = ILSClubManager.inst.m_cMyPlayerList;
-		return Convert.ToInt32(l.cPlayer[(i + l.nCount) % l.nCount].param[(int)eILSMSGPlayer.ID]);
-	}
-
-	// As the shop screen opens its item popup.
-	static void Buy(int iItem, string szPay, int count)
-	{
-		Harness.Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc).SetPopup(iItem, szPay, count, true, false);
-		Harness.Run("click ILSCtrlPopupShopDesc OnClickBuy");
-		Harness.Idle();
-	}
-
-	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
-
 	[Fact]
 	public void CardsPromoteSendsAndRefusesALockedMaterial()
 	{
 		Harness.NewClub();
-		Buy(1, "SP", 2);
+		Harness.Buy(1, "SP", 2);
 		ILSCtrlPopupCardGet get = Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet);
 		Assert.True(get.gameObject.activeSelf);
 		Assert.Equal(ILSGlobal.m_szGradeName[1], get.m_lblGrade.text);
@@ -37,39 +20,39 @@ public class PopupCardTests
 		Action<int> pick = id => { panel.m_ctrlView.m_checkbox.kSelected = panel.m_ctrlView.GetListItem(id); panel.SendMessage("OnClickCard"); Harness.Idle(); };
 
 		// The detail popup follows the card picked and locks it.
-		pick(ID(-1));
-		Assert.Equal(ILSClubManager.inst.GetPlayerbyPlayerID(ID(-1)).param[(int)eILSMSGPlayer.Name], panel.m_ctrlPopupDetail.m_ctrlCard.m_lblName.text);
+		pick(Harness.CardID(-1));
+		Assert.Equal(ILSClubManager.inst.GetPlayerbyPlayerID(Harness.CardID(-1)).param[(int)eILSMSGPlayer.Name], panel.m_ctrlPopupDetail.m_ctrlCard.m_lblName.text);
 		Harness.Run("click ILSCtrlPopupDetail OnClickLock");
 		Assert.Contains("LockPlayerCard", Harness.Requests);
 
-		pick(ID(0));
+		pick(Harness.CardID(0));
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Addup);
-		pick(ID(-1));
-		Assert.Equal(ILSDataManager.inst.GetClientMessage(69), Message());
+		pick(Harness.CardID(-1));
+		Assert.Equal(ILSDataManager.inst.GetClientMessage(69), Harness.Message());
 
-		pick(ID(-2));
+		pick(Harness.CardID(-2));
 		Harness.Run("click m_ctrlPopupAddup OnClickApply");
 		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
 		Assert.Contains("Addup", Harness.Requests);
-		Assert.Equal(ILSDataManager.inst.GetClientMessage("complete"), Message());
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("complete"), Harness.Message());
 	}
 
 	[Fact]
 	public void ItemsPriceGPGoesOnOnlyWithTheGP()
 	{
 		Harness.NewClub();
-		Buy(4, "SP", 1);
+		Harness.Buy(4, "SP");
 		Assert.Equal(ILSGlobal.m_szGradeName[1] + " Equipment +0", Harness.Ctrl<ILSCtrlPopupEquipGet>(eCtrl.PopupEquipGet).m_lblName.text);
 
 		ILSCtrlPopupPriceGP price = Harness.Ctrl<ILSCtrlPopupPriceGP>(eCtrl.PopupPriceGP);
-		Harness.Ctrl<ILSCtrlPopupSkillDesc>(eCtrl.PopupSkillDesc).SetPopup(null, ID(0), 0);
+		Harness.Ctrl<ILSCtrlPopupSkillDesc>(eCtrl.PopupSkillDesc).SetPopup(null, Harness.CardID(0), 0);
 		Harness.Run("click ILSCtrlPopupSkillDesc OnClickSkillReset");
 		Assert.Equal("10 GP\n[ffffff]90[-] GP", price.m_lblPrice.text);
 		Harness.Run("click ILSCtrlPopupPriceGP OnClickOK");
 		Assert.Single(Harness.Requests.FindAll(s => s == "ChangePlayerSkill"));
 
 		// The other 90 GP go on nine match points; the reset is then refused.
-		Buy(6, "GP", 9);
+		Harness.Buy(6, "GP", 9);
 		Harness.Run("click ILSCtrlPopupSkillDesc OnClickSkillReset");
 		Harness.Run("click ILSCtrlPopupPriceGP OnClickOK");
 		Assert.Equal(ILSDataManager.inst.GetPopupMessage("notEnoughGP"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);

@@ -5,23 +5,14 @@ using Xunit;
 [Collection("Engine")]
 public class PopupSocialTests
 {
-	static T Open<T>(eILSPanel e) where T : ILSPanel
-	{
-		ILSPanelManager.inst.SetCurPanel(e);
-		Harness.Run("wait 0.5");
-		return Harness.Panel<T>(e);
-	}
-
-	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
-
 	[Fact]
 	public void AssociationFoundChecksLevelAndNameThenIsFound()
 	{
 		Harness.NewClub();
-		ILSPanelAssosiation panel = Open<ILSPanelAssosiation>(eILSPanel.Assosiation);
+		ILSPanelAssosiation panel = Harness.Open<ILSPanelAssosiation>(eILSPanel.Assosiation);
 		ILSCtrlPopupAssosiationFound found = Harness.Ctrl<ILSCtrlPopupAssosiationFound>(eCtrl.PopupAssoFound);
 		Harness.Run("click ILSPanelAssosiation OnClickFound");
-		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 30), Message());
+		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 30), Harness.Message());
 		Assert.False(found.gameObject.activeSelf);
 
 		// As the panel opens it from level 30; a name with a blank is not sent.
@@ -31,7 +22,7 @@ public class PopupSocialTests
 		Assert.DoesNotContain("AssociationFound", Harness.Requests);
 		Harness.Run("type ILSCtrlPopupAssosiationFound.m_inpName Lions");
 		Harness.Run("click ILSCtrlPopupAssosiationFound OnClickOK");
-		Assert.Equal(ILSDataManager.inst.GetClientMessage("foundSuccess"), Message());
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("foundSuccess"), Harness.Message());
 		Assert.Equal("Lions", panel.m_lblName.text);
 
 		// The search tab lists it under its leader, my club, which cannot join another.
@@ -46,10 +37,9 @@ public class PopupSocialTests
 	public void AuctionRegistersAReserveCardAndRefusesALowBid()
 	{
 		Harness.NewClub();
-		Harness.Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc).SetPopup(1, "SP", 1, true, false);
-		Harness.Run("click ILSCtrlPopupShopDesc OnClickBuy");
+		Harness.Buy(1, "SP");
 		Harness.Run("click ILSCtrlPopupCardGet OnClickSkip");
-		ILSPanelAuction panel = Open<ILSPanelAuction>(eILSPanel.Auction);
+		ILSPanelAuction panel = Harness.Open<ILSPanelAuction>(eILSPanel.Auction);
 
 		// The card bought is the only reserve one.
 		Harness.Run("click ILSPanelAuction OnClickAuctionRegister 0");
@@ -68,7 +58,7 @@ public class PopupSocialTests
 		Harness.Run("click ILSPanelAuction OnClickAuctionTender " + row.m_btnTender.parameter);
 		Harness.Run("type ILSCtrlPopupAuctionTenderList.m_inpTender 0");
 		Harness.Run("click ILSCtrlPopupAuctionTenderList OnClickTender");
-		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.AuctionTender_LessThanLowest), Message());
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.AuctionTender_LessThanLowest), Harness.Message());
 		Assert.DoesNotContain("AuctionTender", Harness.Requests);
 	}
 
@@ -92,7 +82,7 @@ public class PopupSocialTests
 	public void MemoNeedsARecipientThenIsListedAndRead()
 	{
 		Harness.NewClub();
-		Open<ILSPanelMail>(eILSPanel.Mail);
+		Harness.Open<ILSPanelMail>(eILSPanel.Mail);
 		Harness.Run("click ILSPanelMail OnClickMemo");
 		Harness.Run("click ILSCtrlPopupMemo OnClickWrite");
 		Harness.Run("type ILSCtrlPopupEMail.m_inpText hello there");
@@ -102,7 +92,7 @@ public class PopupSocialTests
 		// A memo to my own club comes back to me.
 		Harness.Run("type ILSCtrlPopupEMail.m_inpName Tigers");
 		Harness.Run("click ILSCtrlPopupEMail OnClickSend");
-		Assert.Equal(ILSDataManager.inst.GetClientMessage("send"), Message());
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("send"), Harness.Message());
 		Assert.False(Harness.Ctrl<ILSCtrlPopupEMail>(eCtrl.PopupMemoSend).gameObject.activeSelf);
 
 		Harness.Run("click ILSPanelMail OnClickMemo");
@@ -118,7 +108,7 @@ public class PopupSocialTests
 	public void PlayerRankAsksEachTabOnce()
 	{
 		Harness.NewClub();
-		Open<ILSPanelMatchRanking>(eILSPanel.MatchWorldRaking);
+		Harness.Open<ILSPanelMatchRanking>(eILSPanel.MatchWorldRaking);
 		Harness.Run("click ILSPanelMatchRanking OnClickPlayerRank");
 		Assert.True(Harness.Ctrl<ILSCtrlPopupPlayerRank>(eCtrl.PopupPlayerRank).gameObject.activeSelf);
 		Harness.Run("click ILSCtrlPopupPlayerRank OnClickTab 0");

@@ -6,14 +6,20 @@ using Xunit;
 [Collection("Engine")]
 public class SessionTests
 {
-	static string Message() { return ILSCtrlManager.inst.m_lblMessage.text; }
-
 	static ILSPanelClub Club()
 	{
 		Harness.NewClub();
 		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip");
 		Harness.Run("click m_ctrlMenu OnClickClub");
 		return Harness.Panel<ILSPanelClub>(eILSPanel.ClubManage);
+	}
+
+	// A guest's first run in English: club "Guests".
+	static void Guest()
+	{
+		Harness.Boot();
+		Harness.Run("click ILSCtrlPopupLanguage OnClickLanguage 1", "click ILSCtrlPopupLanguage OnClickOK", "click ILSPanelLogin OnClickGuestLogin",
+			"type ILSPanelCreateClub.m_inputClubName Guests", "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate");
 	}
 
 	[Fact]
@@ -48,10 +54,7 @@ public class SessionTests
 	[Fact]
 	public void AGuestComesBackToItsClub()
 	{
-		Harness.Boot();
-		foreach (string c in new[] { "click ILSCtrlPopupLanguage OnClickLanguage 1", "click ILSCtrlPopupLanguage OnClickOK", "click ILSPanelLogin OnClickGuestLogin",
-			"type ILSPanelCreateClub.m_inputClubName Guests", "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate" })
-			Harness.Run(c);
+		Guest();
 		Harness.Restart();
 		Assert.Equal(eILSPanel.Home, ILSPanelManager.inst.GetCurPanel());
 		Assert.Equal("Guests", ILSClubManager.inst.GetClubName());
@@ -61,10 +64,8 @@ public class SessionTests
 	[Fact]
 	public void AGuestLinksGoogleAndKeepsTheClub()
 	{
-		Harness.Boot();
-		foreach (string c in new[] { "click ILSCtrlPopupLanguage OnClickLanguage 1", "click ILSCtrlPopupLanguage OnClickOK", "click ILSPanelLogin OnClickGuestLogin",
-			"type ILSPanelCreateClub.m_inputClubName Guests", "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate", "click m_ctrlContext OnClickOption" })
-			Harness.Run(c);
+		Guest();
+		Harness.Run("click m_ctrlContext OnClickOption");
 		Environment.SetEnvironmentVariable("ILS_GOOGLE_USER", "gina");
 		try
 		{
@@ -107,24 +108,13 @@ public class SessionTests
 	}
 
 	[Fact]
-	public void HomeMatchLinksCheckTheClubLevel()
-	{
-		Harness.NewClub();
-		Harness.Run("click ILSPanelHome OnClickMatchInfo 1");
-		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 5), Message());
-		Assert.Equal(eILSPanel.Home, ILSPanelManager.inst.GetCurPanel());
-		Harness.Run("click ILSPanelHome OnClickMatchInfo 3");
-		Assert.Equal(eILSPanel.MatchTournament, ILSPanelManager.inst.GetCurPanel());
-	}
-
-	[Fact]
 	public void ClubIntroductionIsSavedAndShown()
 	{
 		ILSPanelClub panel = Club();
 		Assert.Equal("", panel.m_lblIntroduce.text);
 		Harness.Run("type ILSPanelClub.m_inpIntroduce Hello");
 		Harness.Run("click ILSPanelClub OnClickIntroduce");
-		Assert.Equal(ILSDataManager.inst.GetClientMessage("save"), Message());
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("save"), Harness.Message());
 		Assert.Equal("Hello", panel.m_lblIntroduce.text);
 		// The tutorial of the club screen runs on its first visit.
 		Assert.True(ILSTutorialManager.inst.IsProgress(eTutorialStage.Club));
@@ -142,7 +132,7 @@ public class SessionTests
 		Harness.Run("click ILSCtrlPopupSocialDesc OnClickUpgrade");
 		Assert.Equal(sp - next.iCommission, ILSClubManager.inst.GetSP());
 		Harness.Run("click ILSPanelClub OnClickSocial 1");
-		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.UpgradeSocialComplete_IsNotUpgradeCompleteState), Message());
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.UpgradeSocialComplete_IsNotUpgradeCompleteState), Harness.Message());
 	}
 
 	[Fact]
@@ -150,9 +140,8 @@ public class SessionTests
 	{
 		ILSPanelClub panel = Club();
 		Assert.False(panel.m_btnChangeName.gameObject.activeSelf);
-		foreach (string c in new[] { "key Escape", "click ILSCtrlPopupDailyCheck OnClickExit", "click m_ctrlContext OnClickShop", "click ILSPanelShop OnClickPurchase 10",
-			"click ILSCtrlPopupShopDesc OnClickBuy", "key Escape", "click m_ctrlMenu OnClickClub" })
-			Harness.Run(c);
+		Harness.Run("key Escape", "click ILSCtrlPopupDailyCheck OnClickExit", "click m_ctrlContext OnClickShop", "click ILSPanelShop OnClickPurchase 10",
+			"click ILSCtrlPopupShopDesc OnClickBuy", "key Escape", "click m_ctrlMenu OnClickClub");
 		Assert.True(panel.m_btnChangeName.gameObject.activeSelf);
 		Harness.Run("click ILSPanelClub OnClickChangeName");
 		Harness.Run("type ILSCtrlPopupChangeClubName.m_inpClubName Pumas");

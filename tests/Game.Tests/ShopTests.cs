@@ -35,7 +35,7 @@ public class ShopTests
 	{
 		OpenShop();
 		Harness.Run("click ILSPanelShop OnClickAds 1");
-		Assert.Equal("BuyPlayerCard", Harness.Requests.SkipWhile(r => r != "BuyPlayerCard").First());
+		Assert.Contains("BuyPlayerCard", Harness.Requests);
 		Assert.True(Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).gameObject.activeSelf);
 		foreach (ShowResult r in new[] { ShowResult.Failed, ShowResult.Finished })
 		{
@@ -48,15 +48,16 @@ public class ShopTests
 		Assert.Equal("SP x500", Harness.Ctrl<ILSCtrlPopupEventBox>(eCtrl.PopupEventBox3D).m_lblItem.text);
 	}
 
-	// A tapped item opens its description and is sold there; the last two tapped are combined.
+	// The cabinet counts its items; a tapped item opens its description and is sold there; the last two tapped are combined.
 	[Fact]
 	public void CabinetSellsAnItemAndCombinesTwo()
 	{
 		Harness.NewClub();
-		Harness.Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc).SetPopup(4, "SP", 3, true, false);
-		Harness.Run("click ILSCtrlPopupShopDesc OnClickBuy");
+		Harness.Buy(4, "SP", 3);
 		Harness.Run("click m_ctrlContext OnClickCabinet");
-		ILSCtrlList view = Harness.Panel<ILSPanelCabinet>(eILSPanel.Cabinet).m_ctrlView;
+		ILSPanelCabinet panel = Harness.Panel<ILSPanelCabinet>(eILSPanel.Cabinet);
+		ILSCtrlList view = panel.m_ctrlView;
+		Assert.Equal("3/" + ILSClubManager.inst.GetClubCabinetMaxCount(), panel.m_lblCount.text);
 		string[] ids = Enumerable.Range(0, 3).Select(i => view.GetChild(i).name).ToArray();
 		Harness.Run("click ILSPanelCabinet OnClickItem " + ids[0]);
 		Assert.Equal(view.GetListItem(ids[0]).GetComponent<UILabel>().text, Harness.Ctrl<ILSCtrlPopupItemDesc>(eCtrl.PopupItemDesc).m_lblName.text);

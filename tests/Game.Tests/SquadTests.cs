@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Xunit;
 
@@ -7,27 +6,33 @@ public class SquadTests
 {
 	static int ID(int iSlot) { return ILSTacticsManager.inst.m_aPlayerID[0, iSlot]; }
 
-	static void Open()
+	static ILSPanelSquad Open()
 	{
 		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip");
-		ILSPanelManager.inst.SetCurPanel(eILSPanel.Squad);
-		Harness.Run("wait 0.5");
+		return Harness.Open<ILSPanelSquad>(eILSPanel.Squad);
 	}
 
-	// Keeper and first substitute swapped, a new captain, a private tactic: all come back with MyClubData.
+	// The 18 slots listed; keeper and first substitute swapped, a new captain, a private tactic: all come back with MyClubData.
 	[Fact]
 	public void SavedSquadComesBackFromTheServer()
 	{
 		Harness.NewClub();
-		Open();
+		ILSPanelSquad panel = Open();
 		int gk = ID(0), sub = ID(11);
-		foreach (string c in new[] { "OnClickSlot 0", "OnClickSlot 11", "OnClickMode 2", "OnClickSlot 1", "OnClickRole 0", "OnClickSave", "OnClickMode 1", "OnClickSlot 0", "OnClickPrivateTactics 5" })
-			Harness.Run("click ILSPanelSquad " + c);
+		Assert.Equal(18, panel.m_ctrlView.GetChildCount());
+		Assert.Equal(string.Format("{0} {1}", (eILSFormation)ILSTacticsManager.inst.m_aFMT[0, 0], ILSClubManager.inst.GetPlayerbyPlayerID(gk).param[(int)eILSMSGPlayer.Name]),
+			panel.m_ctrlView.GetListItem("0").GetComponent<UILabel>().text);
+		Harness.Run(new[] { "OnClickSlot 0", "OnClickSlot 11", "OnClickMode 2", "OnClickSlot 1", "OnClickRole 0", "OnClickSave", "OnClickMode 1", "OnClickSlot 0", "OnClickPrivateTactics 5" }
+			.Select(c => "click ILSPanelSquad " + c).ToArray());
 		Assert.Equal(new[] { "RegisterCaptain", "SaveSquad", "MyClubData", "ChangePrivateTactics", "MyClubData" }, Harness.Requests.SkipWhile(r => r != "RegisterCaptain").Where(r => !r.StartsWith("Mission")));
 		Assert.Equal(new[] { sub, gk }, new[] { ID(0), ID(11) });
 		Assert.Equal(ID(1), ILSClubManager.inst.GetCaptainID());
 		Assert.Equal("5", ILSClubManager.inst.GetPlayerbyPlayerID(sub).param[(int)eILSMSGPlayer.PrivateTactics]);
-		Assert.EndsWith(" 5", Harness.Panel<ILSPanelSquad>(eILSPanel.Squad).m_ctrlView.GetListItem("0").GetComponent<UILabel>().text);
+		Assert.EndsWith(" 5", panel.m_ctrlView.GetListItem("0").GetComponent<UILabel>().text);
+
+		// The set-pieces link opens the set-pieces mode.
+		Harness.Run("click ILSPanelManager MovePanel_Setpieces", "wait 0.2");
+		Assert.Equal(2, panel.m_curMode);
 	}
 
 	// A card in the training camp can't be saved into the squad.
@@ -35,19 +40,14 @@ public class SquadTests
 	public void CardInTrainingIsRefused()
 	{
 		Harness.NewClub();
-		Harness.Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc).SetPopup(1, "SP", 1, true, false);
-		Harness.Run("click ILSCtrlPopupShopDesc OnClickBuy");
-		CPlayerList l = ILSClubManager.inst.m_cMyPlayerList;
-		string id = l.cPlayer[l.nCount - 1].param[(int)eILSMSGPlayer.ID];
+		Harness.Buy(1, "SP");
+		int id = Harness.CardID(-1);
 		ILSPanelManager.inst.SetCurPanel(eILSPanel.Player);
-		foreach (string c in new[] { "click ILSCtrlPopupCardGet OnClickSkip", "click " + id + " OnClick", "click ILSPanelPlayer OnClickCard", "click ILSCtrlPopupDetail OnClickTraining 0",
-			"click ILSCtrlPopupTraining OnClickNation 1000", "click ILSCtrlPopupTraining OnClickApply", "click ILSCtrlPopupMsg OnClickOK" })
-			Harness.Run(c);
+		Harness.Run("click ILSCtrlPopupCardGet OnClickSkip", "click " + id + " OnClick", "click ILSPanelPlayer OnClickCard", "click ILSCtrlPopupDetail OnClickTraining 0",
+			"click ILSCtrlPopupTraining OnClickNation 1000", "click ILSCtrlPopupTraining OnClickApply", "click ILSCtrlPopupMsg OnClickOK");
 		Open();
-		Harness.Run("click ILSPanelSquad OnClickSlot 17");
-		Harness.Run("click ILSPanelSquad OnClickCard " + id);
-		Harness.Run("click ILSPanelSquad OnClickSave");
-		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.SaveSquad_PlayerCardInTraining), ILSCtrlManager.inst.m_lblMessage.text);
+		Harness.Run("click ILSPanelSquad OnClickSlot 17", "click ILSPanelSquad OnClickCard " + id, "click ILSPanelSquad OnClickSave");
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.SaveSquad_PlayerCardInTraining), Harness.Message());
 		Assert.DoesNotContain("MyClubData", Harness.Requests.SkipWhile(r => r != "SaveSquad"));
 	}
 }
