@@ -68,7 +68,7 @@ public class ILSCtrlManager : ILSSingleton<ILSCtrlManager>
 
 	/// <summary>
 	/// In game the chat shows, the state bar off the live screens, and the back button off Home
-	/// and the live screens.
+	/// and the live screens; the card detail only on the player screen.
 	/// </summary>
 	public void UpdateCtrl(eILSPanel ePanel)
 	{
@@ -77,6 +77,9 @@ public class ILSCtrlManager : ILSSingleton<ILSCtrlManager>
 		SetActive(eCtrl.StateBar, bGame && !bLive);
 		SetActive(eCtrl.Chat, bGame);
 		SetActive(eCtrl.BackButton, bGame && !bLive && ePanel != eILSPanel.Home);
+		// The card detail is part of the player screen, which opens it itself.
+		if (ePanel != eILSPanel.Player)
+			SetActive(eCtrl.PopupDetail, false);
 		UpdateVisible();
 	}
 
