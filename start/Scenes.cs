@@ -106,6 +106,12 @@ public static class Scenes
 		SizeArrays(root);
 		AddParts(root);
 		Wire(root);
+		// The reward screen's clip ends with the three face-down rewards and their hints shown.
+		AnimationClip clip = new AnimationClip();
+		for (int i = 0; i < 3; i++)
+			foreach (string path in new[] { "m_btnRewardBack" + i, "m_trmSelectAssistPanel" + i })
+				clip.SetCurve(path, typeof(GameObject), "m_IsActive", new AnimationCurve(new Keyframe(0, 0, 0, 0), new Keyframe(1, 1, 0, 0)));
+		pnlList[(int)eILSPanel.LiveReward].GetComponent<Animation>().clip = clip;
 		root.SetActive(true);
 		new GameObject("ILSScenePartialRun", typeof(ILSScenePartialRun));
 	}

@@ -5,7 +5,12 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class AnimationClip : Object { }
+	// A clip holds only the curves that the scene gave it: a path under the animation's object, a property, a curve.
+	public class AnimationClip : Object
+	{
+		internal readonly List<(string, string, AnimationCurve)> m_listCurve = new List<(string, string, AnimationCurve)>();
+		public void SetCurve(string relativePath, System.Type type, string propertyName, AnimationCurve curve) { m_listCurve.Add((relativePath, propertyName, curve)); }
+	}
 
 	public class AnimationState
 	{
@@ -13,11 +18,19 @@ namespace UnityEngine
 		public int layer;
 	}
 
-	// No clip is loaded here, so an animation has no states and plays nothing.
+	// An animation has no states; Play runs its default clip through at once, leaving each object as the clip's end sets it
+	// active (m_IsActive), and returns false without a clip.
 	public class Animation : Behaviour, IEnumerable
 	{
+		public AnimationClip clip;
 		public IEnumerator GetEnumerator() { yield break; }
-		public bool Play() { return false; }
+		public bool Play()
+		{
+			foreach (var (path, property, curve) in clip == null ? new List<(string, string, AnimationCurve)>() : clip.m_listCurve)
+				if (property == "m_IsActive" && transform.Find(path) != null)
+					transform.Find(path).gameObject.SetActive(curve.keys[curve.keys.Length - 1].value > 0.5f);
+			return clip != null;
+		}
 		public bool Play(string animation) { return false; }
 		public void CrossFade(string animation) { }
 	}

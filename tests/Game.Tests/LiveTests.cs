@@ -40,6 +40,17 @@ public class LiveTests
 		Harness.Run("click ILSCtrlPopupLiveResult OnClickNext");
 		Assert.False(result.gameObject.activeSelf);
 		Assert.Equal(eILSPanel.LiveReward, ILSPanelManager.inst.GetCurPanel());
+
+		// Its clip turns the three rewards face down; untouched, it counts down from 9 and picks one by itself.
+		ILSPanelLiveReward reward = Harness.Panel<ILSPanelLiveReward>(eILSPanel.LiveReward);
+		Assert.All(reward.m_btnRewardBack, b => Assert.True(b.gameObject.activeSelf));
+		Assert.Equal(ILSDataManager.inst.GetString("label", "e32") + ".. (9)", reward.m_lblSelect.text);
+		Harness.Run("wait 5");
+		Assert.Equal(ILSDataManager.inst.GetString("label", "e32") + ".. (4)", reward.m_lblSelect.text);
+		Assert.DoesNotContain("MatchReward", Harness.Requests);
+		Harness.Run("wait 6");
+		Assert.Contains("MatchReward", Harness.Requests);
+		Assert.True(reward.m_btnExit.gameObject.activeSelf);
 	}
 
 	[Fact]
