@@ -112,8 +112,49 @@ public static class Scenes
 			foreach (string path in new[] { "m_btnRewardBack" + i, "m_trmSelectAssistPanel" + i })
 				clip.SetCurve(path, typeof(GameObject), "m_IsActive", new AnimationCurve(new Keyframe(0, 0, 0, 0), new Keyframe(1, 1, 0, 0)));
 		pnlList[(int)eILSPanel.LiveReward].GetComponent<Animation>().clip = clip;
+		BuildTutorial(ctrlList[(int)eCtrl.PopupTutorial].gameObject);
 		root.SetActive(true);
 		new GameObject("ILSScenePartialRun", typeof(ILSScenePartialRun));
+	}
+
+	// The tutorial popup's steps, found by name: each tied to the screen it shows on (None: a Sub step, shown on any), its
+	// text (table "tutorial", the step's name) on a label; ":N" marks a step that moves on by itself after N seconds.
+	static readonly (eILSPanel, string)[] s_TutorialSteps = {
+		(eILSPanel.Home, "eStep1 eStep2:4 eStep3"), (eILSPanel.ClubManage, "eStep4 eStep5"), (eILSPanel.Home, "eStep6"), (eILSPanel.Squad, "eStep7 eStep8:4 eStep9"),
+		(eILSPanel.Home, "eStep10"), (eILSPanel.Player, "eStep11 eStep12"), (eILSPanel.Home, "eStep13"), (eILSPanel.Match, "eStep14"), (eILSPanel.MatchArcade, "eStep15"),
+		(eILSPanel.Live, "eStep16:5 eStep17:5 eStep18:5"), (eILSPanel.LiveReward, "eStep19"), (eILSPanel.None, "eStep20 eStepSubEnd"),
+		(eILSPanel.Home, "eStep21 eStep22 eStep26"), (eILSPanel.Shop, "eStep27 eStep28 eStep29"), (eILSPanel.Home, "eStep30"), (eILSPanel.Mail, "eStep31 eStep32"),
+		(eILSPanel.Home, "eStep33"), (eILSPanel.Mission, "eStep34 eStep35"), (eILSPanel.Home, "eStep36"), (eILSPanel.Friend, "eStep37 eStep38"),
+		(eILSPanel.Home, "eStep39:4 eStep40 eStep41 eStep42 eStepEnd"),
+		(eILSPanel.ClubManage, "eStepClub1 eStepClub2 eStepClub3 eStepClub4 eStepClub5"),
+		(eILSPanel.Squad, "eStepSquad1 eStepSquad2 eStepSquad3 eStepSquad4 eStepSquad5 eStepSquadTactice1 eStepSquadTactice2"),
+		(eILSPanel.Squad, "eStepSquadSetPiece1 eStepSquadSetPiece2 eStepSquadSetPiece3 eStepSquadSetPiece4 eStepSquadSetPiece5"),
+		(eILSPanel.MatchArcade, "eStepMatchArcade1 eStepMatchArcade2 eStepMatchArcade3"), (eILSPanel.MatchAMatch, "eStepMatchAmatch1 eStepMatchAmatch2 eStepMatchAmatch3"),
+		(eILSPanel.MatchWorldRaking, "eStepMatchWorldRaking1 eStepMatchWorldRaking2 eStepMatchWorldRaking3 eStepMatchWorldRaking4 eStepMatchWorldRaking5"),
+		(eILSPanel.MatchDreamLeague, "eStepMatchDreamLeague1 eStepMatchDreamLeague2 eStepMatchDreamLeague3 eStepMatchDreamLeague4 eStepMatchDreamLeague5"),
+		(eILSPanel.MatchTournament, "eStepMatchWorldTournament1 eStepMatchWorldTournament2 eStepMatchWorldTournament3 eStepMatchWorldTournament4"),
+		(eILSPanel.MatchChallenge, "eStepMatchInfinity1 eStepMatchInfinity2 eStepMatchInfinity3 eStepMatchInfinity4"),
+		(eILSPanel.Player, "eStepPlayer1 eStepPlayer2 eStepPlayer3 eStepPlayer4 eStepPlayer5 eStepPlayer6 eStepPlayer7 eStepPlayer8 eStepPlayer9 eStepPlayer10 eStepPlayer11 eStepPlayer12"),
+		(eILSPanel.Player, "eStepPlayerSynthesis1 eStepPlayerSynthesis2 eStepPlayerSynthesis3 eStepPlayerEnchance1 eStepPlayerEnchance2 eStepPlayerEnchance3"),
+		(eILSPanel.Player, "eStepPlayerCombine1 eStepPlayerCombine2 eStepPlayerCombine3 eStepPlayerExchange1 eStepPlayerExchange2 eStepPlayerExchange3 eStepPlayerExchange4 eStepPlayerEXP1"),
+	};
+
+	static void BuildTutorial(GameObject popup)
+	{
+		foreach (var (panel, steps) in s_TutorialSteps)
+			foreach (string step in steps.Split(' '))
+			{
+				string[] a = step.Split(':');
+				GameObject go = Child(popup, a[0], typeof(ILSCtrlTutorial));
+				go.SetActive(false);
+				ILSCtrlTutorial ctrl = go.GetComponent<ILSCtrlTutorial>();
+				ctrl.m_eActivePanel = panel;
+				ctrl.m_eType = panel == eILSPanel.None ? eCtrlTutorialType.Sub : a.Length > 1 ? eCtrlTutorialType.Timeout : eCtrlTutorialType.Basic;
+				ctrl.m_fDuration = a.Length > 1 ? float.Parse(a[1]) : 0;
+				ILSLocalLabel local = Child(go, "lblText", typeof(UILabel)).AddComponent<ILSLocalLabel>();
+				local.m_LanguageCategory = "tutorial";
+				local.m_LanguageKey = a[0];
+			}
 	}
 
 	static GameObject Child(GameObject parent, string name, Type component)

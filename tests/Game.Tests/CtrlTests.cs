@@ -71,4 +71,29 @@ public class CtrlTests
 		list.DeleteAllItem();
 		Assert.Equal(0, list.GetChildCount());
 	}
+
+	// The tutorial's steps now shown, each with its text; and one step with its text from the table.
+	static string Tutorial()
+	{
+		return string.Join("|", System.Linq.Enumerable.Select(System.Array.FindAll(Harness.Show().Split('\n'), l => l.Contains("ILSCtrlPopupTutorial/")),
+			l => l.Substring(l.IndexOf("ILSCtrlPopupTutorial/") + 21).Trim()));
+	}
+	static string Step(string name) { return name + "/lblText: " + ILSDataManager.inst.GetString("tutorial", name); }
+
+	// The first run's tour shows one step's text at a time, moved on by a tap, by its own time and by the screen it asks for;
+	// a screen's own guide runs on its first visit.
+	[Fact]
+	public void TutorialShowsEachStepsTextInTurn()
+	{
+		Harness.NewClub();
+		Assert.Equal(Step("eStep1"), Tutorial());
+		Harness.Run("click ILSCtrlPopupTutorial OnClickAddStep");
+		Assert.Equal(Step("eStep2"), Tutorial());
+		Harness.Run("wait 5");
+		Assert.Equal(Step("eStep3"), Tutorial());
+		Harness.Run("click m_ctrlMenu OnClickClub");
+		Assert.Equal(Step("eStep4"), Tutorial());
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip", "click m_ctrlMenu OnClickClub");
+		Assert.Equal(Step("eStepClub1"), Tutorial());
+	}
 }
