@@ -1,4 +1,4 @@
-// Stand-in for the Unity Ads SDK: no ad is ever ready or shown, unless a test sets TestResult.
+// Stand-in for the Unity Ads SDK: an ad is always ready and, once shown, finishes, unless a test sets TestResult.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -9,10 +9,10 @@ namespace UnityEngine.Advertisements
 
 	public static class Advertisement
 	{
-		// For tests only: the result that Show reports (and IsReady true) while set.
+		// For tests only: the result that Show reports while set.
 		public static ShowResult? TestResult;
 		public static void Initialize(string appId) { }
-		public static bool IsReady() { return TestResult != null; }
-		public static void Show(string zoneId, ShowOptions options) { options?.resultCallback?.Invoke(TestResult ?? ShowResult.Failed); }
+		public static bool IsReady() { return true; }
+		public static void Show(string zoneId, ShowOptions options) { options?.resultCallback?.Invoke(TestResult ?? ShowResult.Finished); }
 	}
 }

@@ -29,21 +29,23 @@ public class ShopTests
 		Assert.Equal(gp, ILSClubManager.inst.GetGP());
 	}
 
-	// No ad ready: the free card is asked for at once. A failed ad gives nothing, a finished one the reward.
+	// An ad asks, plays and rewards: the free card, or the ad's own reward; a failed ad gives nothing.
 	[Fact]
 	public void AdRewardUnlessTheAdFails()
 	{
 		OpenShop();
 		Harness.Run("click ILSPanelShop OnClickAds 1");
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("viewADS_Free"), Msg.m_lblMsg.text);
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
 		Assert.Contains("BuyPlayerCard", Harness.Requests);
 		Assert.True(Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).gameObject.activeSelf);
-		foreach (ShowResult r in new[] { ShowResult.Failed, ShowResult.Finished })
+		foreach (ShowResult? r in new ShowResult?[] { ShowResult.Failed, null })
 		{
 			Advertisement.TestResult = r;
 			Harness.Run("click ILSPanelShop OnClickAds 0");
 			Assert.Equal(ILSDataManager.inst.GetPopupMessage("viewADS"), Msg.m_lblMsg.text);
 			Harness.Run("click ILSCtrlPopupMsg OnClickOK");
-			Assert.Equal(r == ShowResult.Finished, Harness.Requests.Contains("AdvertisementReward"));
+			Assert.Equal(r == null, Harness.Requests.Contains("AdvertisementReward"));
 		}
 		Assert.Equal("SP x500", Harness.Ctrl<ILSCtrlPopupEventBox>(eCtrl.PopupEventBox3D).m_lblItem.text);
 	}
