@@ -20,6 +20,8 @@ namespace UnityEngine
 				case "UUID": Answer("AndroidUUID", Uuid()); break;
 				case "PhoneInfo": Answer("AndroidPhoneInfo", "{\"DeviceID\":\"" + s_szDevice + "\",\"PhoneNumber\":\"\",\"NetworkCountry\":\"us\"}"); break;
 				case "FCMRegister": Answer("FCMRegisterID", Guid.NewGuid().ToString("N")); break;
+				// The messenger SDK reports 0 once the invitation link is sent.
+				case "InviteKakaoLink": Answer("KakaoLink", "0"); break;
 				case "BuyGP": Answer("PurchaseResultInfo", "{\"Result\":\"1\",\"Repair\":\"0\",\"OrderId\":\"\",\"DeveloperPayload\":\"\",\"purchaseData\":\"\",\"signature\":\"\"}"); break;
 				default: Debug.Log("currentActivity." + methodName + " (" + string.Join(", ", args) + ")"); break;
 			}
