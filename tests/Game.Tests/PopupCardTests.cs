@@ -46,6 +46,8 @@ public class PopupCardTests
 
 		ILSCtrlPopupPriceGP price = Harness.Ctrl<ILSCtrlPopupPriceGP>(eCtrl.PopupPriceGP);
 		Harness.Ctrl<ILSCtrlPopupSkillDesc>(eCtrl.PopupSkillDesc).SetPopup(null, Harness.CardID(0), 0);
+		// A new card's skill slot is empty and reads so.
+		Assert.Equal("None", Harness.Ctrl<ILSCtrlPopupSkillDesc>(eCtrl.PopupSkillDesc).m_lblType.text);
 		Harness.Run("click ILSCtrlPopupSkillDesc OnClickSkillReset");
 		Assert.Equal("10 GP\n[ffffff]90[-] GP", price.m_lblPrice.text);
 		Harness.Run("click ILSCtrlPopupPriceGP OnClickOK");

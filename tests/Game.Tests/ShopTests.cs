@@ -50,6 +50,23 @@ public class ShopTests
 		Assert.Equal("SP x500", Harness.Ctrl<ILSCtrlPopupEventBox>(eCtrl.PopupEventBox3D).m_lblItem.text);
 	}
 
+	// In English the GP row's price is in USD and its description shows its bonus; a row paid with GP has none; each row's button reads Buy.
+	[Fact]
+	public void GPRowShowsItsPriceAndBonus()
+	{
+		Harness.NewClub();
+		Harness.Run("click m_ctrlContext OnClickOption", "click ILSPanelOption OnClickLanguage", "click ILSCtrlPopupLanguage OnClickLanguage 1",
+			"click ILSCtrlPopupLanguage OnClickOK", "key Escape", "click m_ctrlContext OnClickShop", "click ILSPanelShop OnClickTab 1");
+		ILSCtrlItemShop row = Harness.Panel<ILSPanelShop>(eILSPanel.Shop).m_ctrlView.GetListItem("5").GetComponent<ILSCtrlItemShop>();
+		Assert.Equal("USD 1", row.m_lblPrice.text);
+		Assert.Equal("Buy", row.m_btnPurchase.transform.Find("lblText").GetComponent<UILabel>().text);
+		ILSCtrlPopupShopDesc popup = Harness.Ctrl<ILSCtrlPopupShopDesc>(eCtrl.PopupShopDesc);
+		Harness.Run("click ILSPanelShop OnClickPurchase 5");
+		Assert.Equal("Bonus +10 GP", popup.m_lblContent1.text + " " + popup.m_lblContent2.text);
+		Harness.Run("key Escape", "click ILSPanelShop OnClickPurchase 3");
+		Assert.DoesNotContain(ILSDataManager.inst.GetString("item", "bonus"), popup.m_lblContent1.text);
+	}
+
 	// The cabinet counts its items; a tapped item opens its description and is sold there; the last two tapped are combined.
 	[Fact]
 	public void CabinetSellsAnItemAndCombinesTwo()
