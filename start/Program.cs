@@ -59,6 +59,17 @@ public static class Program
 			else
 				input.value = a.Length > 2 ? a[2] : "";
 			break;
+		case "set":
+			GameObject widget = a.Length > 2 ? FindObject(a[1]) : null;
+			UISlider slider = widget?.GetComponent<UISlider>();
+			UIPopupList list = widget?.GetComponent<UIPopupList>();
+			if (slider != null && float.TryParse(a[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float f))
+				slider.value = f;
+			else if (list != null && list.enabled && int.TryParse(a[2], out int item) && item >= 0 && item < list.items.Count)
+				list.value = list.items[item];
+			else
+				output.WriteLine("set OBJECT VALUE: a slider's value (0 to 1) or the number of a popup list's entry");
+			break;
 		case "key":
 			Engine.KeyUp((KeyCode)Enum.Parse(typeof(KeyCode), a[1]));
 			Engine.Step(Frame);
@@ -73,7 +84,7 @@ public static class Program
 		case "quit":
 			return false;
 		default:
-			output.WriteLine("commands: click OBJECT HANDLER [ARG] | type OBJECT.FIELD TEXT | key NAME | wait SECONDS | show | quit");
+			output.WriteLine("commands: click OBJECT HANDLER [ARG] | type OBJECT.FIELD TEXT | set OBJECT VALUE | key NAME | wait SECONDS | show | quit");
 			return true;
 		}
 		Idle();

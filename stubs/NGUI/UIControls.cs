@@ -119,8 +119,19 @@ public class UIPopupList : MonoBehaviour
 
 public class UIProgressBar : MonoBehaviour
 {
+	public List<EventDelegate> onChange = new List<EventDelegate>();
 	float m_fValue = 1f;
-	public float value { get { return m_fValue; } set { m_fValue = Math.Clamp(value, 0f, 1f); } }
+	public float value
+	{
+		get { return m_fValue; }
+		set
+		{
+			float f = Math.Clamp(value, 0f, 1f);
+			if (m_fValue == f) return;
+			m_fValue = f;
+			EventDelegate.Execute(onChange);
+		}
+	}
 }
 
 public class UISlider : UIProgressBar

@@ -18,8 +18,7 @@ public class PlatformTests
 		go.SetActive(true);
 		Assert.Equal("이벤트 페이지", lbl.text);
 		Harness.Run("click m_ctrlContext OnClickOption");
-		Harness.Panel<ILSPanelOption>(eILSPanel.Option).m_sliderBGM.value = 0.4f;
-		Harness.Run("click ILSPanelOption OnChangeSliderBGM", "click ILSPanelOption OnClickPushAlarm 0");
+		Harness.Run("set m_sliderBGM 0.4", "click ILSPanelOption OnClickPushAlarm 0");
 		Assert.StartsWith("0,40,", ILSFile.Read("Option.inl"));
 		Assert.Contains("GCMUnregister", Harness.Requests);
 		Assert.EndsWith(",0", ILSFile.Read("Android.inl"));
