@@ -117,6 +117,15 @@ public class ILSPanelPlayer : ILSPanel
 		ILSSingleton<ILSCardManager>.inst.InitialSort();
 	}
 
+	// A sort popup's pick: entries stand in eCardSortPos and eCardSortType order. While a mode shows its
+	// grey label in the position popup (no entry), the mode's own filter stays.
+	public void OnChangeSort()
+	{
+		if( m_popupList[1].GetSelected() >= 0 )
+			ILSCardManager.m_sortType = (eCardSortType)m_popupList[1].GetSelected();
+		ILSSingleton<ILSCardManager>.inst.SetSort1( m_popupList[0].GetSelected() >= 0 ? (eCardSortPos)m_popupList[0].GetSelected() : ILSCardManager.m_sortPos );
+	}
+
 	protected override void OnEnable()
 	{
 		base.OnEnable();

@@ -195,6 +195,7 @@ public static class Scenes
 	static readonly (string, string, string)[] s_Events = {
 		("ILSCtrlPopupSignup", "m_chkButton", "OnClickCheckBox"),
 		("ILSCtrlPopupChatting", "m_popupListChannel", "SetChannel"),
+		("ILSPanelPlayer", "m_popupList", "OnChangeSort"),
 		("ILSPanelOption", "m_sliderBGM", "OnChangeSliderBGM"), ("ILSPanelOption", "m_sliderEffect", "OnChangeSliderEffect"),
 	};
 

@@ -33,6 +33,24 @@ public class PlayerTests
 		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
 	}
 
+	// The cards the list shows, top first.
+	static int[] Shown() { return Enumerable.Range(0, s_panel.m_ctrlView.GetVisibleChildCount()).Select(i => int.Parse(s_panel.m_ctrlView.GetVisibleChild(i).name)).ToArray(); }
+
+	// Each entry picked in the sort popups filters (position) or orders (grade, level) the list.
+	[Fact]
+	public void SortPopupsFilterAndOrderTheList()
+	{
+		Open(11, "SP");
+		int hero = Harness.CardID(-1);
+		Assert.Equal(hero, Shown().First());
+		Harness.Run("set m_popupList1 " + (int)eCardSortType.GradeLow);
+		Assert.Equal(hero, Shown().Last());
+		Harness.Run("set m_popupList0 " + (int)eCardSortPos.Reserve);
+		Assert.Equal(new[] { hero }, Shown());
+		Harness.Run("set m_popupList0 " + (int)eCardSortPos.Squad);
+		Assert.Equal(ILSClubManager.inst.m_cMyPlayerList.nCount - 1, Shown().Length);
+	}
+
 	[Fact]
 	public void EnhanceTakesAJokerOfAnyLicence()
 	{
