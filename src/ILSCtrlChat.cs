@@ -64,6 +64,11 @@ public class ILSCtrlChat : ILSCtrl {
         }
     }
 
+    // A tap on the ticker opens the chat popup.
+    void OnClick() {
+        ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupChatting).gameObject.SetActive(true);
+    }
+
     public void IncreseChatTimer() {
         m_fChatTime += 3.0f;
     }

@@ -63,6 +63,8 @@ public class ILSCtrlPopupClubInfo : ILSCtrlPopupBase
 	void OnClickWhisper()
 	{
 		OnClickExit();
-		((ILSCtrlPopupChatting)ILSCtrlManager.inst.GetCtrl(eCtrl.PopupChatting)).SetWhisperName(m_szItemName);
+		ILSCtrlPopupChatting chatting = (ILSCtrlPopupChatting)ILSCtrlManager.inst.GetCtrl(eCtrl.PopupChatting);
+		chatting.gameObject.SetActive(true);
+		chatting.SetWhisperName(m_szItemName);
 	}
 }

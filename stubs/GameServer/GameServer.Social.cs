@@ -179,7 +179,7 @@ public partial class GameServer
 			q["ChatInfo"] = new[] { "0" };
 			q["ChatList"] = m_listChat.Where(m => int.Parse(m[0]) > prev && (m[2] == "1" ? m[3] == c.c[0] || m[7] == c.c[0] : m[2] == "2" ? m[9] == c.c[(int)CI.AssociationID] && m[9] != "0" : m[1] == q.S("ChannelID")))
 				.TakeLast(30).ToList();
-			q.P = prev == 0 ? 0 : 1;
+			q.P = 0;
 			return 0;
 		});
 		On("ChatBlock", q => { if (m_mapClub.TryGetValue(q.I("ChatBlockClubID"), out Club o)) o["ChatBlock"] = Now + 3600 * q.I("ChatBlockTime"); return 0; });

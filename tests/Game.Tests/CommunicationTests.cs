@@ -22,18 +22,26 @@ public class CommunicationTests
 	[Fact]
 	public void ChatNeedsLevelThreeAndTheTickerShowsTheLinesSent()
 	{
-		Harness.NewClub();
-		// The chat popup as its opener shows it.
-		Harness.Ctrl<ILSCtrlPopupChatting>(eCtrl.PopupChatting).gameObject.SetActive(true);
-		Harness.Run("type ILSCtrlPopupChatting.m_inpChat hello");
-		Harness.Run("click ILSCtrlPopupChatting OnClickChatSend");
+		Harness.TwoClubs();
+		Harness.Run("click ILSCtrlChat OnClick", "type ILSCtrlPopupChatting.m_inpChat hello", "click ILSCtrlPopupChatting OnClickChatSend");
 		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 3), Harness.Message());
 		Assert.DoesNotContain("SendChat", Harness.Requests);
 
-		// A line sent as the popup sends it from level 3 comes back through the ticker's poll.
-		ILSWebServer.inst.RequestWebServerSendChat(1, eILSChatType.Normal, "Tigers", ILSClubManager.inst.GetClubNation(), 0, "", "hello");
-		Harness.Run("wait 6");
-		Assert.Contains(Harness.Ctrl<ILSCtrlChat>(eCtrl.Chat).m_grdOutput.GetComponentsInChildren<UILabel>(), l => l.text.Contains("hello"));
+		// From level 3 a line and a whisper typed in the popup come back through the ticker's poll.
+		ILSClubManager.inst.m_cMyClubInfo.param[(int)eILSMyClub.ClubLevel] = "3";
+		Harness.Run("click ILSCtrlPopupChatting OnClickChatSend", "wait 11", "type ILSCtrlPopupChatting.m_inpChat /w Lions  psst", "click ILSCtrlPopupChatting OnClickChatSend", "wait 6");
+		UILabel[] ticker = Harness.Ctrl<ILSCtrlChat>(eCtrl.Chat).m_grdOutput.GetComponentsInChildren<UILabel>();
+		Assert.Contains(ticker, l => l.text.Contains("hello"));
+		Assert.Contains(ticker, l => l.text.Contains("psst"));
+
+		// A whisper from a club's info opens the popup with the whisper begun.
+		Harness.Run("click ILSCtrlPopupChatting OnClickExit");
+		ILSWebServer.inst.RequestWebServerChatClubInfo(0, "Lions");
+		Harness.Idle();
+		Harness.Run("click ILSCtrlPopupClubInfo OnClickWhisper");
+		ILSCtrlPopupChatting popup = Harness.Ctrl<ILSCtrlPopupChatting>(eCtrl.PopupChatting);
+		Assert.True(popup.gameObject.activeSelf);
+		Assert.Equal("/w Lions  ", popup.m_inpChat.value);
 	}
 
 	[Fact]
