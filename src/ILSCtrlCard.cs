@@ -20,11 +20,13 @@ public class ILSCtrlCard : ILSCtrl
 	int		m_iIndex = -1;
 
 	/// <summary>
-	/// A card of my player list at idx: a tap goes to target, a drag scrolls ctrlView.
+	/// A card of my player list at idx: a tap selects it in ctrlView (also when placed in a field's
+	/// slot) and goes to target, a drag scrolls ctrlView.
 	/// </summary>
 	public void SetPlayerData(eDisplayCardType displayCardType, int idx, GameObject target, ILSCtrlList ctrlView)
 	{
 		CopyPlayerData(displayCardType, idx);
+		GetComponent<ILSCheckboxOption>().m_listRoot = ctrlView.m_checkbox;
 		ILSButtonMessage button = GetComponent<ILSButtonMessage>();
 		if (button)
 			button.target = target;

@@ -86,6 +86,11 @@ public class PlayerTests
 		Pick(id);
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.ExpAdd);
 		Pick(Harness.CardID(-1));
+		// A tap on the placed card takes it back to the list; placed again, it is given.
+		Pick(Harness.CardID(-1));
+		Assert.Contains(Harness.CardID(-1), Shown());
+		Assert.Equal("-" + ILSGlobal.m_transferExp[1], s_panel.m_ctrlPopupExpAdd.m_lblExpUp.text);
+		Pick(Harness.CardID(-1));
 		Assert.Equal("+" + ILSGlobal.m_transferExp[1], s_panel.m_ctrlPopupExpAdd.m_lblExpUp.text);
 		Apply("m_ctrlPopupExpAdd");
 		Assert.Equal(ILSGlobal.m_transferExp[1].ToString(), Get(id, eILSMSGPlayer.LevelExp));
