@@ -57,6 +57,7 @@ public abstract class ILSCtrlPopupMaterial : ILSCtrl
 	protected void OnSuccess(CPlayer player)
 	{
 		m_fpCardDetail.SetPlayerData(eDisplayCardType.Detail, player);
+		ILSPanelPlayer.SetTargetCard(m_fpCardDetail);
 		ClearSource();
 		ILSCtrlManager.inst.ActiveMessage(ILSDataManager.inst.GetClientMessage("complete"));
 	}

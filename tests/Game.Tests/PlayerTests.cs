@@ -64,17 +64,29 @@ public class PlayerTests
 		Assert.DoesNotContain(ILSClubManager.inst.m_cMyPlayerList.cPlayer, p => p.param[(int)eILSMSGPlayer.ID] == joker.ToString());
 	}
 
+	// The new card stays the target: the list then offers only cards of its grade for the next combine.
 	[Fact]
-	public void CombineMakesOneCardOfTwoReserves()
+	public void CombineMakesOneCardOfTwoReservesAndCombinesItAgain()
 	{
-		Open(1, "SP", 2);
-		int n = ILSClubManager.inst.m_cMyPlayerList.nCount;
+		Open(1, "SP", 4);
+		int n = ILSClubManager.inst.m_cMyPlayerList.nCount, a = Harness.CardID(-4), b = Harness.CardID(-3);
 		Pick(Harness.CardID(-1));
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Combine);
 		Pick(Harness.CardID(-2));
 		Apply("m_ctrlPopupCombine");
 		Assert.Equal(n - 1, ILSClubManager.inst.m_cMyPlayerList.nCount);
-		Assert.Equal("2", Get(Harness.CardID(-1), eILSMSGPlayer.Grade));
+		int first = Harness.CardID(-1);
+		Assert.Equal("2", Get(first, eILSMSGPlayer.Grade));
+
+		Harness.Run("click ILSPanelPlayer OnClickExit");
+		Pick(a);
+		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Combine);
+		Pick(b);
+		Apply("m_ctrlPopupCombine");
+		Assert.Equal(new[] { first }, Shown());
+		Pick(first);
+		Apply("m_ctrlPopupCombine");
+		Assert.Equal("3", Get(Harness.CardID(-1), eILSMSGPlayer.Grade));
 	}
 
 	// The SP and EXP the popup shows are what the server takes and gives.
