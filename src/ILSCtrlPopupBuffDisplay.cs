@@ -5,13 +5,30 @@ using System.Collections.Generic;
 /// <summary>
 /// The buffs running now, one line each: event buffs by eILSBuffEventID, association buffs by
 /// building ID (10000 and up, as ILSCtrlEventBuff counts them). A line shows after its delay, so
-/// lines added together come in one after another.
+/// lines added together come in one after another. The lines are for the screen (and the player
+/// screen's mode) they were added on; the display goes when that is left.
 /// </summary>
 public class ILSCtrlPopupBuffDisplay : ILSCtrl
 {
 	public UILabel	m_lblBuff;
 
 	SortedDictionary<int, string>	m_mapBuff = new SortedDictionary<int, string>();
+	eILSPanel	m_ePanel;
+	int			m_iMode;
+
+	// The player screen's mode while it is shown, else -1.
+	static int GetMode()
+	{
+		ILSPanelPlayer panel = ILSPanelManager.inst.GetEnablePanel(eILSPanel.Player) as ILSPanelPlayer;
+		return panel ? (int)panel.m_curMode : -1;
+	}
+
+	protected override void Update()
+	{
+		base.Update();
+		if (ILSPanelManager.inst.GetCurPanel() != m_ePanel || GetMode() != m_iMode)
+			OnSetDisableAll();
+	}
 
 	public void SetPopupEventBuff(eILSBuffEventID iLSBuffEventID, float fDelay)
 	{
@@ -25,6 +42,8 @@ public class ILSCtrlPopupBuffDisplay : ILSCtrl
 
 	void AddBuff(int iBuffID, string szText, float fDelay)
 	{
+		m_ePanel = ILSPanelManager.inst.GetCurPanel();
+		m_iMode = GetMode();
 		gameObject.SetActive(true);
 		StartCoroutine(ShowBuff(iBuffID, szText, fDelay));
 	}

@@ -49,6 +49,10 @@ public class EventTests
 		Harness.Run("click ILSPanelPlayer OnClickCard");
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Addup);
 		Harness.Run("wait 1");
-		Assert.Equal("Addup Bonus", Harness.Ctrl<ILSCtrlPopupBuffDisplay>(eCtrl.PopupBuffDisplay).m_lblBuff.text);
+		ILSCtrlPopupBuffDisplay display = Harness.Ctrl<ILSCtrlPopupBuffDisplay>(eCtrl.PopupBuffDisplay);
+		Assert.Equal("Addup Bonus", display.m_lblBuff.text);
+		// It goes with the mode it was shown for.
+		Harness.Run("click ILSPanelPlayer OnClickExit");
+		Assert.False(display.gameObject.activeSelf);
 	}
 }

@@ -40,6 +40,11 @@ public class LiveTests
 		Harness.Run("click ILSCtrlPopupLiveResult OnClickNext");
 		Assert.False(result.gameObject.activeSelf);
 		Assert.Equal(eILSPanel.LiveReward, ILSPanelManager.inst.GetCurPanel());
+		// The reward screen's bonus goes with it.
+		ILSCtrlPopupBuffDisplay display = Harness.Ctrl<ILSCtrlPopupBuffDisplay>(eCtrl.PopupBuffDisplay);
+		Assert.Equal("Match SP Bonus", display.m_lblBuff.text);
+		Harness.Run("click ILSPanelLiveReward OnClickExit");
+		Assert.False(display.gameObject.activeSelf);
 	}
 
 	[Fact]
