@@ -121,6 +121,7 @@ public class ILSPanelShop : ILSPanel
 
 	public void OnSuccessAdsReward(CReceiveItemList p0)
 	{
+		ILSSingleton<ILSWebServer>.inst.RequestWebServerMyClubData();
 		((ILSCtrlPopupEventBox)ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupEventBox3D)).SetPopup(p0);
 	}
 }

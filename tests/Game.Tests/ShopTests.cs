@@ -37,6 +37,7 @@ public class ShopTests
 		Harness.Run("click ILSPanelShop OnClickAds 1");
 		Assert.Contains("BuyPlayerCard", Harness.Requests);
 		Assert.True(Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).gameObject.activeSelf);
+		int sp = ILSClubManager.inst.GetSP();
 		foreach (ShowResult r in new[] { ShowResult.Failed, ShowResult.Finished })
 		{
 			Advertisement.TestResult = r;
@@ -46,6 +47,7 @@ public class ShopTests
 			Assert.Equal(r == ShowResult.Finished, Harness.Requests.Contains("AdvertisementReward"));
 		}
 		Assert.Equal("SP x500", Harness.Ctrl<ILSCtrlPopupEventBox>(eCtrl.PopupEventBox3D).m_lblItem.text);
+		Assert.Equal(sp + 500, ILSClubManager.inst.GetSP());
 	}
 
 	// The cabinet counts its items; a tapped item opens its description and is sold there; the last two tapped are combined.
