@@ -1,14 +1,18 @@
+using System;
 using System.Collections;
 using System.Linq;
 
 /// <summary>
 /// The collection book: one row per base licence with its filled places; a licence's places are
-/// asked for on choosing it, and a reserve card of it can be registered into the next place.
+/// asked for on choosing it, with the club's cards that fit it, and the one picked is registered
+/// into the next place.
 /// </summary>
 public class ILSCtrlClubIllust : ILSCtrl
 {
 	public ILSCtrlList	m_ctrlView;
 	public ILSCtrlList	m_ctrlRegister;
+	// The cards that fit the open book, rows named after the player ID.
+	public ILSCtrlList	m_ctrlCard;
 	public UILabel		m_pfItem;
 
 	int m_iLicenseBase;
@@ -57,11 +61,26 @@ public class ILSCtrlClubIllust : ILSCtrl
 			}
 		}
 		m_ctrlRegister.EndAdd();
+
+		m_ctrlCard.DeleteAllItem();
+		m_ctrlCard.BeginAdd();
+		CPlayerList cList = ILSSingleton<ILSClubManager>.inst.m_cMyPlayerList;
+		for (int i = 0; i < cList.nCount; i++)
+		{
+			string[] param = cList.cPlayer[i].param;
+			if (ILSSingleton<ILSIllustratedManager>.inst.IsRegisterable(cList.cPlayer[i]) && ILSGlobal.GetBaseLicense(Convert.ToInt32(param[(int)eILSMSGPlayer.License])) == m_iLicenseBase)
+			{
+				m_ctrlCard.AddLabel(m_pfItem, param[(int)eILSMSGPlayer.ID], param[(int)eILSMSGPlayer.Name]);
+			}
+		}
+		m_ctrlCard.EndAdd();
 	}
 
+	// Only a card the open book offers is registered.
 	void OnClickRegister(int iPlayerID)
 	{
-		ILSSingleton<ILSWebServer>.inst.RequestWebServerCollectionPlayerRegister(iPlayerID, m_iLicenseBase);
+		if (m_ctrlCard.GetListItem(iPlayerID))
+			ILSSingleton<ILSWebServer>.inst.RequestWebServerCollectionPlayerRegister(iPlayerID, m_iLicenseBase);
 	}
 
 	// nParam is the licence's new count of filled places.

@@ -19,6 +19,24 @@ public class PanelTests
 		Assert.Single(Harness.Requests, r => r == "CreateClub");
 	}
 
+	// The open book offers the club's reserve cards of its licence only, and registers the one picked.
+	[Fact]
+	public void CollectionBookRegistersAFittingCardPicked()
+	{
+		Harness.NewClub();
+		Harness.Buy(1, "SP");
+		Harness.Run("click ILSCtrlPopupCardGet OnClickSkip");
+		int card = Harness.CardID(-1), book = ILSGlobal.GetBaseLicense(Convert.ToInt32(ILSClubManager.inst.GetPlayerbyPlayerID(card).param[(int)eILSMSGPlayer.License]));
+		Harness.Run("click m_ctrlMenu OnClickClub", "click ILSPanelClub OnClickTab 2", "click m_ctrlIllust OnClickLicense " + book);
+		ILSCtrlClubIllust illust = Harness.Panel<ILSPanelClub>(eILSPanel.ClubManage).m_ctrlIllust;
+		Assert.Equal(new[] { card.ToString() }, Enumerable.Range(0, illust.m_ctrlCard.GetChildCount()).Select(i => illust.m_ctrlCard.GetChild(i).name));
+
+		Harness.Run("click m_ctrlIllust OnClickRegister " + Harness.CardID(0));
+		Assert.DoesNotContain("CollectionPlayerRegister", Harness.Requests);
+		Harness.Run("click m_ctrlIllust OnClickRegister " + card);
+		Assert.Equal(1, ILSIllustratedManager.inst.GetProgress(book));
+	}
+
 	[Fact]
 	public void ClubItemBoxShowsInventory()
 	{
