@@ -12,6 +12,7 @@ public class ILSPanelClub : ILSPanel
 	public ILSCtrlClubHistory	m_ctrlHistory;
 	public ILSCtrlClubIllust	m_ctrlIllust;
 	public ILSCtrlClubInven		m_ctrlInven;
+	public ILSCtrlEmblem		m_ctrlEmblem;
 
 	protected override void OnEnable()
 	{
@@ -26,14 +27,15 @@ public class ILSPanelClub : ILSPanel
 		m_lblLevel.text = string.Format("Lv.{0}", cClub.GetClubLevel());
 		m_lblIntroduce.text = cClub.GetClubIntroduce();
 		m_btnChangeName.gameObject.SetActive(cClub.GetChangeClubNameFlag() == 1);
+		m_ctrlEmblem.SetEmblem(cClub.GetTeamEmblem());
 	}
 
 	void OnClickIntroduce() { ILSSingleton<ILSWebServer>.inst.RequestWebServerClubIntroduce(m_inpIntroduce.value); }
 
-	// The emblem and uniform pickers send the chosen value.
-	void OnClickEmblem(int iEmblem) { ILSSingleton<ILSWebServer>.inst.RequestWebServerChangeEmblem(iEmblem); }
+	// The emblem and uniform buttons open their pickers, which save the choice.
+	void OnClickEmblem() { ((ILSCtrlPopupEmblem)ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupEmblem)).SetPopup(); }
 
-	void OnClickUniform(int iUniform) { ILSSingleton<ILSWebServer>.inst.RequestWebServerChangeUniform(iUniform); }
+	void OnClickUniform() { ((ILSCtrlPopupUniform)ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupUniform)).SetPopup(); }
 
 	// A facility with an upgrade under way is collected (the server says if it isn't done); otherwise its upgrade popup opens.
 	void OnClickSocial(int iSocial)

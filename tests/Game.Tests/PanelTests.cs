@@ -19,6 +19,24 @@ public class PanelTests
 		Assert.Single(Harness.Requests, r => r == "CreateClub");
 	}
 
+	// The club screen's buttons open the pickers, which offer what the club's level has released; the emblem picked is saved and shown.
+	[Fact]
+	public void EmblemAndUniformPickedAreSaved()
+	{
+		Harness.NewClub();
+		Harness.Run("click m_ctrlMenu OnClickClub", "click ILSPanelClub OnClickEmblem", "click ILSCtrlPopupEmblem OnClickPart 1");
+		ILSCtrlPopupEmblem popup = Harness.Ctrl<ILSCtrlPopupEmblem>(eCtrl.PopupEmblem);
+		Assert.Equal(new[] { "0", "1" }, Enumerable.Range(0, popup.m_ctrlView.GetChildCount()).Select(i => popup.m_ctrlView.GetChild(i).name));
+		Harness.Run("click ILSCtrlPopupEmblem OnClickItem 1", "click ILSCtrlPopupEmblem OnClickItem 2", "click ILSCtrlPopupEmblem OnClickOK");
+		Assert.Equal(101, ILSClubManager.inst.GetTeamEmblem());
+		Assert.Equal("emblem_symbol_1", Harness.Panel<ILSPanelClub>(eILSPanel.ClubManage).m_ctrlEmblem.m_sprPart[(int)eEmblemPart.Symbol].spriteName);
+
+		Harness.Run("click ILSPanelClub OnClickUniform", "click ILSCtrlPopupUniform OnClickItem 2");
+		Assert.DoesNotContain("ChangeUniform", Harness.Requests);
+		Harness.Run("click ILSCtrlPopupUniform OnClickItem 0");
+		Assert.Equal(0, ILSClubManager.inst.GetTeamUniform());
+	}
+
 	// The open book offers the club's reserve cards of its licence only, and registers the one picked.
 	[Fact]
 	public void CollectionBookRegistersAFittingCardPicked()
