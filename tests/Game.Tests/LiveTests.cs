@@ -51,6 +51,11 @@ public class LiveTests
 		Harness.Run("wait 6");
 		Assert.Contains("MatchReward", Harness.Requests);
 		Assert.True(reward.m_btnExit.gameObject.activeSelf);
+		// The reward screen's bonus goes with it.
+		ILSCtrlPopupBuffDisplay display = Harness.Ctrl<ILSCtrlPopupBuffDisplay>(eCtrl.PopupBuffDisplay);
+		Assert.Equal("Match SP Bonus", display.m_lblBuff.text);
+		Harness.Run("click ILSPanelLiveReward OnClickExit");
+		Assert.False(display.gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -33,6 +33,24 @@ public class PlayerTests
 		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
 	}
 
+	// The cards the list shows, top first.
+	static int[] Shown() { return Enumerable.Range(0, s_panel.m_ctrlView.GetVisibleChildCount()).Select(i => int.Parse(s_panel.m_ctrlView.GetVisibleChild(i).name)).ToArray(); }
+
+	// Each entry picked in the sort popups filters (position) or orders (grade, level) the list.
+	[Fact]
+	public void SortPopupsFilterAndOrderTheList()
+	{
+		Open(11, "SP");
+		int hero = Harness.CardID(-1);
+		Assert.Equal(hero, Shown().First());
+		Harness.Run("set m_popupList1 " + (int)eCardSortType.GradeLow);
+		Assert.Equal(hero, Shown().Last());
+		Harness.Run("set m_popupList0 " + (int)eCardSortPos.Reserve);
+		Assert.Equal(new[] { hero }, Shown());
+		Harness.Run("set m_popupList0 " + (int)eCardSortPos.Squad);
+		Assert.Equal(ILSClubManager.inst.m_cMyPlayerList.nCount - 1, Shown().Length);
+	}
+
 	[Fact]
 	public void EnhanceTakesAJokerOfAnyLicence()
 	{
@@ -46,17 +64,29 @@ public class PlayerTests
 		Assert.DoesNotContain(ILSClubManager.inst.m_cMyPlayerList.cPlayer, p => p.param[(int)eILSMSGPlayer.ID] == joker.ToString());
 	}
 
+	// The new card stays the target: the list then offers only cards of its grade for the next combine.
 	[Fact]
-	public void CombineMakesOneCardOfTwoReserves()
+	public void CombineMakesOneCardOfTwoReservesAndCombinesItAgain()
 	{
-		Open(1, "SP", 2);
-		int n = ILSClubManager.inst.m_cMyPlayerList.nCount;
+		Open(1, "SP", 4);
+		int n = ILSClubManager.inst.m_cMyPlayerList.nCount, a = Harness.CardID(-4), b = Harness.CardID(-3);
 		Pick(Harness.CardID(-1));
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Combine);
 		Pick(Harness.CardID(-2));
 		Apply("m_ctrlPopupCombine");
 		Assert.Equal(n - 1, ILSClubManager.inst.m_cMyPlayerList.nCount);
-		Assert.Equal("2", Get(Harness.CardID(-1), eILSMSGPlayer.Grade));
+		int first = Harness.CardID(-1);
+		Assert.Equal("2", Get(first, eILSMSGPlayer.Grade));
+
+		Harness.Run("click ILSPanelPlayer OnClickExit");
+		Pick(a);
+		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Combine);
+		Pick(b);
+		Apply("m_ctrlPopupCombine");
+		Assert.Equal(new[] { first }, Shown());
+		Pick(first);
+		Apply("m_ctrlPopupCombine");
+		Assert.Equal("3", Get(Harness.CardID(-1), eILSMSGPlayer.Grade));
 	}
 
 	// The SP and EXP the popup shows are what the server takes and gives.
@@ -67,6 +97,11 @@ public class PlayerTests
 		int id = Harness.CardID(0), sp = ILSClubManager.inst.GetSP();
 		Pick(id);
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.ExpAdd);
+		Pick(Harness.CardID(-1));
+		// A tap on the placed card takes it back to the list; placed again, it is given.
+		Pick(Harness.CardID(-1));
+		Assert.Contains(Harness.CardID(-1), Shown());
+		Assert.Equal("-" + ILSGlobal.m_transferExp[1], s_panel.m_ctrlPopupExpAdd.m_lblExpUp.text);
 		Pick(Harness.CardID(-1));
 		Assert.Equal("+" + ILSGlobal.m_transferExp[1], s_panel.m_ctrlPopupExpAdd.m_lblExpUp.text);
 		Apply("m_ctrlPopupExpAdd");

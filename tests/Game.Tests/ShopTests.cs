@@ -39,6 +39,7 @@ public class ShopTests
 		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
 		Assert.Contains("BuyPlayerCard", Harness.Requests);
 		Assert.True(Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).gameObject.activeSelf);
+		int sp = ILSClubManager.inst.GetSP();
 		foreach (ShowResult? r in new ShowResult?[] { ShowResult.Failed, null })
 		{
 			Advertisement.TestResult = r;
@@ -48,6 +49,7 @@ public class ShopTests
 			Assert.Equal(r == null, Harness.Requests.Contains("AdvertisementReward"));
 		}
 		Assert.Equal("SP x500", Harness.Ctrl<ILSCtrlPopupEventBox>(eCtrl.PopupEventBox3D).m_lblItem.text);
+		Assert.Equal(sp + 500, ILSClubManager.inst.GetSP());
 	}
 
 	// In English the GP row's price is in USD and its description shows its bonus; a row paid with GP has none; each row's button reads Buy.
