@@ -58,12 +58,14 @@ public class CommunicationTests
 		ILSPanelFriend panel = Harness.Open<ILSPanelFriend>(eILSPanel.Friend);
 		Harness.Run("click ILSPanelFriend OnClickTab 3");
 		Harness.Run("click ILSPanelFriend OnClickFriendInvitation");
-		// The messenger answers that the link was shared.
-		ILSAndroidManager.inst.KakaoLink("0");
-		Harness.Idle();
 		Harness.Run("wait 1.5");
 		Assert.Equal(1, ILSClubManager.inst.GetFriendInvite());
 		Assert.Contains("1", panel.m_lblInviteCount.text);
 		Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Harness.Message());
+		// The reward mailed: 10 GP.
+		int gp = ILSClubManager.inst.GetGP();
+		ILSPanelMail mail = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
+		Harness.Run("click ILSPanelMail OnClickMailGet " + mail.m_ctrlView.GetChild(0).name);
+		Assert.Equal(gp + 10, ILSClubManager.inst.GetGP());
 	}
 }

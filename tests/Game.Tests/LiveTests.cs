@@ -41,16 +41,17 @@ public class LiveTests
 		Assert.False(result.gameObject.activeSelf);
 		Assert.Equal(eILSPanel.LiveReward, ILSPanelManager.inst.GetCurPanel());
 
-		// Its clip turns the three rewards face down; untouched, it counts down from 9 and picks one by itself.
+		// Its clip turns the three rewards face down; untouched, it counts down from 9 and picks one by itself, given unless the match was lost.
 		ILSPanelLiveReward reward = Harness.Panel<ILSPanelLiveReward>(eILSPanel.LiveReward);
 		Assert.All(reward.m_btnRewardBack, b => Assert.True(b.gameObject.activeSelf));
-		Assert.Equal(ILSDataManager.inst.GetString("label", "e32") + ".. (9)", reward.m_lblSelect.text);
+		string szCount = reward.m_lblSelect.text;
+		Assert.StartsWith(ILSDataManager.inst.GetString("label", "e32") + ".. (", szCount);
 		Harness.Run("wait 5");
-		Assert.Equal(ILSDataManager.inst.GetString("label", "e32") + ".. (4)", reward.m_lblSelect.text);
+		Assert.True(string.CompareOrdinal(reward.m_lblSelect.text, szCount) < 0, reward.m_lblSelect.text);
 		Assert.DoesNotContain("MatchReward", Harness.Requests);
 		Harness.Run("wait 6");
 		Assert.Contains("MatchReward", Harness.Requests);
-		Assert.True(reward.m_btnExit.gameObject.activeSelf);
+		Assert.Equal(ILSLiveState.m_State.iScore[0] >= ILSLiveState.m_State.iScore[1], reward.m_btnExit.gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -58,21 +58,6 @@ public class PlatformTests
 		Assert.Contains("EVALUATION_MATCH_MASTER_1", Achievements());
 	}
 
-	// The invite tab's messenger link, once sent, counts the invite and mails its reward (10 GP).
-	[Fact]
-	public void AMessengerInviteIsCountedAndItsRewardMailed()
-	{
-		Harness.NewClub();
-		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip", "click m_ctrlContext OnClickFriend", "click ILSPanelFriend OnClickTab 3",
-			"click ILSPanelFriend OnClickFriendInvitation", "wait 1.5");
-		Assert.Equal("(" + string.Format(ILSDataManager.inst.GetString("friend", "invite"), 1) + ")", Harness.Panel<ILSPanelFriend>(eILSPanel.Friend).m_lblInviteCount.text);
-		Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Harness.Message());
-		int gp = ILSClubManager.inst.GetGP();
-		Harness.Run("key Escape", "click m_ctrlContext OnClickMail");
-		Harness.Run("click ILSPanelMail OnClickMailGet " + Harness.Panel<ILSPanelMail>(eILSPanel.Mail).m_ctrlView.GetChild(0).name);
-		Assert.Equal(gp + 10, ILSClubManager.inst.GetGP());
-	}
-
 	// The eleventh friendly match asked for within ten minutes waits for the number check; two wrong digits clear it.
 	[Fact]
 	public void ManyFriendlyMatchesAskForTheNumberCheck()
