@@ -26,6 +26,19 @@ public partial class GameServer
 		return c;
 	}
 
+	// The buff events of the round (setting ILS_BUFF_EVENTS: "ID:percent:hours ..." from the round's Monday), each as [ID, seconds left, percent] while it runs.
+	static Rows Buffs()
+	{
+		return (Environment.GetEnvironmentVariable("ILS_BUFF_EVENTS") ?? "").Split(' ', ',').Where(e => e != "").Select(e => e.Split(':').Select(int.Parse).ToArray())
+			.Select(b => new[] { b[0], RoundLeft - 604800 + 3600 * b[2], b[1] }).Where(b => b[1] > 0).Select(b => b.Select(v => v.ToString()).ToArray()).ToList();
+	}
+
+	static int Pct(eILSBuffEventID e) { return Buffs().Where(b => b[0] == ((int)e).ToString()).Sum(b => int.Parse(b[2])); }
+
+	// x with the running buff's percent added; Lucky: a roll of that percent (the buff's chance of one step more).
+	static int Bonus(eILSBuffEventID e, int x) { return x * (100 + Pct(e)) / 100; }
+	bool Lucky(eILSBuffEventID e) { return m_rnd.Next(100) < Pct(e); }
+
 	Rows Events(Club c)
 	{
 		Renew(c);
@@ -49,8 +62,7 @@ public partial class GameServer
 		{
 			Club c = Renew(q.C);
 			int t = q.I("ExchangeType") == 1 ? 1 : 0, cost = t == 1 ? 5 : 1;
-			if (c["W:C"] > Now) return 2;
-			if (Items(c) < cost) return 1;
+			if (c["W:C"] > Now || Items(c) < cost) return 1;
 			c["W:U"] += cost;
 			c["W:R"] += t == 1 ? 6 : 1;
 			c["W:C"] = Now + 10;
@@ -82,7 +94,8 @@ public partial class GameServer
 			foreach (int i in l) { c["W:BL" + i] = 1; Mail(c, "Event", "107", 1, 1); }
 			return 0;
 		});
-		On("BuffEventList", q => q.Put("BuffEventInfoList", Enumerable.Range(1, 8).Select(b => new[] { b.ToString(), RoundLeft.ToString(), "10" }).ToList()));
-		On("EventMatchCool", q => q.Put("EventMatchCool", new[] { RoundLeft.ToString(), "0" }));
+		On("BuffEventList", q => q.Put("BuffEventInfoList", Buffs()));
+		// The arcade's event step and the A-match's event team (nation 99 of its table) run the round.
+		On("EventMatchCool", q => q.Put("EventMatchCool", new[] { RoundLeft, Row(m_listATeam, "iNation", 99) != null ? RoundLeft : 0 }.Select(t => t.ToString()).ToArray()));
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using Xunit;
 
 [Collection("Engine")]
@@ -16,6 +17,10 @@ public class EventTests
 		Assert.EndsWith(" x1", Harness.Ctrl<ILSCtrlPopupEventBox>(eCtrl.PopupEventBox3D).m_lblItem.text);
 		Harness.Run("click ILSCtrlPopupEvent OnClickExchange 0");
 		Assert.Equal("Not possible.", Harness.Message());
+		// Asked in its cool-down anyway, the server answers with a code the client has a text for.
+		ILSWebServer.inst.RequestWebServerEventItemExchange(1, 0);
+		Harness.Idle();
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.EventItemExchange_IsNotEnoughEventItem), Harness.Message());
 		Harness.Run("click m_ctrlHomeItemList OnClickEvent");
 		Assert.Equal("1. Tigers 6", popup.m_lblRank.text);
 		Harness.Run("click ILSCtrlPopupEvent OnClickRankReward");
@@ -37,18 +42,31 @@ public class EventTests
 		Assert.DoesNotContain("BingoLineComplete", Harness.Requests);
 	}
 
+	// The buffs listed are the stand-in's (ILS_BUFF_EVENTS); the addup bonus shown is added to the grade EXP.
 	[Fact]
-	public void RunningBuffEventsShowOnHomeAndInAddup()
+	public void ListedBuffsShowOnHomeAndTheAddupBonusIsGiven()
 	{
-		Harness.NewClub();
-		Harness.Run("click m_ctrlEventBuff2 OnClickBuffInfo");
-		ILSCtrlEventBuff buff = Harness.Panel<ILSPanelHome>(eILSPanel.Home).m_ctrlHomeItemList.m_ctrlEventBuff[2];
-		Assert.Equal("Icon_Item_BuffEvent3", buff.m_sprIcon.spriteName);
-		Assert.Equal("Match SP Bonus", buff.m_popupBuffDesc.m_lblName.text);
-		Harness.Run("click m_ctrlMenu OnClickPlayer");
-		Harness.Run("click ILSPanelPlayer OnClickCard");
-		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Addup);
-		Harness.Run("wait 1");
-		Assert.Equal("Addup Bonus", Harness.Ctrl<ILSCtrlPopupBuffDisplay>(eCtrl.PopupBuffDisplay).m_lblBuff.text);
+		Environment.SetEnvironmentVariable("ILS_BUFF_EVENTS", "3:50:168 4:50:168");
+		try
+		{
+			Harness.NewClub();
+			Harness.Buy(1, "SP");
+			Harness.Run("click ILSCtrlPopupCardGet OnClickSkip", "click m_ctrlEventBuff0 OnClickBuffInfo");
+			ILSCtrlEventBuff[] buffs = Harness.Panel<ILSPanelHome>(eILSPanel.Home).m_ctrlHomeItemList.m_ctrlEventBuff;
+			Assert.Equal("Icon_Item_BuffEvent3", buffs[0].m_sprIcon.spriteName);
+			Assert.Equal("Match SP Bonus", buffs[0].m_popupBuffDesc.m_lblName.text);
+			Assert.False(buffs[2].gameObject.activeSelf);
+			Harness.Run("click m_ctrlMenu OnClickPlayer", "click ILSPanelPlayer OnClickCard", "click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Addup, "wait 1");
+			Assert.Equal("Addup Bonus", Harness.Ctrl<ILSCtrlPopupBuffDisplay>(eCtrl.PopupBuffDisplay).m_lblBuff.text);
+			Harness.Run("click " + Harness.CardID(-1) + " OnClick", "click ILSPanelPlayer OnClickCard");
+			ILSCtrlPopupAddup addup = Harness.Panel<ILSPanelPlayer>(eILSPanel.Player).m_ctrlPopupAddup;
+			Assert.Equal("50/100", addup.m_lblGradeExp.text);
+			Harness.Run("click m_ctrlPopupAddup OnClickApply", "click ILSCtrlPopupMsg OnClickOK");
+			Assert.Equal("75/100", addup.m_lblGradeExp.text);
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("ILS_BUFF_EVENTS", null);
+		}
 	}
 }
