@@ -212,8 +212,7 @@ public partial class GameServer
 		On("AuctionRegister", q =>
 		{
 			string[] p = q.C.Player(q.I("PlayerID"));
-			if (!Reserve(p)) return -1000000;
-			if (!Pay(q.C, CI.SP, 100)) return 1;
+			if (!Reserve(p) || !Pay(q.C, CI.SP, 100)) return 1;
 			q.C.p.Remove(p);
 			m_listAuction.Add(R<AR>(Map<PL>(p).Concat(Who(q.C, "Club", "ID", ++m_iSeq, "PlayerID", p[0], "Lowest", q.I("Lowest"), "RegTime", Stamp,
 				"CloseTime", Now + 3600 * new[] { 1, 6, 24 }[Math.Clamp(q.I("CloseType"), 0, 2)])).ToArray()).Append("0").ToArray());

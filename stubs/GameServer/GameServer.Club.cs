@@ -27,7 +27,7 @@ public partial class GameServer
 		int id = m_mapClub.Keys.DefaultIfEmpty().Max() + 1;
 		m_mapClub[id] = c;
 		c.c = R<CI>("ID", id, "Name", name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "Nation", nation, "Level", 1, "MannerPoint", 100, "PlayerCardMaxCount", 40, "CabinetMaxCount", 40,
-			"GP", 100, "SP", 10000, "DreamLeagueLeagueID", 1, "MatchPoint", 100, "ConditionPoint", 100, "TeamEmblem", 1, "TeamUniform", 1, "ClubIntroduce", "", "AssociationName", "");
+			"GP", 100, "SP", 10000, "WorldRankingPoint", 1000, "DreamLeagueLeagueID", 1, "MatchPoint", 100, "ConditionPoint", 100, "TeamEmblem", 1, "TeamUniform", 1, "ClubIntroduce", "", "AssociationName", "");
 		c["MatchPoint"] = c["ConditionPoint"] = Now;
 		List<Row> starter = m_listStarter.Where(r => N(r, "iSet") == deck).ToList();
 		for (int i = 0; i < SQUAD.Length; i++)
@@ -161,7 +161,7 @@ public partial class GameServer
 			return 0;
 		});
 		On("NewSeasonAlarm NewDSSeasonAlarm NewInfinitySeasonAlarm ReviewAlarm ReceiveCoupon", q => 1);
-		On("NoMannerReport", q => { if (m_mapClub.TryGetValue(q.I("NoMannerClubID"), out Club o)) o[CI.MannerPoint] = Math.Max(0, o[CI.MannerPoint] - 1); return 0; });
+		On("NoMannerReport", q => { if (m_mapClub.TryGetValue(q.I("NoMannerClubID"), out Club o)) { o[CI.MannerPoint] = Math.Max(0, o[CI.MannerPoint] - 1); o["Manner"] = 1; } return 0; });
 		On("DeleteAccount", q =>
 		{
 			if (q.C[CI.AssociationID] != 0) return 1;
@@ -191,7 +191,8 @@ public partial class GameServer
 		{
 			string[] p = q.C.Player(q.I("PlayerID"));
 			string b = q.S("PlayerLicenseBaseID");
-			if (p == null || q.C["BK" + b] >= 10) return 1;
+			// Only a reserve card of the book's licence fits; CollectionPlayerRegister names no failure, so a refusal is the protocol's negative answer.
+			if (!Reserve(p) || V(p, PL.License) % 10000 != q.I("PlayerLicenseBaseID") || q.C["BK" + b] >= 10) return -1000000;
 			q.C["BK" + b + "_" + q.C["BK" + b]] = V(p, PL.License);
 			q.P = ++q.C["BK" + b];
 			return 0;

@@ -5,7 +5,11 @@ public partial class GameServer
 {
 	List<Row> m_listItem = Table("Item"), m_listPlayer = Table("Player"), m_listStarter = Table("Starter"), m_listDaily = Table("Daily"),
 		m_listMission = Table("Mission"), m_listArcade = Table("ArcadeMission"), m_listATeam = Table("AMatchCoach"),
-		m_listSocial = Table("Social"), m_listLevel = Table("PlayerLevel"), m_listSkill = Table("PlayerSkill"), m_listTraining = Table("Training"), m_listAscLevel = Table("AssociationLevel");
+		m_listSocial = Table("Social"), m_listLevel = Table("PlayerLevel"), m_listSkill = Table("PlayerSkill"), m_listTraining = Table("Training"), m_listAscLevel = Table("AssociationLevel"), m_listString = Table("String");
+
+	// ILSGlobal's rule tables (per grade; finish-now GP by the hours left below each time), by which the screens preview.
+	static readonly int[] GRADE_EXP = { 0, 100, 200, 400, 800, 1600, 3200, 0 }, TRANSFER_EXP = { 0, 50, 100, 200, 400, 800, 1600, 3200 }, TRANSFER_SP = { 0, 100, 200, 400, 800, 1600, 3200, 6400 },
+		SOCKET_MAX = { 0, 1, 2, 3, 4, 5, 6, 7 }, SOCKET_SP = { 0, 1000, 2000, 4000, 8000, 16000, 32000, 64000 }, IMMEDIATE_TIME = { 1, 3, 6, 12, 24, 49 }, IMMEDIATE_GP = { 10, 30, 60, 120, 240, 480 };
 
 	// Tab separated rows of Resources/Table/<name> (the client's tables), the first row naming the columns.
 	static List<Row> Table(string name)
@@ -32,17 +36,23 @@ public partial class GameServer
 	string[] NewPlayer(Club c, int lic, int grade, int fmt, int type = 1)
 	{
 		Row d = Row(m_listPlayer, "iID", lic) ?? new Row { ["iPosition"] = Position(fmt).ToString() };
-		return R<PL>(d.SelectMany(e => new object[] { e.Key.TrimStart('i', 's', 'z'), e.Value }).Concat(new object[] { "Strength", N(d, "iStr"), "Technique", N(d, "iTech"), "Teamwork", N(d, "iTeam"),
+		// The skill and camp mastery slots start closed (-1).
+		return R<PL>(d.SelectMany(e => new object[] { e.Key.TrimStart('i', 's', 'z'), e.Value }).Concat(new object[] { "SkillSocket1", -1, "SkillSocket2", -1, "SkillSocket3", -1,
+			"TrainingCampSocket1", -1, "TrainingCampSocket2", -1, "TrainingCampSocket3", -1, "Strength", N(d, "iStr"), "Technique", N(d, "iTech"), "Teamwork", N(d, "iTeam"),
 			"ID", ++m_iSeq, "ClubID", c.Id, "ClubName", c.Name, "License", lic, "CardType", type, "Grade", grade, "Level", 1, "MaxLevel", 20 + 10 * grade, "Formation", fmt }).ToArray());
 	}
 
 	static Row Row(List<Row> t, string k, int v) { return t.Find(r => N(r, k) == v); }
 
-	int Need(int lv) { int n = N(Row(m_listLevel, "iLevel", lv), "iNeedExp"); return n > 0 ? n : 100 * lv; }
+	// The EXP a card needs to leave its level: the level table's row of the next level, a hero's column for a hero.
+	int Need(string[] p) { int lv = V(p, PL.Level) + 1, n = N(Row(m_listLevel, "iLevel", lv), V(p, PL.CardType) == 2 ? "iNeedHeroExp" : "iNeedExp"); return n > 0 ? n : 100 * lv; }
+
+	// The English text of the string table's row (as the screens show it).
+	string Text(string cat, object key) { Row r = m_listString.Find(e => e["category"] == cat && e["key"] == key.ToString()); return r?["EN"] ?? ""; }
 
 	void Exp(string[] p, int x)
 	{
-		for (x += V(p, PL.LevelExp); V(p, PL.Level) < V(p, PL.MaxLevel) && x >= Need(V(p, PL.Level)); Set(p, PL.Level, V(p, PL.Level) + 1)) x -= Need(V(p, PL.Level));
+		for (x += V(p, PL.LevelExp); V(p, PL.Level) < V(p, PL.MaxLevel) && x >= Need(p); Set(p, PL.Level, V(p, PL.Level) + 1)) x -= Need(p);
 		Set(p, PL.LevelExp, x);
 	}
 
@@ -94,7 +104,7 @@ public partial class GameServer
 			CI f = t == "GP" ? CI.GP : t == "SP" ? CI.SP : t == "MP" ? CI.MatchPointCount : t == "CP" ? CI.ConditionPointCount : t == "SlotExtent" ? CI.ExpansionPlayerCardCount
 				: t == "CabientExtent" ? CI.ExpansionCabinetCount : t == "ChangeClubName" ? CI.ChangeClubName : CI.Num;
 			if (f == CI.Num) c["I" + id] += count;
-			else c[f] += count;
+			else c[f] += count * Math.Max(1, Enumerable.Range(1, 6).Sum(g => N(it, "G" + g)));
 			if (f == CI.ExpansionPlayerCardCount || f == CI.ExpansionCabinetCount) c[f + 2] += 5 * count;
 			yield return Received(id, type, count);
 		}

@@ -38,11 +38,12 @@ public partial class GameServer
 
 	IEnumerable<Match> MyMatches(Club c, int t) { return m_mapMatch.Values.Where(m => m.club == c.Id && m.t == t && m.done); }
 
-	string[] Reward(int slot)
+	// One of an item (its name shows the amount, e.g. "100 GP").
+	string[] Reward()
 	{
 		List<Row> l = m_listItem.Where(r => N(r, "iType") > 20 && N(r, "iType") < 30).ToList();
 		Row it = l.Count > 0 ? l[m_rnd.Next(l.Count)] : null;
-		return new[] { it?["iID"] ?? "0", it?["iType"] ?? ((int)CI.SP).ToString(), (slot == 0 ? 100 : 1).ToString(), "0" };
+		return new[] { it?["iID"] ?? "0", it?["iType"] ?? ((int)CI.SP).ToString(), "1", "0" };
 	}
 
 	int Result(Match m)
@@ -85,8 +86,9 @@ public partial class GameServer
 					for (int j = 1; j <= 2; j++)
 						foreach (int f in new[] { rec + j, rec + 3 + j }) p[f] = (int.Parse(p[f]) + q.I((j == 1 ? "RecordGoal" : "RecordAssist") + i)).ToString();
 		}
-		for (int s = 0; s < 3; s++) Array.Copy(Reward(s), 0, m.r, (int)MR.RewardItem0 + 4 * s, 4);
-		CountMissions(c);
+		for (int s = 0; s < 3; s++) Array.Copy(Reward(), 0, m.r, (int)MR.RewardItem0 + 4 * s, 4);
+		Count(c, "m1001");
+		if (res > 0) Count(c, "m1002", "m2000");
 	}
 
 	string[] HomeLeague(Club c)
@@ -95,11 +97,16 @@ public partial class GameServer
 			"MatchCount", c["D:LM"]);
 	}
 
-	Rows DSClubs(int league, int daily)
+	// A league's clubs play in groups of ten, in the order they came.
+	int DSGroup(Club o) { return 1 + Clubs.Where(x => x[CI.DreamLeagueLeagueID] == o[CI.DreamLeagueLeagueID]).OrderBy(x => x.Id).ToList().IndexOf(o) / 10; }
+
+	Rows DSClubs(int league, int group, int daily)
 	{
-		List<Club> l = Clubs.Where(o => o[CI.DreamLeagueLeagueID] == league).OrderByDescending(o => 3 * o["W4"] + o["D4"]).ThenByDescending(o => o["GF4"] - o["GA4"]).ToList();
+		List<Club> l = Clubs.Where(o => o[CI.DreamLeagueLeagueID] == league && DSGroup(o) == group).OrderByDescending(o => 3 * o["W4"] + o["D4"]).ThenByDescending(o => o["GF4"] - o["GA4"]).ToList();
 		return l.Select((o, i) => R<eILSMSGDreamLeagueClub>(Standing(o, 4, "Daily", daily, "Rank", i + 1, "MatchState", 0))).ToList();
 	}
+
+	int DSRank(Club o) { return DSClubs(o[CI.DreamLeagueLeagueID], DSGroup(o), 0).FindIndex(r => r[2] == o.c[0]) + 1; }
 
 	void RegisterMatch()
 	{
@@ -112,9 +119,10 @@ public partial class GameServer
 			c[CI.ConditionPoint] = Math.Max(0, c[CI.ConditionPoint] - CP[t]);
 			if (t == (int)MT.Friendly) c["D:FM" + opp]++;
 			if (t == (int)MT.WorldRanking) c["D:LM"]++;
-			m_mapClub.TryGetValue(opp, out Club o);
+			// An arcade match names its stage (id step * 1000 + stage), an A-match its nation, as their screens name them; the others a club.
+			Club o = t != (int)MT.Arcade && t != (int)MT.AMatch && m_mapClub.TryGetValue(opp, out Club x) ? x : null;
 			Match m = new Match { t = t, club = c.Id, opp = opp, r = R<MR>("ID", ++m_iSeq, "HomeClubID", c.Id, "HomeClubName", c.Name, "HomeClubEmblem", c[CI.TeamEmblem], "AwayClubID", opp,
-				"AwayClubName", o?.Name ?? "", "AwayClubEmblem", o?[CI.TeamEmblem] ?? 0, "MatchTime", Stamp) };
+				"AwayClubName", t == (int)MT.Arcade ? Text("player", opp % 1000) : t == (int)MT.AMatch ? Text("nation", opp) : o?.Name ?? "", "AwayClubEmblem", o?[CI.TeamEmblem] ?? 0, "MatchTime", Stamp) };
 			m_mapMatch[m_iSeq] = m;
 			return q.Put("MatchResultList", new Rows { m.r });
 		});
@@ -128,12 +136,14 @@ public partial class GameServer
 			{
 				if (res < 0) return 1;
 				if (m.picks >= 3) return 2;
-				if (m.picks > 0 && !Pay(c, CI.GP, 5 * m.picks)) return 3;
+				if (m.picks > 0 && !Pay(c, CI.GP, 10)) return 3;
 				m.picks++;
-				int s = (int)MR.RewardItem0 + 4 * Math.Clamp(q.I("SelectNum"), 0, 2);
-				return q.Put("ReceiveItemList", m.r[s] == "0" ? new Rows { Give(c, CI.SP, int.Parse(m.r[s + 2])) } : Give(c, int.Parse(m.r[s]), int.Parse(m.r[s + 2])).ToList());
+				int s = (int)MR.RewardItem0 + 4 * Math.Clamp(q.I("SelectNum"), 0, 2), sp = c[CI.SP];
+				q["ReceiveItemList"] = m.r[s] == "0" ? new Rows { Give(c, CI.SP, int.Parse(m.r[s + 2])) } : Give(c, int.Parse(m.r[s]), int.Parse(m.r[s + 2])).ToList();
+				c[CI.SP] = sp + Bonus(eILSBuffEventID.MatchResultSP, c[CI.SP] - sp);
+				return 0;
 			}
-			int ce = 10 + 10 * (res + 1), pe = 20 + 15 * (res + 1);
+			int ce = Bonus(eILSBuffEventID.ClubEXP, 10 + 10 * (res + 1)), pe = Bonus(eILSBuffEventID.PlayerEXP, 20 + 15 * (res + 1));
 			q["MatchExp"] = new[] { ce.ToString(), pe.ToString() };
 			if (q.Name == "MatchResultClubExp" && !m.clubExp)
 			{
@@ -178,12 +188,12 @@ public partial class GameServer
 				.Select(p => R<eILSMSGRecordPlayer>(Map<PL>(p))).ToList());
 		});
 
-		On("DSLeagueInfo", q => q.Put("DSLeagueInfo", R<eILSMSGDreamLeagueInfo>("Year", Year, "Round", Round, "League", q.C[CI.DreamLeagueLeagueID], "Group", 1, "Daily", DateTime.Now.Day)));
-		On("DSLeagueClubList DSLeagueOtherLeagueInfo", q => { q["DSLeagueClubList"] = DSClubs(q.I("League"), q.I("Daily")); q.P = q.I("League"); return 0; });
+		On("DSLeagueInfo", q => q.Put("DSLeagueInfo", R<eILSMSGDreamLeagueInfo>("Year", Year, "Round", Round, "League", q.C[CI.DreamLeagueLeagueID], "Group", DSGroup(q.C), "Daily", DateTime.Now.Day)));
+		On("DSLeagueClubList DSLeagueOtherLeagueInfo", q => { q["DSLeagueClubList"] = DSClubs(q.I("League"), q.I("Group"), q.I("Daily")); q.P = q.I("League"); return 0; });
 		On("DSLeagueMatchTeamInfo", q =>
 		{
 			if (q.C["D:DM"]++ >= 10) return 1;
-			if (!m_mapClub.TryGetValue(q.I("MatchClubID"), out Club o) || o[CI.DreamLeagueLeagueID] != q.C[CI.DreamLeagueLeagueID]) return 3;
+			if (!m_mapClub.TryGetValue(q.I("MatchClubID"), out Club o) || o[CI.DreamLeagueLeagueID] != q.C[CI.DreamLeagueLeagueID] || DSGroup(o) != DSGroup(q.C)) return 3;
 			return Opponent(q, o);
 		});
 
@@ -226,6 +236,7 @@ public partial class GameServer
 			if (q.C["TJ" + (1 - t)] > 0) return 6;
 			if (q.C[CI.MatchPoint] < MP[3]) return 3;
 			if (!Pay(q.C, CI.SP, Price(eILSMSGPriceChangeInfo.TournamentJoinSP))) return 2;
+			q.C[CI.MatchPoint] -= MP[3];
 			q.C["TJ" + t] = 1;
 			q.C["TR" + t] = 0;
 			return 0;
@@ -238,8 +249,7 @@ public partial class GameServer
 		{
 			Club c = q.C;
 			q["HomeLeagueInfo"] = HomeLeague(c);
-			Rows ds = DSClubs(c[CI.DreamLeagueLeagueID], 0);
-			q["HomeDSLeagueInfo"] = R<eILSMSGHomeDreamLeagueInfo>("Year", Year, "Round", Round, "LeagueID", c[CI.DreamLeagueLeagueID], "GroupID", 1, "Rank", ds.FindIndex(r => r[2] == c.c[0]) + 1,
+			q["HomeDSLeagueInfo"] = R<eILSMSGHomeDreamLeagueInfo>("Year", Year, "Round", Round, "LeagueID", c[CI.DreamLeagueLeagueID], "GroupID", DSGroup(c), "Rank", DSRank(c),
 				"Win", c["W4"], "Draw", c["D4"], "Lose", c["L4"], "MatchCount", c["W4"] + c["D4"] + c["L4"]);
 			q["HomeInfinityInfo"] = R<eILSMSGHomeChallengeInfo>("Year", Year, "Round", Round, "AreaID", c["Area"], "Rank", 1 + Clubs.Count(o => o["Area"] == c["Area"] && o["CMax"] > c["CMax"]),
 				"TotalRank", 1 + Clubs.Count(o => o["CMax"] > c["CMax"]), "CurCount", c["CCount"], "MaxCount", c["CMax"]);
@@ -268,7 +278,7 @@ public partial class GameServer
 			if (q.C[k] == 2) return 2;
 			q.C[k] = 2;
 			Row r = Row(m_listArcade, "iID", q.I("ArcadeMissionCompleteIndex") + 1);
-			Give(q.C, N(r, "iReward"), N(r, "iRewardCount")).ToList();
+			Mail(q.C, "System", "100", N(r, "iReward"), N(r, "iRewardCount"));
 			q.P = q.I("ArcadeMissionCompleteIndex");
 			return 0;
 		});
@@ -277,7 +287,9 @@ public partial class GameServer
 		{
 			q["ATeamInfoList"] = m_listATeam.Select(r => new[] { r["iNation"], q.C["AT" + r["iNation"]].ToString() }).ToList();
 			Func<Club, int> lv = o => o.n.Where(e => e.Key.StartsWith("AT")).Sum(e => e.Value);
-			return q.Put("ATeamRankerList", Clubs.OrderByDescending(lv).Select((o, i) => R<eILSMSGATeamRanker>(Who(o, "Club", "Rank", i + 1, "TotalLevel", lv(o)))).ToList());
+			List<Club> l = Clubs.OrderByDescending(lv).ToList();
+			// The last row is the club's own.
+			return q.Put("ATeamRankerList", l.Append(q.C).Select(o => R<eILSMSGATeamRanker>(Who(o, "Club", "Rank", l.IndexOf(o) + 1, "TotalLevel", lv(o)))).ToList());
 		});
 		On("ATeamMatchTeamInfo", q => q.Put("MatchAddStatsList", AddStats(0, 18, q.C["AT" + q.I("ATeamID")])));
 	}

@@ -29,7 +29,7 @@ public partial class GameServer
 		bool sure = q.I("UseEquipUpgrade") == 1 && q.C["I103"] > 0;
 		if (!Pay(q.C, CI.SP, Price(eILSMSGPriceChangeInfo.CabinetUpgradeSP))) return 2;
 		if (sure) q.C["I103"]--;
-		if (!sure && m_rnd.Next(3) == 0) { e[lv + 1] = (int.Parse(e[lv + 1]) + 1).ToString(); return 3; }
+		if (!sure && m_rnd.Next(100) >= Bonus(eILSBuffEventID.EquipUpgrade, 67)) { e[lv + 1] = (int.Parse(e[lv + 1]) + 1).ToString(); return 3; }
 		e[lv] = (int.Parse(e[lv]) + 1).ToString();
 		return 0;
 	}
@@ -101,7 +101,7 @@ public partial class GameServer
 			if (t == "ChangeClubName" && c[CI.ChangeClubName] == 1) return 1201;
 			if ((r = Buy(q, it, n)) != 0) return r;
 			c["Buy" + it["iID"]] += n;
-			Rows got = Give(c, q.I("ItemID"), t == "GP" || t == "SP" ? n * Math.Max(1, Enumerable.Range(1, 6).Sum(g => N(it, "G" + g))) : n).ToList();
+			Rows got = Give(c, q.I("ItemID"), n).ToList();
 			if (q.Name == "BuyPlayerCard") return Cards(q, c.p.TakeLast(got.Count).ToArray());
 			return q.Name == "BuyEquipment" ? q.Put("CabinetList", c.cab.TakeLast(got.Count).ToList()) : q.Put("ReceiveItemList", got);
 		});
@@ -148,6 +148,7 @@ public partial class GameServer
 			if (p == null || s < 0 || s > 2) return 1;
 			if (!Pay(q.C, CI.GP, Price(eILSMSGPriceChangeInfo.ChangePlayerSkillGP))) return 2;
 			Set(p, PL.Skill1 + 3 * s, m_listSkill.Count > 0 ? N(m_listSkill[m_rnd.Next(m_listSkill.Count)], "iID") : m_rnd.Next(1, 31));
+			Set(p, PL.SkillLevel1 + 3 * s, Math.Max(1, V(p, PL.SkillLevel1 + 3 * s)));
 			return 0;
 		});
 		On("Addup ExpTransfer", q =>
@@ -159,13 +160,13 @@ public partial class GameServer
 			if (l.Contains(t)) return 2;
 			if (add && V(t, PL.Grade) >= 6) return 3;
 			if (l.Any(p => !Reserve(p))) return 5;
-			if (!Pay(q.C, CI.SP, add ? Price(eILSMSGPriceChangeInfo.AddupSP) * l.Count : l.Sum(p => 100 << V(p, PL.Grade) - 1))) return 4;
+			if (!Pay(q.C, CI.SP, add ? Price(eILSMSGPriceChangeInfo.AddupSP) * l.Count : l.Sum(p => TRANSFER_SP[V(p, PL.Grade)]))) return 4;
 			foreach (string[] p in l) q.C.p.Remove(p);
-			int x = l.Sum(p => add ? 20 * V(p, PL.Grade) : 50 << V(p, PL.Grade) - 1);
+			int x = l.Sum(p => TRANSFER_EXP[V(p, PL.Grade)]);
 			if (!add) Exp(t, x);
 			else
 			{
-				for (x += V(t, PL.GradeExp); x >= 100 && V(t, PL.Grade) < 6; x -= 100) Set(t, PL.Grade, V(t, PL.Grade) + 1);
+				for (x = V(t, PL.GradeExp) + Bonus(eILSBuffEventID.PlayerAddup, x); V(t, PL.Grade) < 6 && x >= GRADE_EXP[V(t, PL.Grade)]; Set(t, PL.Grade, V(t, PL.Grade) + 1)) x -= GRADE_EXP[V(t, PL.Grade)];
 				Set(t, PL.GradeExp, x);
 			}
 			return Cards(q, t);
@@ -181,7 +182,7 @@ public partial class GameServer
 			if (!Pay(q.C, CI.SP, Price(eILSMSGPriceChangeInfo.CombineSP))) return 6;
 			q.C.p.Remove(a);
 			q.C.p.Remove(b);
-			string[] n = NewPlayer(q.C, m_rnd.Next(2) == 0 ? V(a, PL.License) : V(b, PL.License), Math.Min(6, V(a, PL.Grade) + 1), 1000);
+			string[] n = NewPlayer(q.C, m_rnd.Next(2) == 0 ? V(a, PL.License) : V(b, PL.License), Math.Min(6, V(a, PL.Grade) + (Lucky(eILSBuffEventID.PlayerCombine) ? 2 : 1)), 1000);
 			q.C.p.Add(n);
 			return Cards(q, n);
 		});
@@ -226,10 +227,10 @@ public partial class GameServer
 			string[] p = q.C.Player(q.I("PlayerID"));
 			if (V(p, PL.Formation) != 999) return 1;
 			if (q.Name == "TrainingCampComplete" && q.C["TC" + p[0]] > Now) return 2;
-			if (q.Name == "TrainingCampEarlyComplete" && !Pay(q.C, CI.GP, Price(eILSMSGPriceChangeInfo.ChangeTrainingCampGP))) return 1;
+			if (q.Name == "TrainingCampEarlyComplete" && !Pay(q.C, CI.GP, IMMEDIATE_GP[Math.Max(0, Array.FindIndex(IMMEDIATE_TIME, h => Left(q.C["TC" + p[0]]) <= 3600 * h))])) return 1;
 			PL f = PL.TrainingCamp1 + 4 * q.C["TS" + p[0]];
 			if (q.Name == "TrainingCampCancel") Set(p, f, 0);
-			else { Set(p, f + 1, V(p, f + 1) + 1); q.C[CI.AchieveTraining]++; }
+			else { Set(p, f + 2, V(p, f + 2) + 1); q.C[CI.AchieveTraining]++; Count(q.C, "m1003"); }
 			Set(p, PL.Formation, 1000);
 			Set(p, PL.TrainingCampCool, 0);
 			q.C.n.Remove("TC" + p[0]);
@@ -280,7 +281,7 @@ public partial class GameServer
 		{
 			Rows l = q.C.cab.Where(e => e[0] == q.S("CabinetID1") || e[0] == q.S("CabinetID2")).ToList();
 			if (l.Count < 2) return -1000000;
-			string[] n = { (++m_iSeq).ToString(), l[0][1], l[m_rnd.Next(2)][2], l[0][3], Math.Min(6, int.Parse(l.Max(e => e[4])) + 1).ToString(), "0", "0" };
+			string[] n = { (++m_iSeq).ToString(), l[0][1], l[m_rnd.Next(2)][2], l[0][3], Math.Min(6, int.Parse(l.Max(e => e[4])) + (Lucky(eILSBuffEventID.EquipCombine) ? 2 : 1)).ToString(), "0", "0" };
 			q.C.cab.RemoveAll(l.Contains);
 			q.C.cab.Add(n);
 			return q.Put("CabinetList", new Rows { n });
@@ -291,9 +292,9 @@ public partial class GameServer
 		{
 			string[] p = q.C.Player(q.I("PlayerID"));
 			int f = Socket(q), s = int.Parse(p[f]);
-			if (q.Name == "SocketExpansion" && s == 0 && q.C["I101"] > 0) { q.C["I101"]--; s = 1; }
-			else if (q.Name == "SocketEnhance" && s > 0 && Pay(q.C, CI.SP, 500 * s)) s = q.P = s + 1;
-			else if (q.Name == "SocketRemove") s = 0;
+			if (q.Name == "SocketExpansion" && s == -1 && q.C["I101"] > 0) { q.C["I101"]--; s = 0; }
+			else if (q.Name == "SocketEnhance" && s >= 0 && s < SOCKET_MAX[V(p, PL.Grade)] && Pay(q.C, CI.SP, SOCKET_SP[s + 1])) s = q.P = Math.Min(SOCKET_MAX[V(p, PL.Grade)], s + (Lucky(eILSBuffEventID.SocketEnhance) ? 2 : 1));
+			else if (q.Name == "SocketRemove" && Pay(q.C, CI.GP, 50)) s = -1;
 			p[f] = s.ToString();
 			return 0;
 		});

@@ -28,10 +28,12 @@ public partial class GameServer
 		}
 	}
 
-	void CountMissions(Club c)
+	// One more for the daily missions and achievement chains that ask for one of these (their text keys).
+	void Count(Club c, params string[] ask)
 	{
-		foreach (Row r in MissionRows(1)) c["D:M" + N(r, "iID")]++;
-		foreach (int g in MissionRows(2).Select(r => N(r, "iID") / 100).Distinct()) c["A" + g]++;
+		List<Row> l = m_listMission.Where(r => ask.Contains(r["szDesc1"])).ToList();
+		foreach (Row r in l.Where(r => MissionKind(N(r, "iID")) == 1)) c["D:M" + N(r, "iID")]++;
+		foreach (int g in l.Where(r => MissionKind(N(r, "iID")) == 2).Select(r => N(r, "iID") / 100).Distinct()) c["A" + g]++;
 	}
 
 	int MissionReward(Q q, int id)
@@ -151,6 +153,7 @@ public partial class GameServer
 			q.C["D:FT" + o.Id] = 1;
 			o[CI.TP]++;
 			o[CI.AchieveTP]++;
+			Count(q.C, "m1004");
 			return 0;
 		});
 		On("FriendMatch", q =>
@@ -176,7 +179,9 @@ public partial class GameServer
 		{
 			Club c = q.C;
 			int prev = q.I("PrevChatID");
-			q["ChatInfo"] = new[] { "0" };
+			// The manager's notice (eChattingType.Manager, 1) once the club's manner point was lowered.
+			q["ChatInfo"] = new[] { c["Manner"].ToString() };
+			c["Manner"] = 0;
 			q["ChatList"] = m_listChat.Where(m => int.Parse(m[0]) > prev && (m[2] == "1" ? m[3] == c.c[0] || m[7] == c.c[0] : m[2] == "2" ? m[9] == c.c[(int)CI.AssociationID] && m[9] != "0" : m[1] == q.S("ChannelID")))
 				.TakeLast(30).ToList();
 			q.P = prev == 0 ? 0 : 1;
@@ -187,7 +192,7 @@ public partial class GameServer
 		{
 			Club o = q.I("ChatClubID") != 0 && m_mapClub.TryGetValue(q.I("ChatClubID"), out Club x) ? x : ClubByName(q.S("ChatClubName"));
 			if (o == null) return 1;
-			return q.Put("ChatClubInfo", R<eILSMSGChatClubInfo>(Map<CI>(o.c).Concat(new object[] { "Emblem", o[CI.TeamEmblem], "WorldRankingRank", Rank(o), "DreamLeagueGroupID", 1 }).ToArray()));
+			return q.Put("ChatClubInfo", R<eILSMSGChatClubInfo>(Map<CI>(o.c).Concat(new object[] { "Emblem", o[CI.TeamEmblem], "WorldRankingRank", Rank(o), "DreamLeagueGroupID", DSGroup(o), "DreamLeagueRank", DSRank(o) }).ToArray()));
 		});
 
 		On("MyMissionList", q =>

@@ -14,9 +14,11 @@ public class CommunicationTests
 		ILSPanelMail panel = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
 		Assert.Equal("1/80", panel.m_lblCount.text);
 		int gp = ILSClubManager.inst.GetGP();
+		// "5 100 GP": five of the item "100 GP".
+		Assert.Equal("5 100 GP", panel.m_ctrlView.GetChild(0).GetComponent<ILSCtrlItemMail>().m_lblContent1.text);
 		Harness.Run("click ILSPanelMail OnClickMailGet " + panel.m_ctrlView.GetChild(0).name);
 		Assert.Equal("0/80", panel.m_lblCount.text);
-		Assert.Equal(gp + 5, ILSClubManager.inst.GetGP());
+		Assert.Equal(gp + 5 * 100, ILSClubManager.inst.GetGP());
 	}
 
 	[Fact]

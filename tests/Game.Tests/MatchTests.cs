@@ -15,8 +15,21 @@ public class MatchTests
 		Assert.NotEqual(0, stages.GetChildCount());
 		Assert.All(Enumerable.Range(0, stages.GetChildCount()), i => Assert.Equal(1, int.Parse(stages.GetChild(i).name) / 1000));
 		Harness.Run("click ILSPanelMatchArcade OnClickStage 1001", "click ILSPanelMatchArcade OnClickStart", "click ILSCtrlPopupMsg OnClickOK", "wait 240");
+		Assert.Equal(ILSDataManager.inst.GetString("player", 1), Harness.Ctrl<ILSCtrlPopupLiveResult>(eCtrl.PopupLiveResult).m_lblAway.text);
 		bool bWon = ILSLiveState.m_State.iScore[0] > ILSLiveState.m_State.iScore[1];
-		Harness.Run("click ILSCtrlPopupLiveResult OnClickNext", "click ILSPanelLiveReward OnClickExit");
+		Harness.Run("click ILSCtrlPopupLiveResult OnClickNext");
+		// Not lost: a reward is picked, then one more for the GP the price shows; the GP got are the rows' as shown ("100 GP x1").
+		if (ILSLiveState.m_State.iScore[0] >= ILSLiveState.m_State.iScore[1])
+		{
+			int gp = ILSClubManager.inst.GetGP();
+			Harness.Run("click ILSPanelLiveReward OnClickReward 0", "click ILSPanelLiveReward OnClickPopupOneMore");
+			Assert.StartsWith("10 GP", Harness.Ctrl<ILSCtrlPopupPriceGP>(eCtrl.PopupPriceGP).m_lblPrice.text);
+			Harness.Run("click ILSCtrlPopupPriceGP OnClickOK", "click ILSPanelLiveReward OnClickReward 1", "wait 1");
+			string[] r = ILSLiveManager.cMatchResultList.cMatchResult[0].param;
+			int got = Enumerable.Range(0, 2).Select(i => ILSDataManager.inst.GetItem(int.Parse(r[(int)eILSMSGMatchResult.RewardItem0 + 4 * i]))).Sum(it => it.szKeyType == "GP" ? it.G2 : 0);
+			Assert.Equal(gp - 10 + got, ILSClubManager.inst.GetGP());
+		}
+		Harness.Run("click ILSPanelLiveReward OnClickExit");
 		Assert.Equal(eILSPanel.MatchArcade, ILSPanelManager.inst.GetCurPanel());
 		ILSCtrlList missions = Harness.Panel<ILSPanelMatchArcade>(eILSPanel.MatchArcade).m_ctrlMission;
 		Assert.Equal(bWon, missions.GetListItem("0").GetComponent<ILSCtrlItemMatchArcadeMission>().m_btnReward.GetComponent<UIImageButton>().isEnabled);
@@ -25,14 +38,16 @@ public class MatchTests
 			Harness.Run("click ILSPanelMatchArcade OnClickReward 1");
 			Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Harness.Message());
 			Assert.False(missions.GetListItem("0").activeSelf);
+			Assert.Equal("1/80", Harness.Open<ILSPanelMail>(eILSPanel.Mail).m_lblCount.text);
 		}
 	}
 
-	// World ranking opens at club level 5; a club not joined joins, then its start searches an opponent.
+	// A new club counts from 1000 points; world ranking opens at club level 5; a club not joined joins, then its start searches an opponent.
 	[Fact]
 	public void WorldRankingJoinsThenSearchesAnOpponent()
 	{
 		Harness.NewClub();
+		Assert.Equal("[00a2ff]1000P[-] ([f13d3d]▲[-]0P)", Harness.Panel<ILSPanelHome>(eILSPanel.Home).m_ctrlRanking.m_lblPoint.text);
 		Harness.Run("click ILSPanelHome OnClickMatchInfo 1");
 		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 5), Harness.Message());
 		Assert.Equal(eILSPanel.Home, ILSPanelManager.inst.GetCurPanel());
@@ -48,8 +63,12 @@ public class MatchTests
 	public void AMatchPlaysTheChosenNation()
 	{
 		Harness.NewClub();
-		Harness.Run("wait 3", "click m_ctrlMenu OnClickMatch", "click ILSPanelMatch OnClickSelectMatch 1", "click ILSPanelMatch OnClickSelectMatch 1",
-			"click ILSPanelMatchAMatch OnClickSelectNation 2", "click ILSPanelMatchAMatch OnClickStart", "click ILSCtrlPopupMsg OnClickOK");
+		Harness.Run("wait 3", "click m_ctrlMenu OnClickMatch", "click ILSPanelMatch OnClickSelectMatch 1", "click ILSPanelMatch OnClickSelectMatch 1");
+		// The ranking's last row is my club's own.
+		ILSPanelMatchAMatch panel = Harness.Panel<ILSPanelMatchAMatch>(eILSPanel.MatchAMatch);
+		Assert.Equal(1, panel.m_ctrlView.GetChildCount());
+		Assert.Equal("0 Win", panel.m_lblMyLevel.text);
+		Harness.Run("click ILSPanelMatchAMatch OnClickSelectNation 2", "click ILSPanelMatchAMatch OnClickStart", "click ILSCtrlPopupMsg OnClickOK");
 		Assert.Equal(eILSPanel.Live, ILSPanelManager.inst.GetCurPanel());
 		Assert.Equal(eILSMatchType.AMatch, ILSLiveTeam.m_OpponentTeam.eMatchType);
 		Assert.Equal(3, ILSLiveTeam.m_OpponentTeam.iClubID);
@@ -60,8 +79,12 @@ public class MatchTests
 	public void TournamentJoinPaysTheFeeAndRegisters()
 	{
 		Harness.NewClub();
-		Harness.Run("click ILSPanelHome OnClickMatchInfo 3", "click ILSPanelMatchTournament OnClickJoin 0", "click ILSCtrlPopupMsg OnClickOK");
+		int mp = ILSClubManager.inst.GetClubMatchPoint();
+		Harness.Run("click ILSPanelHome OnClickMatchInfo 3", "click ILSPanelMatchTournament OnClickJoin 0");
+		Assert.Equal(string.Format(ILSDataManager.inst.GetPopupMessage("startMatch"), 10, 0), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
 		Assert.Equal(10000 - ILSGlobal.m_tournamentSP[0], ILSClubManager.inst.GetSP());
+		Assert.Equal(mp - 10, ILSClubManager.inst.GetClubMatchPoint());
 		Assert.Equal(eILSPanel.MatchTournament, ILSPanelManager.inst.GetCurPanel());
 		ILSPanelMatchTournament panel = Harness.Panel<ILSPanelMatchTournament>(eILSPanel.MatchTournament);
 		Assert.Equal(ILSDataManager.inst.GetString("tour", "register2"), panel.m_lblState[0].text);

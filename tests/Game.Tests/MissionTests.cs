@@ -20,4 +20,17 @@ public class MissionTests
 		Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Harness.Message());
 		Assert.False(row.gameObject.activeSelf);
 	}
+
+	// A cheer counts for "Send a cheer" only, not for the match missions.
+	[Fact]
+	public void DailyMissionsCountWhatTheyAsk()
+	{
+		Harness.NewClub();
+		ILSWebServer.inst.RequestWebServerFriendTrophy(ILSClubManager.inst.GetMyClubID());
+		Harness.Idle();
+		ILSPanelMission panel = Harness.Open<ILSPanelMission>(eILSPanel.Mission);
+		Harness.Run("click ILSPanelMission OnClickTab 0");
+		Assert.True(panel.m_ctrlView.GetListItem(1004).GetComponent<ILSCtrlItemMission>().m_btnReward.GetComponent<UIImageButton>().isEnabled);
+		Assert.False(panel.m_ctrlView.GetListItem(1001).GetComponent<ILSCtrlItemMission>().m_btnReward.GetComponent<UIImageButton>().isEnabled);
+	}
 }

@@ -8,9 +8,10 @@ public class PlayerTests
 	static ILSPanelPlayer s_panel;
 
 	// A new club that bought the shop's item, on the player screen with the first and the bought card.
-	static void Open(int iItem, string szPay, int count = 1)
+	static void Open(int iItem, string szPay, int count = 1, bool bNew = true)
 	{
-		Harness.NewClub();
+		if (bNew)
+			Harness.NewClub();
 		Harness.Buy(iItem, szPay, count);
 		Harness.Run("click ILSCtrlPopupCardGet OnClickSkip");
 		ILSPanelManager.inst.SetCurPanel(eILSPanel.Player);
@@ -59,19 +60,29 @@ public class PlayerTests
 		Assert.Equal("2", Get(Harness.CardID(-1), eILSMSGPlayer.Grade));
 	}
 
-	// The SP and EXP the popup shows are what the server takes and gives.
+	// The SP and EXP the level-up and promote popups preview are what the server takes and gives.
 	[Fact]
-	public void ExpTransferGivesThePreviewedExp()
+	public void ExpTransferAndPromoteGiveThePreview()
 	{
-		Open(2, "SP");
+		Harness.NewClub();
+		Harness.Buy(1, "SP");
+		Open(2, "SP", 2, false);
 		int id = Harness.CardID(0), sp = ILSClubManager.inst.GetSP();
 		Pick(id);
 		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.ExpAdd);
 		Pick(Harness.CardID(-1));
-		Assert.Equal("+" + ILSGlobal.m_transferExp[1], s_panel.m_ctrlPopupExpAdd.m_lblExpUp.text);
+		Pick(Harness.CardID(-2));
+		Assert.Equal("Lv.1 (EXP 100/200)", s_panel.m_ctrlPopupExpAdd.m_lblCurExp.text);
 		Apply("m_ctrlPopupExpAdd");
-		Assert.Equal(ILSGlobal.m_transferExp[1].ToString(), Get(id, eILSMSGPlayer.LevelExp));
-		Assert.Equal(sp - ILSGlobal.m_transferSP[1], ILSClubManager.inst.GetSP());
+		Assert.Equal("1 100", Get(id, eILSMSGPlayer.Level) + " " + Get(id, eILSMSGPlayer.LevelExp));
+		Assert.Equal(sp - 2 * ILSGlobal.m_transferSP[1], ILSClubManager.inst.GetSP());
+
+		Harness.Run("click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Addup);
+		Pick(Harness.CardID(-1));
+		string preview = s_panel.m_ctrlPopupAddup.m_lblGradeExp.text;
+		Apply("m_ctrlPopupAddup");
+		Assert.Equal(preview, s_panel.m_ctrlPopupAddup.m_lblGradeExp.text);
+		Assert.Equal(ILSGlobal.m_transferExp[1] + "/" + ILSGlobal.m_gradeExp[1], preview);
 	}
 
 	[Fact]
@@ -106,6 +117,32 @@ public class PlayerTests
 		Apply("ILSCtrlPopupTraining");
 		Assert.Equal(sp - ILSDataManager.inst.GetTraingCamp(1000).iPrice, ILSClubManager.inst.GetSP());
 		Assert.Equal(((int)eILSFormation.TrainingCamp).ToString(), Get(id, eILSMSGPlayer.Formation));
+		// Finishing now takes the GP shown; the finished camp's level then shows as its bonus.
+		Harness.Run("click ILSCtrlPopupDetail OnClickTraining 0");
+		ILSCtrlPopupTrainingDesc desc = Harness.Ctrl<ILSCtrlPopupTrainingDesc>(eCtrl.PopupTrainingDesc);
+		int gp = ILSClubManager.inst.GetGP(), shown = int.Parse(desc.m_lblContent2.text.Split(' ')[0]);
+		Harness.Run("click ILSCtrlPopupTrainingDesc OnClickImmediately", "click ILSCtrlPopupPriceGP OnClickOK", "click ILSCtrlPopupDetail OnClickTraining 0");
+		Assert.Equal(gp - shown, ILSClubManager.inst.GetGP());
+		Assert.Contains("+1.0", desc.m_lblContent1.text);
+	}
+
+	// A reset skill has a level, so its ability shows; a mastery slot opens at level 0 and is enhanced for the SP its info shows.
+	[Fact]
+	public void SkillResetAndMasteryEnhanceShowWhatTheyGive()
+	{
+		Open(101, "GP");
+		int id = Harness.CardID(0);
+		Pick(id);
+		ILSCtrlPopupSkillDesc desc = Harness.Ctrl<ILSCtrlPopupSkillDesc>(eCtrl.PopupSkillDesc);
+		Harness.Run("click ILSCtrlPopupDetail OnClickSkill 0", "click ILSCtrlPopupSkillDesc OnClickSkillReset", "click ILSCtrlPopupPriceGP OnClickOK");
+		Assert.NotEqual("", desc.m_lblContent1.text);
+		Harness.Run("click ILSCtrlPopupSkillDesc OnClickSocketExpantion", "click ILSCtrlPopupMsg OnClickOK", "click ILSCtrlPopupSkillDesc OnClickSocketInfo");
+		Assert.Equal("0", Get(id, eILSMSGPlayer.SkillSocket1));
+		int sp = ILSClubManager.inst.GetSP();
+		Assert.Equal(string.Format("{0:n0}SP", ILSGlobal.m_socketEnchanceSP[1]), Harness.Ctrl<ILSCtrlPopupSocketInfo>(eCtrl.PopupSocketInfo).m_lblCost.text);
+		Harness.Run("click ILSCtrlPopupSocketInfo OnClickSocketEnhance", "click ILSCtrlPopupMsg OnClickOK");
+		Assert.Equal("1", Get(id, eILSMSGPlayer.SkillSocket1));
+		Assert.Equal(sp - ILSGlobal.m_socketEnchanceSP[1], ILSClubManager.inst.GetSP());
 	}
 
 	// A shop hero of grade A or S is offered the hero upgrade, which raises its grade.

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -60,6 +61,11 @@ public class PopupSocialTests
 		Harness.Run("click ILSCtrlPopupAuctionTenderList OnClickTender");
 		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.AuctionTender_LessThanLowest), Harness.Message());
 		Assert.DoesNotContain("AuctionTender", Harness.Requests);
+
+		// A card of the squad, asked for anyway, is refused with a code the client has a text for.
+		ILSWebServer.inst.RequestWebServerAuctionRegister(0, Harness.CardID(0), 500);
+		Harness.Idle();
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.AuctionRegister_IsNotEnoughSP), Harness.Message());
 	}
 
 	[Fact]
@@ -72,10 +78,36 @@ public class PopupSocialTests
 		ILSCtrlPopupClubInfo info = Harness.Ctrl<ILSCtrlPopupClubInfo>(eCtrl.PupupClubInfo);
 		Assert.True(info.gameObject.activeSelf);
 		Assert.Equal("Tigers", info.m_lblName.text);
+		Assert.EndsWith(string.Format(ILSDataManager.inst.GetString("dsleague", "group"), 1) + " (1)", info.m_lblDreamLeague.text);
 		Assert.Contains("LastSeasonRankInfo", Harness.Requests.SkipWhile(r => r != "ChatClubInfo"));
 
 		Harness.Run("click ILSCtrlPopupClubInfo OnClickFriendAdd");
 		Assert.DoesNotContain("FriendAdd", Harness.Requests);
+
+		// Reported, my club's manner point is asked for again at the chat's next poll.
+		ILSWebServer.inst.RequestWebServerNoMannerReport(ILSClubManager.inst.GetMyClubID());
+		Harness.Idle();
+		ILSWebServer.inst.RequestWebServerChatList(0, 1);
+		Harness.Idle();
+		Assert.Contains("UpdateMannerPoint", Harness.Requests);
+	}
+
+	// The book takes a reserve card of its own licence only.
+	[Fact]
+	public void CollectionBookTakesOnlyAReserveCardOfItsLicence()
+	{
+		Harness.NewClub();
+		Harness.Buy(1, "SP");
+		Harness.Run("click ILSCtrlPopupCardGet OnClickSkip");
+		Harness.Open<ILSPanelClub>(eILSPanel.ClubManage);
+		Harness.Run("click ILSPanelClub OnClickTab 2");
+		Func<int, int> lic = id => ILSGlobal.GetBaseLicense(int.Parse(ILSClubManager.inst.GetPlayerbyPlayerID(id).param[(int)eILSMSGPlayer.License]));
+		int card = Harness.CardID(-1), squad = Harness.CardID(0);
+		Harness.Run("click m_ctrlIllust OnClickLicense " + lic(squad), "click m_ctrlIllust OnClickRegister " + squad,
+			"click m_ctrlIllust OnClickLicense " + (lic(card) % 30 + 1), "click m_ctrlIllust OnClickRegister " + card,
+			"click m_ctrlIllust OnClickLicense " + lic(card), "click m_ctrlIllust OnClickRegister " + card);
+		Assert.Equal(1, ILSIllustratedManager.inst.m_mapProgress.Values.Sum());
+		Assert.Equal(1, ILSIllustratedManager.inst.m_mapProgress[lic(card)]);
 	}
 
 	[Fact]
