@@ -39,6 +39,9 @@ public partial class GameServer
 	static int Bonus(eILSBuffEventID e, int x) { return x * (100 + Pct(e)) / 100; }
 	bool Lucky(eILSBuffEventID e) { return m_rnd.Next(100) < Pct(e); }
 
+	// The A-match's event team (nation 99 of its table) plays until the round ends.
+	int AMatchEvent { get { return Row(m_listATeam, "iNation", 99) != null ? RoundLeft : 0; } }
+
 	Rows Events(Club c)
 	{
 		Renew(c);
@@ -95,7 +98,7 @@ public partial class GameServer
 			return 0;
 		});
 		On("BuffEventList", q => q.Put("BuffEventInfoList", Buffs()));
-		// The arcade's event step and the A-match's event team (nation 99 of its table) run the round.
-		On("EventMatchCool", q => q.Put("EventMatchCool", new[] { RoundLeft, Row(m_listATeam, "iNation", 99) != null ? RoundLeft : 0 }.Select(t => t.ToString()).ToArray()));
+		// The arcade's event step and the A-match's event team run the round.
+		On("EventMatchCool", q => q.Put("EventMatchCool", new[] { RoundLeft.ToString(), AMatchEvent.ToString() }));
 	}
 }

@@ -288,6 +288,7 @@ public partial class GameServer
 			q["ATeamInfoList"] = m_listATeam.Select(r => new[] { r["iNation"], q.C["AT" + r["iNation"]].ToString() }).ToList();
 			Func<Club, int> lv = o => o.n.Where(e => e.Key.StartsWith("AT")).Sum(e => e.Value);
 			List<Club> l = Clubs.OrderByDescending(lv).ToList();
+			q.P = AMatchEvent;
 			// The last row is the club's own.
 			return q.Put("ATeamRankerList", l.Append(q.C).Select(o => R<eILSMSGATeamRanker>(Who(o, "Club", "Rank", l.IndexOf(o) + 1, "TotalLevel", lv(o)))).ToList());
 		});
