@@ -46,6 +46,9 @@ public partial class GameServer
 		return new[] { it?["iID"] ?? "0", it?["iType"] ?? ((int)CI.SP).ToString(), "1", "0" };
 	}
 
+	// The opponent club of a match type whose opponent id is a club's (not an arcade stage's or an A-match nation's).
+	Club Opp(int t, int opp) { return t != (int)MT.Arcade && t != (int)MT.AMatch && m_mapClub.TryGetValue(opp, out Club o) ? o : null; }
+
 	int Result(Match m)
 	{
 		int h = int.Parse(m.r[(int)MR.HomeScore]), a = int.Parse(m.r[(int)MR.AwayScore]);
@@ -55,7 +58,7 @@ public partial class GameServer
 	void Settle(Q q, Match m)
 	{
 		Club c = q.C;
-		m_mapClub.TryGetValue(m.opp, out Club o);
+		Club o = Opp(m.t, m.opp);
 		Set(m.r, MR.HomeScore, q.I("HomeScore"));
 		Set(m.r, MR.AwayScore, q.I("AwayScore"));
 		m.done = true;
@@ -120,7 +123,7 @@ public partial class GameServer
 			if (t == (int)MT.Friendly) c["D:FM" + opp]++;
 			if (t == (int)MT.WorldRanking) c["D:LM"]++;
 			// An arcade match names its stage (id step * 1000 + stage), an A-match its nation, as their screens name them; the others a club.
-			Club o = t != (int)MT.Arcade && t != (int)MT.AMatch && m_mapClub.TryGetValue(opp, out Club x) ? x : null;
+			Club o = Opp(t, opp);
 			Match m = new Match { t = t, club = c.Id, opp = opp, r = R<MR>("ID", ++m_iSeq, "HomeClubID", c.Id, "HomeClubName", c.Name, "HomeClubEmblem", c[CI.TeamEmblem], "AwayClubID", opp,
 				"AwayClubName", t == (int)MT.Arcade ? Text("player", opp % 1000) : t == (int)MT.AMatch ? Text("nation", opp) : o?.Name ?? "", "AwayClubEmblem", o?[CI.TeamEmblem] ?? 0, "MatchTime", Stamp) };
 			m_mapMatch[m_iSeq] = m;

@@ -73,6 +73,8 @@ public class MatchTests
 		Assert.Equal(eILSMatchType.AMatch, ILSLiveTeam.m_OpponentTeam.eMatchType);
 		Assert.Equal(3, ILSLiveTeam.m_OpponentTeam.iClubID);
 		Assert.Equal(new[] { "ATeamMatchTeamInfo", "MatchStart" }, Harness.Requests.SkipWhile(r => r != "ATeamMatchTeamInfo").Take(2));
+		Harness.Run("wait 240");
+		Assert.Equal(ILSDataManager.inst.GetString("nation", 3), Harness.Ctrl<ILSCtrlPopupLiveResult>(eCtrl.PopupLiveResult).m_lblAway.text);
 	}
 
 	[Fact]
