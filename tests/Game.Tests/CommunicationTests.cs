@@ -14,9 +14,11 @@ public class CommunicationTests
 		ILSPanelMail panel = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
 		Assert.Equal("1/80", panel.m_lblCount.text);
 		int gp = ILSClubManager.inst.GetGP();
+		// "5 100 GP": five of the item "100 GP".
+		Assert.Equal("5 100 GP", panel.m_ctrlView.GetChild(0).GetComponent<ILSCtrlItemMail>().m_lblContent1.text);
 		Harness.Run("click ILSPanelMail OnClickMailGet " + panel.m_ctrlView.GetChild(0).name);
 		Assert.Equal("0/80", panel.m_lblCount.text);
-		Assert.Equal(gp + 5, ILSClubManager.inst.GetGP());
+		Assert.Equal(gp + 5 * 100, ILSClubManager.inst.GetGP());
 	}
 
 	[Fact]
@@ -70,10 +72,10 @@ public class CommunicationTests
 		Assert.Equal(1, ILSClubManager.inst.GetFriendInvite());
 		Assert.Contains("1", panel.m_lblInviteCount.text);
 		Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Harness.Message());
-		// The reward mailed: 10 GP.
+		// The reward mailed: one "100 GP".
 		int gp = ILSClubManager.inst.GetGP();
 		ILSPanelMail mail = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
 		Harness.Run("click ILSPanelMail OnClickMailGet " + mail.m_ctrlView.GetChild(0).name);
-		Assert.Equal(gp + 10, ILSClubManager.inst.GetGP());
+		Assert.Equal(gp + ILSDataManager.inst.GetItem(5).G1, ILSClubManager.inst.GetGP());
 	}
 }
