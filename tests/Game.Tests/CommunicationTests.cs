@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 [Collection("Engine")]
@@ -12,10 +13,10 @@ public class CommunicationTests
 		ILSWebServer.inst.RequestWebServerMissionTutorialComplete(5007);
 		Harness.Idle();
 		ILSPanelMail panel = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
-		Assert.Equal("1/80", panel.m_lblCount.text);
+		Assert.Equal("2/80", panel.m_lblCount.text);
 		int gp = ILSClubManager.inst.GetGP();
-		Harness.Run("click ILSPanelMail OnClickMailGet " + panel.m_ctrlView.GetChild(0).name);
-		Assert.Equal("0/80", panel.m_lblCount.text);
+		Harness.Run("click ILSPanelMail OnClickMailGet " + panel.m_ctrlView.GetComponentsInChildren<ILSCtrlItemMail>().Single(m => m.GetMailData().iID != 40003).name);
+		Assert.Equal("1/80", panel.m_lblCount.text);
 		Assert.Equal(gp + 5, ILSClubManager.inst.GetGP());
 	}
 

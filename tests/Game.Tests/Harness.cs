@@ -97,14 +97,14 @@ public static class Harness
 	}
 
 	// The first run: language, terms, a new account, a new club; ends on the Home screen.
-	public static void NewClub(string name = "Tigers", string account = "alice", bool bBoot = true)
+	public static void NewClub(string name = "Tigers", string account = "alice", bool bBoot = true, int iDeckSet = 0)
 	{
 		if (bBoot)
 			Boot();
 		Run("click ILSCtrlPopupLanguage OnClickLanguage 0", "click ILSCtrlPopupLanguage OnClickOK",
 			"click m_chkButton0 OnClick", "click m_chkButton1 OnClick", "click ILSCtrlPopupSignup OnClickAgree",
 			"type ILSPanelLogin.m_inpAccount " + account, "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickNewAccount",
-			"type ILSPanelCreateClub.m_inputClubName " + name, "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate");
+			"type ILSPanelCreateClub.m_inputClubName " + name, "click ILSPanelCreateClub OnClickDeckSet " + iDeckSet, "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate");
 	}
 
 	// "bob"'s club Lions (id 1) made on another phone, then this phone's first run: "alice"'s Tigers (id 2).

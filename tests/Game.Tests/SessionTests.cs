@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -148,5 +149,32 @@ public class SessionTests
 		Harness.Run("click ILSCtrlPopupChangeClubName OnClickApply");
 		Assert.Equal("Pumas", panel.m_lblClubName.text);
 		Assert.False(panel.m_btnChangeName.gameObject.activeSelf);
+	}
+
+	// The deck set chosen at creation is the squad dealt: bob's set 0 and alice's set 1 hold other players.
+	[Fact]
+	public void TheChosenDeckSetIsTheSquadDealt()
+	{
+		Harness.NewClub("Lions", "bob");
+		Func<string> squad = () => string.Join(",", ILSClubManager.inst.m_cMyPlayerList.cPlayer.Take(ILSClubManager.inst.m_cMyPlayerList.nCount).Select(p => p.param[(int)eILSMSGPlayer.License]));
+		string lions = squad();
+		foreach (string f in System.IO.Directory.GetFiles(Application.persistentDataPath))
+			System.IO.File.Delete(f);
+		Harness.Restart();
+		Harness.NewClub("Tigers", "alice", false, 1);
+		Assert.Equal(18, ILSClubManager.inst.m_cMyPlayerList.nCount);
+		Assert.NotEqual(lions, squad());
+	}
+
+	// The first login of the day mails the day's reward of the daily table.
+	[Fact]
+	public void TheDailyRewardComesByMail()
+	{
+		Harness.NewClub();
+		ILSPanelMail panel = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
+		Assert.Equal("1/80", panel.m_lblCount.text);
+		int sp = ILSClubManager.inst.GetSP();
+		Harness.Run("click ILSPanelMail OnClickMailGet " + panel.m_ctrlView.GetChild(0).name);
+		Assert.Equal(sp + 500, ILSClubManager.inst.GetSP());
 	}
 }
