@@ -26,7 +26,7 @@ public partial class GameServer
 		Club c = new Club();
 		int id = m_mapClub.Keys.DefaultIfEmpty().Max() + 1;
 		m_mapClub[id] = c;
-		c.c = R<CI>("ID", id, "Name", name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "Nation", nation, "Level", 1, "MannerPoint", 100, "PlayerCardMaxCount", 40, "CabinetMaxCount", 40,
+		c.c = R<CI>("ID", id, "Name", name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "Nation", nation, "Level", m_iClubLevel, "MannerPoint", 100, "PlayerCardMaxCount", 40, "CabinetMaxCount", 40,
 			"GP", 100, "SP", 10000, "DreamLeagueLeagueID", 1, "MatchPoint", 100, "ConditionPoint", 100, "TeamEmblem", 1, "TeamUniform", 1, "ClubIntroduce", "", "AssociationName", "");
 		c["MatchPoint"] = c["ConditionPoint"] = Now;
 		List<Row> starter = m_listStarter.Where(r => N(r, "iSet") == deck).ToList();

@@ -1,16 +1,50 @@
+using System.Linq;
 using Xunit;
 
 [Collection("Engine")]
 public class AssociationTests
 {
-	// My club founds "Lions" through the popup, as the panel opens it from level 30.
+	static readonly string[] FOUND = { "click m_ctrlContext OnClickAssosiation", "click ILSPanelAssosiation OnClickFound", "type ILSCtrlPopupAssosiationFound.m_inpName Lions", "click ILSCtrlPopupAssosiationFound OnClickOK" };
+
+	// My club, started at level 30, founds "Lions".
 	static ILSPanelAssosiation Found()
 	{
+		Harness.Settings = new[] { "ILS_CLUB_LEVEL=30" };
 		Harness.NewClub();
-		ILSPanelAssosiation panel = Harness.Open<ILSPanelAssosiation>(eILSPanel.Assosiation);
-		Harness.Ctrl<ILSCtrlPopupAssosiationFound>(eCtrl.PopupAssoFound).SetPopup();
-		Harness.Run("type ILSCtrlPopupAssosiationFound.m_inpName Lions", "click ILSCtrlPopupAssosiationFound OnClickOK");
-		return panel;
+		Harness.Run(FOUND);
+		return Harness.Panel<ILSPanelAssosiation>(eILSPanel.Assosiation);
+	}
+
+	static void Login(string account)
+	{
+		Harness.Run("click m_ctrlContext OnClickOption", "click ILSPanelOption OnClickLogout", "click ILSCtrlPopupMsg OnClickOK");
+		Harness.Restart();
+		Harness.Run("type ILSPanelLogin.m_inpAccount " + account, "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickLogin");
+	}
+
+	// Bob's Lions, at level 30, founds an association; alice's Tigers asks to join from the search tab, bob accepts by mail;
+	// alice donates, then leaves.
+	[Fact]
+	public void ASecondClubJoinsDonatesAndLeaves()
+	{
+		Harness.Settings = new[] { "ILS_CLUB_LEVEL=30" };
+		Harness.TwoClubs(FOUND);
+		Harness.Run("click m_ctrlContext OnClickAssosiation", "click ILSPanelAssosiation OnClickTab 2", "click ILSPanelAssosiation OnClickFind");
+		Harness.Panel<ILSPanelAssosiation>(eILSPanel.Assosiation).m_ctrlView[2].GetListItem(1).SendMessage("OnClickJoin");
+		Harness.Idle();
+		Login("bob");
+		ILSPanelMail mail = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
+		ILSCtrlItemMail join = mail.m_ctrlView.GetComponentsInChildren<ILSCtrlItemMail>().Single(m => m.m_iTilte == 204);
+		Harness.Run("click ILSPanelMail OnClickMailGet " + join.name, "click ILSCtrlPopupMsg OnClickOK");
+		Login("alice");
+		Harness.Run("click m_ctrlContext OnClickAssosiation");
+		ILSPanelAssosiation panel = Harness.Panel<ILSPanelAssosiation>(eILSPanel.Assosiation);
+		Assert.Equal("Lions", panel.m_lblName.text);
+		string funds = panel.m_lblFunds.text;
+		Harness.Run("click ILSPanelAssosiation OnClickDonate", "click ILSCtrlPopupAssosiationDonation OnClickDonation 1");
+		Assert.NotEqual(funds, panel.m_lblFunds.text);
+		Harness.Run("click ILSPanelAssosiation OnClickLeave", "click ILSCtrlPopupMsg OnClickOK");
+		Assert.Equal(0, ILSClubManager.inst.GetAssociationID());
 	}
 
 	[Fact]

@@ -17,6 +17,9 @@ public static class Harness
 
 	public static List<string> Requests { get { return s_server.Requests; } }
 
+	// Server settings ("NAME=value", README) for the next Boot only.
+	public static string[] Settings = new string[0];
+
 	public static void Boot()
 	{
 		Engine.Reset();
@@ -31,7 +34,12 @@ public static class Harness
 			s_iPort = ((IPEndPoint)l.LocalEndpoint).Port;
 			l.Stop();
 		}
+		foreach (string e in Settings)
+			Environment.SetEnvironmentVariable(e.Split('=')[0], e.Split('=')[1]);
 		s_server = new server::GameServer();
+		foreach (string e in Settings)
+			Environment.SetEnvironmentVariable(e.Split('=')[0], null);
+		Settings = new string[0];
 		s_server.Start(s_iPort);
 		Environment.SetEnvironmentVariable("ILS_SERVER_URL", "http://127.0.0.1:" + s_iPort + "/ILS/");
 		Scenes.Register();
@@ -107,10 +115,11 @@ public static class Harness
 			"type ILSPanelCreateClub.m_inputClubName " + name, "click ILSPanelCreateClub OnClickDeckSet " + iDeckSet, "click ILSPanelCreateClub OnClickCheckName", "click ILSPanelCreateClub OnClickCreate");
 	}
 
-	// "bob"'s club Lions (id 1) made on another phone, then this phone's first run: "alice"'s Tigers (id 2).
-	public static void TwoClubs()
+	// "bob"'s club Lions (id 1) made on another phone, where bob then touches bobs, then this phone's first run: "alice"'s Tigers (id 2).
+	public static void TwoClubs(params string[] bobs)
 	{
 		NewClub("Lions", "bob");
+		Run(bobs);
 		foreach (string f in Directory.GetFiles(Application.persistentDataPath))
 			File.Delete(f);
 		Restart();

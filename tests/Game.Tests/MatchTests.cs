@@ -36,7 +36,10 @@ public class MatchTests
 		Harness.Run("click ILSPanelHome OnClickMatchInfo 1");
 		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 5), Harness.Message());
 		Assert.Equal(eILSPanel.Home, ILSPanelManager.inst.GetCurPanel());
-		ILSPanelMatchRanking panel = Harness.Open<ILSPanelMatchRanking>(eILSPanel.MatchWorldRaking);
+		Harness.Settings = new[] { "ILS_CLUB_LEVEL=5" };
+		Harness.NewClub();
+		Harness.Run("click ILSPanelHome OnClickMatchInfo 1");
+		ILSPanelMatchRanking panel = Harness.Panel<ILSPanelMatchRanking>(eILSPanel.MatchWorldRaking);
 		Harness.Run("click ILSPanelMatchRanking OnClickLeagueJoin");
 		Assert.Equal(ILSDataManager.inst.GetString("tour", "register2"), Harness.Message());
 		Assert.True(panel.m_btnStart.gameObject.activeSelf);

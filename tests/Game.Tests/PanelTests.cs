@@ -45,16 +45,23 @@ public class PanelTests
 		Assert.False(panel.m_ctrlView.GetListItem(5).activeSelf);
 	}
 
+	// A club started at level 30 opens the challenge from the match menu, joins an area and plays a match there.
 	[Fact]
-	public void ChallengeInfoFillsTheAreas()
+	public void ChallengeInfoFillsTheAreasAndAMatchIsPlayed()
 	{
-		Harness.NewClub("Tigers");
-		ILSPanelMatchInfinity panel = Harness.Open<ILSPanelMatchInfinity>(eILSPanel.MatchChallenge);
+		Harness.Settings = new[] { "ILS_CLUB_LEVEL=30" };
+		Harness.NewClub();
+		Harness.Run("wait 3", "click m_ctrlMenu OnClickMatch", "click ILSPanelMatch OnClickSelectMatch 5", "click ILSPanelMatch OnClickSelectMatch 5");
+		ILSPanelMatchInfinity panel = Harness.Panel<ILSPanelMatchInfinity>(eILSPanel.MatchChallenge);
+		Assert.Equal(eILSPanel.MatchChallenge, ILSPanelManager.inst.GetCurPanel());
 		Assert.Contains(ILSDataManager.inst.GetString("label", "season"), panel.m_lblTitle.text);
 		Assert.True(panel.m_ctrlView.GetChildCount() > 0);
 
 		Harness.Run("click ILSPanelMatchInfinity OnClickJoin 1");
 		Assert.StartsWith(ILSDataManager.inst.GetString("group", 1), panel.m_lblRecord.text);
+		Harness.Run("click ILSPanelMatchInfinity OnClickStart", "wait 3");
+		Assert.Equal(eILSPanel.Live, ILSPanelManager.inst.GetCurPanel());
+		Assert.Equal(eILSMatchType.Challenge, ILSLiveTeam.m_OpponentTeam.eMatchType);
 	}
 
 	// Grade high first, then level; a position filter keeps only that position.

@@ -9,14 +9,16 @@ public class PopupSocialTests
 	public void AssociationFoundChecksLevelAndNameThenIsFound()
 	{
 		Harness.NewClub();
-		ILSPanelAssosiation panel = Harness.Open<ILSPanelAssosiation>(eILSPanel.Assosiation);
-		ILSCtrlPopupAssosiationFound found = Harness.Ctrl<ILSCtrlPopupAssosiationFound>(eCtrl.PopupAssoFound);
-		Harness.Run("click ILSPanelAssosiation OnClickFound");
+		Harness.Run("click m_ctrlContext OnClickAssosiation", "click ILSPanelAssosiation OnClickFound");
 		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 30), Harness.Message());
-		Assert.False(found.gameObject.activeSelf);
+		Assert.False(Harness.Ctrl<ILSCtrlPopupAssosiationFound>(eCtrl.PopupAssoFound).gameObject.activeSelf);
 
-		// As the panel opens it from level 30; a name with a blank is not sent.
-		found.SetPopup();
+		// A club started at level 30 opens it; a name with a blank is not sent.
+		Harness.Settings = new[] { "ILS_CLUB_LEVEL=30" };
+		Harness.NewClub();
+		Harness.Run("click m_ctrlContext OnClickAssosiation", "click ILSPanelAssosiation OnClickFound");
+		ILSPanelAssosiation panel = Harness.Panel<ILSPanelAssosiation>(eILSPanel.Assosiation);
+		Assert.True(Harness.Ctrl<ILSCtrlPopupAssosiationFound>(eCtrl.PopupAssoFound).gameObject.activeSelf);
 		Harness.Run("type ILSCtrlPopupAssosiationFound.m_inpName Blue Lions");
 		Harness.Run("click ILSCtrlPopupAssosiationFound OnClickOK");
 		Assert.DoesNotContain("AssociationFound", Harness.Requests);
