@@ -160,7 +160,7 @@ public partial class GameServer
 			if (c[pt + 2] > 0) { c[pt + 2]--; c[pt] = 100; }
 			return 0;
 		});
-		On("NewSeasonAlarm NewDSSeasonAlarm NewInfinitySeasonAlarm ReviewAlarm ReceiveCoupon", q => 1);
+		On("NewSeasonAlarm NewDSSeasonAlarm NewInfinitySeasonAlarm ReviewAlarm", q => 1);
 		On("NoMannerReport", q => { if (m_mapClub.TryGetValue(q.I("NoMannerClubID"), out Club o)) o[CI.MannerPoint] = Math.Max(0, o[CI.MannerPoint] - 1); return 0; });
 		On("DeleteAccount", q =>
 		{

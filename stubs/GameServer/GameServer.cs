@@ -136,5 +136,6 @@ public partial class GameServer
 		RegisterMatch();
 		RegisterAssociation();
 		RegisterEvent();
+		RegisterSeason();
 	}
 }

@@ -177,4 +177,21 @@ public class SessionTests
 		Harness.Run("click ILSPanelMail OnClickMailGet " + panel.m_ctrlView.GetChild(0).name);
 		Assert.Equal(sp + 500, ILSClubManager.inst.GetSP());
 	}
+
+	// A coupon mails its reward once; the same code again, an unknown one or a second of its type is refused.
+	[Fact]
+	public void ACouponMailsItsRewardOnce()
+	{
+		Harness.NewClub();
+		Harness.Run("click m_ctrlContext OnClickOption", "click ILSPanelOption OnClickCoupon", "type ILSCtrlPopupCoupon.m_inpCoupon WELCOME", "click ILSCtrlPopupCoupon OnClickOK");
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Harness.Message());
+		Harness.Run("click ILSPanelOption OnClickCoupon", "type ILSCtrlPopupCoupon.m_inpCoupon WELCOME", "click ILSCtrlPopupCoupon OnClickOK");
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.ReceiveCoupon_AlreadyUseCouponNumber), Harness.Message());
+		Harness.Run("type ILSCtrlPopupCoupon.m_inpCoupon NOSUCHCODE", "click ILSCtrlPopupCoupon OnClickOK");
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.ReceiveCoupon_IsNotAvailableCouponNumber), Harness.Message());
+		// One coupon of a type: the second SP gift is refused.
+		Harness.Run("type ILSCtrlPopupCoupon.m_inpCoupon SPGIFT", "click ILSCtrlPopupCoupon OnClickOK", "click ILSPanelOption OnClickCoupon", "type ILSCtrlPopupCoupon.m_inpCoupon SPGIFT2", "click ILSCtrlPopupCoupon OnClickOK");
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.ReceiveCoupon_SameTypeReceiveOnce), Harness.Message());
+		Assert.Equal("3/80", Harness.Open<ILSPanelMail>(eILSPanel.Mail).m_lblCount.text);
+	}
 }
