@@ -86,7 +86,7 @@ public partial class GameServer
 		On("MyClubTotalData", q =>
 		{
 			Club c = q.C;
-			c.Key = Guid.NewGuid().ToString("N");
+			m_mapKey[c.Key = Guid.NewGuid().ToString("N")] = c.Id;
 			int day = (int)(DateTime.Now - DateTime.UnixEpoch).TotalDays, reward = c["Day"] != day ? 1 : 0;
 			if (reward == 1)
 			{

@@ -194,4 +194,40 @@ public class SessionTests
 		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.ReceiveCoupon_SameTypeReceiveOnce), Harness.Message());
 		Assert.Equal("3/80", Harness.Open<ILSPanelMail>(eILSPanel.Mail).m_lblCount.text);
 	}
+
+	// A notice the server sends instead of a reply shows its popup: here on the new account's request.
+	static string Notice(string setting)
+	{
+		Harness.Settings = new[] { setting };
+		Harness.Boot();
+		Harness.Run("click ILSCtrlPopupLanguage OnClickLanguage 0", "click ILSCtrlPopupLanguage OnClickOK", "click m_chkButton0 OnClick", "click m_chkButton1 OnClick",
+			"click ILSCtrlPopupSignup OnClickAgree", "type ILSPanelLogin.m_inpAccount alice", "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickNewAccount");
+		return Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text;
+	}
+
+	[Fact]
+	public void MaintenanceAnOldVersionAndABlockedAccountAreNoticed()
+	{
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("maintenance"), Notice("ILS_MAINTENANCE=1"));
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("update"), Notice("ILS_VERSION=" + (ILSWebServer.inst.GetVersion() + 1)));
+		Assert.Equal(string.Format(ILSDataManager.inst.GetPopupMessage("block"), ILSGlobal.GetMailAddress()), Notice("ILS_BLOCKED=bob,alice"));
+		Assert.DoesNotContain("CreateClub", Harness.Requests);
+	}
+
+	// A login key never given is an abnormal connection; a key given to another club than the one asked for, an abnormal request.
+	[Fact]
+	public void ARequestWithAnotherLoginKeyIsNoticed()
+	{
+		Harness.NewClub();
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip");
+		typeof(ILSWebServer).GetField("m_szLoginKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(ILSWebServer.inst, "forged");
+		Harness.Run("click m_ctrlContext OnClickMail");
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("abnormal"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
+
+		Harness.TwoClubs();
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip");
+		ILSClubManager.inst.m_cMyClubInfo.param[(int)eILSMyClub.ClubID] = "1";
+		Harness.Run("click m_ctrlContext OnClickMail");
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("abnormalMsg"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
+	}
 }
