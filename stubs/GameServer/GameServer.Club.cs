@@ -104,7 +104,8 @@ public partial class GameServer
 		{
 			Club c = q.C;
 			return q.Put("MyClubAlarm", R<eILSMSGMyClubAlarm>("Tutorial", MissionRows(0).Count(r => c["T" + N(r, "iID")] == 0), "Mail", Flag(c.mail.Count), "Memo", Flag(c.memo.Count(m => m[4] == "0")),
-				"Friend", Flag(c.fr.Values.Count(v => v == 30)), "Mission", Flag(Missions(c).Count(m => m[1] == "1" && m[2] == "0"))));
+				"Friend", Flag(c.fr.Values.Count(v => v == 30)), "Mission", Flag(Missions(c).Count(m => m[1] == "1" && m[2] == "0")),
+				"WorldRankingNewSeason", c["S:WR"], "DreamLeagueNewSeason", c["S:DS"], "ChallengeNewSeason", c["S:CH"], "Review", c["S:RV"]));
 		});
 		On("SaveSquad", q =>
 		{
@@ -160,7 +161,6 @@ public partial class GameServer
 			if (c[pt + 2] > 0) { c[pt + 2]--; c[pt] = 100; }
 			return 0;
 		});
-		On("NewSeasonAlarm NewDSSeasonAlarm NewInfinitySeasonAlarm ReviewAlarm", q => 1);
 		On("NoMannerReport", q => { if (m_mapClub.TryGetValue(q.I("NoMannerClubID"), out Club o)) o[CI.MannerPoint] = Math.Max(0, o[CI.MannerPoint] - 1); return 0; });
 		On("DeleteAccount", q =>
 		{
@@ -179,7 +179,6 @@ public partial class GameServer
 			c["D:AdCool"] = Now + 600;
 			return q.Put("ReceiveItemList", new Rows { Give(c, CI.SP, 500) });
 		});
-		On("LastSeasonRankInfo", q => q.Put("LastSeasonRankInfo", R<eILSMSGLastSeasonRankInfo>("ClubID", q.I("TargetClubID"))));
 		// The collection book: "BK<base>" places filled of a base licence, "BK<base>_<i>" the licence registered in place i.
 		On("CollectionInfo", q => q.Put("CollectionList", m_listPlayer.Where(r => N(r, "iPosition") == q.I("PlayerPosition")).Select(r => new[] { r["iID"], q.C["BK" + r["iID"]].ToString() }).ToList()));
 		On("CollectionPlayerList", q =>

@@ -8,7 +8,7 @@ public partial class GameServer
 	Dictionary<int, Match> m_mapMatch = new Dictionary<int, Match>();
 	static readonly int[] MP = { 10, 10, 1, 10, 10, 10, 7 }, CP = { 10, 10, 0, 0, 10, 10, 10 };
 	static int Year { get { return DateTime.Now.Year; } }
-	static int Round { get { return DateTime.Now.Month; } }
+	int Round { get { return m_iSeason; } }
 
 	int Rank(Club o) { return 1 + Clubs.Count(c => c[CI.WorldRankingPoint] > o[CI.WorldRankingPoint]); }
 

@@ -81,6 +81,7 @@ public partial class GameServer
 	{
 		int msg = Enum.TryParse(q.Name, out eILSMessage m) ? (int)m : int.TryParse(q.F["Message"], out int v) ? v : 0;
 		m_mapClub.TryGetValue(q.I("ClubID"), out q.C);
+		Season();
 		int n = Notice(q);
 		if (n != 0)
 			return JsonMapper.ToJson(new Dictionary<string, object> { ["Message"] = n, ["ResultNumber"] = 0, ["Param"] = 0 });

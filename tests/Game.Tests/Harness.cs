@@ -24,6 +24,9 @@ public static class Harness
 	{
 		Engine.Reset();
 		UnityEngine.Advertisements.Advertisement.TestResult = null;
+		ILSPanelHome.cNewSeason = null;
+		ILSPanelHome.cNewDSSeason = null;
+		ILSPanelHome.cNewInfinitySeason = null;
 		s_server?.Stop();
 		foreach (string f in Directory.GetFiles(Application.persistentDataPath))
 			File.Delete(f);

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -193,6 +194,24 @@ public class SessionTests
 		Harness.Run("type ILSCtrlPopupCoupon.m_inpCoupon SPGIFT", "click ILSCtrlPopupCoupon OnClickOK", "click ILSPanelOption OnClickCoupon", "type ILSCtrlPopupCoupon.m_inpCoupon SPGIFT2", "click ILSCtrlPopupCoupon OnClickOK");
 		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.ReceiveCoupon_SameTypeReceiveOnce), Harness.Message());
 		Assert.Equal("3/80", Harness.Open<ILSPanelMail>(eILSPanel.Mail).m_lblCount.text);
+	}
+
+	// A season of one second ends during the run: Home shows the dream league result, then the review prompt; the club screen lists the season.
+	[Fact]
+	public void ASeasonEndsWithItsResultOnHomeAndInTheClubHistory()
+	{
+		Harness.Settings = new[] { "ILS_SEASON_SECONDS=1" };
+		Harness.NewClub();
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip", "click m_ctrlContext OnClickOption", "key Escape", "click ILSCtrlPopupDailyCheck OnClickExit");
+		Thread.Sleep(1100);
+		Harness.Run("wait 16");
+		ILSCtrlPopupDSLeagueResult result = Harness.Ctrl<ILSCtrlPopupDSLeagueResult>(eCtrl.PopupDSLeagueResult);
+		Assert.True(result.gameObject.activeSelf);
+		Assert.StartsWith(ILSDataManager.inst.GetString("leaguename", "1"), result.m_lblResult.text);
+		Harness.Run("click ILSCtrlPopupDSLeagueResult OnClickExit");
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("review"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK", "click m_ctrlMenu OnClickClub", "click ILSPanelClub OnClickTab 1");
+		Assert.NotEqual(0, Harness.Panel<ILSPanelClub>(eILSPanel.ClubManage).m_ctrlHistory.m_ctrlLeague.GetChildCount());
 	}
 
 	// A notice the server sends instead of a reply shows its popup: here on the new account's request.
