@@ -210,18 +210,11 @@ public partial class GameServer
 			return q.Put("MatchAddStatsList", AddStats(0, 18, q.C["CCount"]));
 		});
 
-		On("TournamentInfo", q =>
-		{
-			q["TournamentInfoList"] = Enumerable.Range(0, 2).Select(t =>
-			{
-				Club o = Other(q.C, x => x["TJ" + t] > 0), w = Clubs.LastOrDefault(x => x["TW" + t] == x.Id);
-				return R<eILSMSGTournamentInfo>(Who(o, "MatchClub", Who(w, "WinnerClub", "Type", t, "Open", 1, "Join", q.C["TJ" + t], "Round", q.C["TR" + t], "Rank", q.C["TR" + t] + 1)));
-			}).ToList();
-			return 0;
-		});
 		On("TournamentJoin", q =>
 		{
 			int t = q.I("TournamentType");
+			if (m_tour[t].state != 1) return 1;
+			if (Clubs.Count(o => o["TJ" + t] > 0) >= 16) return 4;
 			if (q.C["TJ" + t] > 0) return 5;
 			if (q.C["TJ" + (1 - t)] > 0) return 6;
 			if (q.C[CI.MatchPoint] < MP[3]) return 3;
@@ -229,10 +222,6 @@ public partial class GameServer
 			q.C["TJ" + t] = 1;
 			q.C["TR" + t] = 0;
 			return 0;
-		});
-		On("TournamentMatchResultList", q =>
-		{
-			return q.Put("TournamentMatchResultList", MyMatches(q.C, 3).Select((m, i) => R<eILSMSGTournamentMatchResult>(Map<MR>(m.r).Concat(new object[] { "HomeClubNation", q.C.Nation, "Round", i + 1 }).ToArray())).ToList());
 		});
 		On("HomeInfo", q =>
 		{
@@ -243,7 +232,7 @@ public partial class GameServer
 				"Win", c["W4"], "Draw", c["D4"], "Lose", c["L4"], "MatchCount", c["W4"] + c["D4"] + c["L4"]);
 			q["HomeInfinityInfo"] = R<eILSMSGHomeChallengeInfo>("Year", Year, "Round", Round, "AreaID", c["Area"], "Rank", 1 + Clubs.Count(o => o["Area"] == c["Area"] && o["CMax"] > c["CMax"]),
 				"TotalRank", 1 + Clubs.Count(o => o["CMax"] > c["CMax"]), "CurCount", c["CCount"], "MaxCount", c["CMax"]);
-			return q.Put("HomeTournamentInfoList", Enumerable.Range(0, 2).Select(t => R<eILSMSGHomeTournamentInfo>("Type", t, "Open", 1, "Join", c["TJ" + t], "Round", c["TR" + t], "Rank", c["TR" + t] + 1)).ToList());
+			return q.Put("HomeTournamentInfoList", Enumerable.Range(0, 2).Select(t => TourInfo<eILSMSGHomeTournamentInfo>(c, t)).ToList());
 		});
 
 		// Stage ids are step * 1000 + stage: seven steps (the last the event's) of five stages.

@@ -1,5 +1,7 @@
 // The game's server stand-in (not the real server: no database, no balancing): its settings, server notices, coupons,
-// the season schedule (season results, history, alarms).
+// the season schedule (season results, history, alarms) and the tournaments played at a season's end.
+using TR = eILSMSGTournamentMatchResult;
+
 public partial class GameServer
 {
 	// Settings (README): the level new clubs start at, the season's length, maintenance, the client version expected, blocked accounts.
@@ -28,17 +30,24 @@ public partial class GameServer
 	int m_iSeason = 1, m_iSeasonStart = Now;
 	Dictionary<int, Rows> m_mapHistory = new Dictionary<int, Rows>(), m_mapDSHistory = new Dictionary<int, Rows>();
 	Dictionary<int, string[]> m_mapLast = new Dictionary<int, string[]>(), m_mapNewWR = new Dictionary<int, string[]>(), m_mapNewDS = new Dictionary<int, string[]>(), m_mapNewCH = new Dictionary<int, string[]>();
+	List<Row> m_listTour = Table("Tournament");
+
+	// A tournament: 1 registration open, 3 played; its bracket rows (16 slots: the round of 16, quarter, semi-finals, final, winner), ranks and last opponents.
+	class Tour { public int state = 1, winner; public Rows rows = new Rows(); public Dictionary<int, int> rank = new Dictionary<int, int>(), opp = new Dictionary<int, int>(); }
+	Tour[] m_tour = { new Tour(), new Tour() };
+	static readonly int[] SEAT = { 0, 8, 4, 12, 2, 10, 6, 14, 1, 9, 5, 13, 3, 11, 7, 15 };
 
 	void Season()
 	{
 		if (Now < m_iSeasonStart + m_iSeasonLength) return;
+		for (int t = 0; t < 2; t++) Play(t);
 		Func<Club, int> at = o => o.n.Where(e => e.Key.StartsWith("AT")).Sum(e => e.Value);
 		foreach (Club c in Clubs)
 		{
 			int wr = c["LJoin"] == 1 ? Rank(c) : 0, ds = DSClubs(c[CI.DreamLeagueLeagueID], 0).FindIndex(r => r[2] == c.c[0]) + 1, area = c["Area"];
 			int[] ch = { 1 + Clubs.Count(o => o["Area"] == area && o["W6"] > c["W6"]), 1 + Clubs.Count(o => o["W6"] > c["W6"]), 1 + Clubs.Count(o => o["Area"] == area && o["CMax"] > c["CMax"]), 1 + Clubs.Count(o => o["CMax"] > c["CMax"]) };
 			m_mapLast[c.Id] = R<eILSMSGLastSeasonRankInfo>("ClubID", c.Id, "ATeamRank", 1 + Clubs.Count(o => at(o) > at(c)), "WorldRankingRank", wr, "DreamLeagueRank", ds, "ChallengeRank", area > 0 ? ch[2] : 0,
-				"ChallengeTotalRank", area > 0 ? ch[3] : 0);
+				"ChallengeTotalRank", area > 0 ? ch[3] : 0, "Tournament512Rank", TourRank(c, 0), "Tournament1024Rank", TourRank(c, 1));
 			m_mapNewDS[c.Id] = R<eILSMSGDreamLeagueNewSeason>("SeasonYear", Year, "SeasonRound", Round, "SeasonLeagueID", c[CI.DreamLeagueLeagueID], "SeasonGroupID", 1, "SeasonRank", ds);
 			History(m_mapDSHistory, c).Insert(0, R<eILSMSGDreamLeagueSeasonHistory>("Year", Year, "Round", Round, "LeagueID", c[CI.DreamLeagueLeagueID], "GroupID", 1, "Win", c["W4"], "Draw", c["D4"], "Lose", c["L4"], "Rank", ds));
 			if (wr > 0)
@@ -66,6 +75,75 @@ public partial class GameServer
 	}
 
 	Rows History(Dictionary<int, Rows> m, Club c) { return m.TryGetValue(c.Id, out Rows l) ? l : m[c.Id] = new Rows(); }
+
+	int TourRank(Club c, int t) { return m_tour[t].state == 3 && m_tour[t].rank.TryGetValue(c.Id, out int r) ? r : 0; }
+
+	// The stand-in's match rule: 0 to 3 goals a side; a draw goes to the stronger squad (its players' stats summed), then to home.
+	int[] Score(Club h, Club a)
+	{
+		Func<Club, int> power = o => Squad(o).Sum(p => Enumerable.Range((int)PL.Attack, 8).Sum(i => int.Parse(p[i])));
+		int[] s = { m_rnd.Next(4), m_rnd.Next(4) };
+		if (s[0] == s[1]) s[power(h) >= power(a) ? 0 : 1]++;
+		return s;
+	}
+
+	string[] TourRow(Club h, Club a, int[] s, int round)
+	{
+		return R<TR>(Who(h, "HomeClub", Who(a, "AwayClub", "ID", ++m_iSeq, "HomeScore", s?[0] ?? 0, "AwayScore", s?[1] ?? 0, "Round", round, "MatchTime", Stamp)));
+	}
+
+	// At a season's end: an open registration with two clubs or more is drawn into 16 seats and played round by round, byes going through;
+	// each club's rank (1 the winner, else the size of the round it lost) is mailed its reward. A played tournament opens registration at the next end.
+	void Play(int t)
+	{
+		Tour o = m_tour[t];
+		if (o.state == 3)
+		{
+			foreach (Club c in Clubs) c["TJ" + t] = c["TR" + t] = 0;
+			o.state = 1;
+			return;
+		}
+		List<Club> reg = Clubs.Where(c => c["TJ" + t] > 0).OrderBy(c => c.Id).Take(16).ToList();
+		if (reg.Count < 2) return;
+		Club[] cur = new Club[16];
+		for (int i = 0; i < reg.Count; i++) cur[SEAT[i]] = reg[i];
+		o.rows.Clear(); o.rank.Clear(); o.opp.Clear();
+		for (int size = 16; size >= 2; size /= 2)
+		{
+			Club[] next = new Club[size / 2];
+			for (int k = 0; k < size / 2; k++)
+			{
+				Club h = cur[2 * k] ?? cur[2 * k + 1], a = cur[2 * k] == null ? null : cur[2 * k + 1];
+				int[] s = a == null ? null : Score(h, a);
+				next[k] = s == null || s[0] > s[1] ? h : a;
+				if (s != null) { Club l = next[k] == h ? a : h; o.rank[l.Id] = size; o.opp[h.Id] = a.Id; o.opp[a.Id] = h.Id; }
+				o.rows.Add(TourRow(h, a, s, size));
+			}
+			cur = next;
+		}
+		o.winner = cur[0].Id;
+		o.rank[o.winner] = 1;
+		cur[0][CI.Tournament512WinCount + t]++;
+		o.rows.Add(TourRow(cur[0], null, null, 1));
+		o.state = 3;
+		foreach (Club c in reg)
+		{
+			Row r = m_listTour.Find(x => N(x, "iType") == t && N(x, "iRank") == o.rank[c.Id]);
+			if (r == null) continue;
+			Mail(c, "Tournament", "100", N(m_listItem.Find(x => x["szKeyName"] == r["szKeyRewardItem"]), "iID"), N(r, "szKeyRewardCount"));
+			if (N(r, "szKeyRewardSP") > 0) Mail(c, "Tournament", "100", MailItem("SP"), N(r, "szKeyRewardSP"));
+		}
+	}
+
+	// A club's view of tournament t, under the field names of enum T.
+	string[] TourInfo<T>(Club c, int t) where T : struct, Enum
+	{
+		Tour o = m_tour[t];
+		bool done = o.state == 3;
+		m_mapClub.TryGetValue(done ? o.winner : 0, out Club w);
+		m_mapClub.TryGetValue(done ? o.opp.GetValueOrDefault(c.Id) : 0, out Club m);
+		return R<T>(Who(m, "MatchClub", Who(w, "WinnerClub", "Type", t, "Open", o.state, "Join", Flag(c["TJ" + t]), "Round", done ? 2 : 0, "Rank", TourRank(c, t))));
+	}
 
 	void RegisterSeason()
 	{
@@ -96,5 +174,11 @@ public partial class GameServer
 		On("LeagueSeasonHistory", q => q.Put("LeagueSeasonHistoryList", History(m_mapHistory, q.C)));
 		On("DSLeagueSeasonHistory", q => q.Put("DSLeagueSeasonHistoryList", History(m_mapDSHistory, q.C)));
 		On("LastSeasonRankInfo", q => q.Put("LastSeasonRankInfo", m_mapLast.GetValueOrDefault(q.I("TargetClubID")) ?? R<eILSMSGLastSeasonRankInfo>("ClubID", q.I("TargetClubID"))));
+		On("TournamentInfo", q => q.Put("TournamentInfoList", Enumerable.Range(0, 2).Select(t => TourInfo<eILSMSGTournamentInfo>(q.C, t)).ToList()));
+		On("TournamentMatchResultList", q =>
+		{
+			Tour o = m_tour[Math.Clamp(q.I("TournamentType"), 0, 1)];
+			return q.Put("TournamentMatchResultList", o.state == 3 ? o.rows : new Rows());
+		});
 	}
 }

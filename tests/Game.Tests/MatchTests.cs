@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 [Collection("Engine")]
@@ -104,5 +105,23 @@ public class MatchTests
 		ILSPanelMatchDSLeague panel = Harness.Panel<ILSPanelMatchDSLeague>(eILSPanel.MatchDreamLeague);
 		Assert.Contains(ILSDataManager.inst.GetString("label", "season"), panel.m_lblTitle.text);
 		Assert.Contains("Tigers Lv.1 0-0-1", panel.m_ctrlView.GetListItem("2").GetComponent<UILabel>().text);
+	}
+
+	// Registration closes at the season's end: the two clubs registered meet in the final, the bracket shows it and the winner, each club its rank.
+	[Fact]
+	public void ARegisteredTournamentIsPlayedAtTheSeasonsEnd()
+	{
+		string[] join = { "click ILSPanelHome OnClickMatchInfo 3", "click ILSPanelMatchTournament OnClickJoin 0", "click ILSCtrlPopupMsg OnClickOK" };
+		Harness.Settings = new[] { "ILS_SEASON_SECONDS=3" };
+		Harness.TwoClubs(join);
+		Harness.Run(join);
+		Thread.Sleep(3100);
+		Harness.Run("key Escape", "click ILSPanelMatch OnClickSelectMatch 4", "click ILSPanelMatch OnClickSelectMatch 4", "click ILSPanelMatchTournament OnClickVS 0");
+		ILSPanelMatchTournament panel = Harness.Panel<ILSPanelMatchTournament>(eILSPanel.MatchTournament);
+		ILSCtrlItemTourVS[] vs = Harness.Ctrl<ILSCtrlPopupTourVS>(eCtrl.PopupTourVS).m_ctrlVSList;
+		Assert.Equal(ILSDataManager.inst.GetString("tour", "finish"), panel.m_lblState[0].text);
+		Assert.Equal(new[] { "Lions", "Tigers" }, vs[14].m_lblName.Select(l => l.text));
+		Assert.NotEqual(vs[14].m_lblScore[0].text, vs[14].m_lblScore[1].text);
+		Assert.Equal(string.Format(ILSDataManager.inst.GetString("tour", "finishrank"), vs[15].m_lblName[0].text == "Tigers" ? 1 : 2), panel.m_lblAwayInfo[0].text);
 	}
 }
