@@ -31,9 +31,11 @@ public class CommunicationTests
 		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 3), Harness.Message());
 		Assert.DoesNotContain("SendChat", Harness.Requests);
 
-		// A line sent as the popup sends it from level 3 comes back through the ticker's poll.
-		ILSWebServer.inst.RequestWebServerSendChat(1, eILSChatType.Normal, "Tigers", ILSClubManager.inst.GetClubNation(), 0, "", "hello");
-		Harness.Run("wait 6");
+		// A club started at level 3 sends it; it comes back through the ticker's poll.
+		Harness.Settings = new[] { "ILS_CLUB_LEVEL=3" };
+		Harness.NewClub();
+		Harness.Ctrl<ILSCtrlPopupChatting>(eCtrl.PopupChatting).gameObject.SetActive(true);
+		Harness.Run("type ILSCtrlPopupChatting.m_inpChat hello", "click ILSCtrlPopupChatting OnClickChatSend", "wait 6");
 		Assert.Contains(Harness.Ctrl<ILSCtrlChat>(eCtrl.Chat).m_grdOutput.GetComponentsInChildren<UILabel>(), l => l.text.Contains("hello"));
 	}
 
