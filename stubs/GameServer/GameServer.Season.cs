@@ -32,8 +32,8 @@ public partial class GameServer
 	Dictionary<int, string[]> m_mapLast = new Dictionary<int, string[]>(), m_mapNewWR = new Dictionary<int, string[]>(), m_mapNewDS = new Dictionary<int, string[]>(), m_mapNewCH = new Dictionary<int, string[]>();
 	List<Row> m_listTour = Table("Tournament");
 
-	// A tournament: 1 registration open, 3 played; its bracket rows (16 slots: the round of 16, quarter, semi-finals, final, winner), ranks and last opponents.
-	class Tour { public int state = 1, winner; public Rows rows = new Rows(); public Dictionary<int, int> rank = new Dictionary<int, int>(), opp = new Dictionary<int, int>(); }
+	// A tournament: 1 registration open, 3 played (ends: season ends since); its bracket rows (16 slots: the round of 16, quarter, semi-finals, final, winner), ranks and last opponents.
+	class Tour { public int state = 1, winner, ends; public Rows rows = new Rows(); public Dictionary<int, int> rank = new Dictionary<int, int>(), opp = new Dictionary<int, int>(); }
 	Tour[] m_tour = { new Tour(), new Tour() };
 	static readonly int[] SEAT = { 0, 8, 4, 12, 2, 10, 6, 14, 1, 9, 5, 13, 3, 11, 7, 15 };
 
@@ -47,7 +47,8 @@ public partial class GameServer
 			int wr = c["LJoin"] == 1 ? Rank(c) : 0, ds = DSClubs(c[CI.DreamLeagueLeagueID], 0).FindIndex(r => r[2] == c.c[0]) + 1, area = c["Area"];
 			int[] ch = { 1 + Clubs.Count(o => o["Area"] == area && o["W6"] > c["W6"]), 1 + Clubs.Count(o => o["W6"] > c["W6"]), 1 + Clubs.Count(o => o["Area"] == area && o["CMax"] > c["CMax"]), 1 + Clubs.Count(o => o["CMax"] > c["CMax"]) };
 			m_mapLast[c.Id] = R<eILSMSGLastSeasonRankInfo>("ClubID", c.Id, "ATeamRank", 1 + Clubs.Count(o => at(o) > at(c)), "WorldRankingRank", wr, "DreamLeagueRank", ds, "ChallengeRank", area > 0 ? ch[2] : 0,
-				"ChallengeTotalRank", area > 0 ? ch[3] : 0, "Tournament512Rank", TourRank(c, 0), "Tournament1024Rank", TourRank(c, 1));
+				"ChallengeTotalRank", area > 0 ? ch[3] : 0, "Tournament512Rank", m_tour[0].ends == 0 ? TourRank(c, 0) : 0,
+				"Tournament1024Rank", m_tour[1].ends == 0 ? TourRank(c, 1) : 0);
 			m_mapNewDS[c.Id] = R<eILSMSGDreamLeagueNewSeason>("SeasonYear", Year, "SeasonRound", Round, "SeasonLeagueID", c[CI.DreamLeagueLeagueID], "SeasonGroupID", 1, "SeasonRank", ds);
 			History(m_mapDSHistory, c).Insert(0, R<eILSMSGDreamLeagueSeasonHistory>("Year", Year, "Round", Round, "LeagueID", c[CI.DreamLeagueLeagueID], "GroupID", 1, "Win", c["W4"], "Draw", c["D4"], "Lose", c["L4"], "Rank", ds));
 			if (wr > 0)
@@ -93,16 +94,18 @@ public partial class GameServer
 	}
 
 	// At a season's end: an open registration with two clubs or more is drawn into 16 seats and played round by round, byes going through;
-	// each club's rank (1 the winner, else the size of the round it lost) is mailed its reward. A played tournament opens registration at the next end.
+	// each club's rank (1 the winner, else the size of the round it lost) is mailed its reward. A played tournament shows its results
+	// through the next season and opens registration at the end after.
 	void Play(int t)
 	{
 		Tour o = m_tour[t];
-		if (o.state == 3)
+		if (o.state == 3 && ++o.ends >= 2)
 		{
 			foreach (Club c in Clubs) c["TJ" + t] = c["TR" + t] = 0;
 			o.state = 1;
 			return;
 		}
+		if (o.state == 3) return;
 		List<Club> reg = Clubs.Where(c => c["TJ" + t] > 0).OrderBy(c => c.Id).Take(16).ToList();
 		if (reg.Count < 2) return;
 		Club[] cur = new Club[16];
@@ -126,6 +129,7 @@ public partial class GameServer
 		cur[0][CI.Tournament512WinCount + t]++;
 		o.rows.Add(TourRow(cur[0], null, null, 1));
 		o.state = 3;
+		o.ends = 0;
 		foreach (Club c in reg)
 		{
 			Row r = m_listTour.Find(x => N(x, "iType") == t && N(x, "iRank") == o.rank[c.Id]);

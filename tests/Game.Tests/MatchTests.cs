@@ -112,10 +112,10 @@ public class MatchTests
 	public void ARegisteredTournamentIsPlayedAtTheSeasonsEnd()
 	{
 		string[] join = { "click ILSPanelHome OnClickMatchInfo 3", "click ILSPanelMatchTournament OnClickJoin 0", "click ILSCtrlPopupMsg OnClickOK" };
-		Harness.Settings = new[] { "ILS_SEASON_SECONDS=3" };
+		Harness.Settings = new[] { "ILS_SEASON_SECONDS=5" };
 		Harness.TwoClubs(join);
 		Harness.Run(join);
-		Thread.Sleep(3100);
+		Thread.Sleep(5100);
 		Harness.Run("key Escape", "click ILSPanelMatch OnClickSelectMatch 4", "click ILSPanelMatch OnClickSelectMatch 4", "click ILSPanelMatchTournament OnClickVS 0");
 		ILSPanelMatchTournament panel = Harness.Panel<ILSPanelMatchTournament>(eILSPanel.MatchTournament);
 		ILSCtrlItemTourVS[] vs = Harness.Ctrl<ILSCtrlPopupTourVS>(eCtrl.PopupTourVS).m_ctrlVSList;
