@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 [Collection("Engine")]
@@ -12,12 +13,13 @@ public class CommunicationTests
 		ILSWebServer.inst.RequestWebServerMissionTutorialComplete(5007);
 		Harness.Idle();
 		ILSPanelMail panel = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
-		Assert.Equal("1/80", panel.m_lblCount.text);
+		Assert.Equal("2/80", panel.m_lblCount.text);
 		int gp = ILSClubManager.inst.GetGP();
-		// "5 100 GP": five of the item "100 GP".
-		Assert.Equal("5 100 GP", panel.m_ctrlView.GetChild(0).GetComponent<ILSCtrlItemMail>().m_lblContent1.text);
-		Harness.Run("click ILSPanelMail OnClickMailGet " + panel.m_ctrlView.GetChild(0).name);
-		Assert.Equal("0/80", panel.m_lblCount.text);
+		// "5 100 GP": five of the item "100 GP" (the other mail is the daily reward).
+		ILSCtrlItemMail tutorial = panel.m_ctrlView.GetComponentsInChildren<ILSCtrlItemMail>().Single(m => m.GetMailData().iID != 40003);
+		Assert.Equal("5 100 GP", tutorial.m_lblContent1.text);
+		Harness.Run("click ILSPanelMail OnClickMailGet " + tutorial.name);
+		Assert.Equal("1/80", panel.m_lblCount.text);
 		Assert.Equal(gp + 5 * 100, ILSClubManager.inst.GetGP());
 	}
 
@@ -29,9 +31,10 @@ public class CommunicationTests
 		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 3), Harness.Message());
 		Assert.DoesNotContain("SendChat", Harness.Requests);
 
-		// From level 3 a line and a whisper typed in the popup come back through the ticker's poll.
-		ILSClubManager.inst.m_cMyClubInfo.param[(int)eILSMyClub.ClubLevel] = "3";
-		Harness.Run("click ILSCtrlPopupChatting OnClickChatSend", "wait 11", "type ILSCtrlPopupChatting.m_inpChat /w Lions  psst", "click ILSCtrlPopupChatting OnClickChatSend", "wait 6");
+		// Clubs started at level 3: a line and a whisper typed in the popup come back through the ticker's poll.
+		Harness.Settings = new[] { "ILS_CLUB_LEVEL=3" };
+		Harness.TwoClubs();
+		Harness.Run("click ILSCtrlChat OnClick", "type ILSCtrlPopupChatting.m_inpChat hello", "click ILSCtrlPopupChatting OnClickChatSend", "wait 11", "type ILSCtrlPopupChatting.m_inpChat /w Lions  psst", "click ILSCtrlPopupChatting OnClickChatSend", "wait 6");
 		UILabel[] ticker = Harness.Ctrl<ILSCtrlChat>(eCtrl.Chat).m_grdOutput.GetComponentsInChildren<UILabel>();
 		Assert.Contains(ticker, l => l.text.Contains("hello"));
 		Assert.Contains(ticker, l => l.text.Contains("psst"));

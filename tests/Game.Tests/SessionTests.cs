@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -148,5 +150,103 @@ public class SessionTests
 		Harness.Run("click ILSCtrlPopupChangeClubName OnClickApply");
 		Assert.Equal("Pumas", panel.m_lblClubName.text);
 		Assert.False(panel.m_btnChangeName.gameObject.activeSelf);
+	}
+
+	// The deck set chosen at creation is the squad dealt: bob's set 0 and alice's set 1 hold other players.
+	[Fact]
+	public void TheChosenDeckSetIsTheSquadDealt()
+	{
+		Harness.NewClub("Lions", "bob");
+		Func<string> squad = () => string.Join(",", ILSClubManager.inst.m_cMyPlayerList.cPlayer.Take(ILSClubManager.inst.m_cMyPlayerList.nCount).Select(p => p.param[(int)eILSMSGPlayer.License]));
+		string lions = squad();
+		foreach (string f in System.IO.Directory.GetFiles(Application.persistentDataPath))
+			System.IO.File.Delete(f);
+		Harness.Restart();
+		Harness.NewClub("Tigers", "alice", false, 1);
+		Assert.Equal(18, ILSClubManager.inst.m_cMyPlayerList.nCount);
+		Assert.NotEqual(lions, squad());
+	}
+
+	// The first login of the day mails the day's reward of the daily table.
+	[Fact]
+	public void TheDailyRewardComesByMail()
+	{
+		Harness.NewClub();
+		ILSPanelMail panel = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
+		Assert.Equal("1/80", panel.m_lblCount.text);
+		int sp = ILSClubManager.inst.GetSP();
+		Harness.Run("click ILSPanelMail OnClickMailGet " + panel.m_ctrlView.GetChild(0).name);
+		Assert.Equal(sp + 500, ILSClubManager.inst.GetSP());
+	}
+
+	// A coupon mails its reward once; the same code again, an unknown one or a second of its type is refused.
+	[Fact]
+	public void ACouponMailsItsRewardOnce()
+	{
+		Harness.NewClub();
+		Harness.Run("click m_ctrlContext OnClickOption", "click ILSPanelOption OnClickCoupon", "type ILSCtrlPopupCoupon.m_inpCoupon WELCOME", "click ILSCtrlPopupCoupon OnClickOK");
+		Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Harness.Message());
+		Harness.Run("click ILSPanelOption OnClickCoupon", "type ILSCtrlPopupCoupon.m_inpCoupon WELCOME", "click ILSCtrlPopupCoupon OnClickOK");
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.ReceiveCoupon_AlreadyUseCouponNumber), Harness.Message());
+		Harness.Run("type ILSCtrlPopupCoupon.m_inpCoupon NOSUCHCODE", "click ILSCtrlPopupCoupon OnClickOK");
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.ReceiveCoupon_IsNotAvailableCouponNumber), Harness.Message());
+		// One coupon of a type: the second SP gift is refused.
+		Harness.Run("type ILSCtrlPopupCoupon.m_inpCoupon SPGIFT", "click ILSCtrlPopupCoupon OnClickOK", "click ILSPanelOption OnClickCoupon", "type ILSCtrlPopupCoupon.m_inpCoupon SPGIFT2", "click ILSCtrlPopupCoupon OnClickOK");
+		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.ReceiveCoupon_SameTypeReceiveOnce), Harness.Message());
+		Assert.Equal("3/80", Harness.Open<ILSPanelMail>(eILSPanel.Mail).m_lblCount.text);
+	}
+
+	// A season of one second ends during the run: Home shows the dream league result, then the review prompt; the club screen lists the season.
+	[Fact]
+	public void ASeasonEndsWithItsResultOnHomeAndInTheClubHistory()
+	{
+		Harness.Settings = new[] { "ILS_SEASON_SECONDS=1" };
+		Harness.NewClub();
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip", "click m_ctrlContext OnClickOption", "key Escape", "click ILSCtrlPopupDailyCheck OnClickExit");
+		Thread.Sleep(1100);
+		Harness.Run("wait 16");
+		ILSCtrlPopupDSLeagueResult result = Harness.Ctrl<ILSCtrlPopupDSLeagueResult>(eCtrl.PopupDSLeagueResult);
+		Assert.True(result.gameObject.activeSelf);
+		Assert.StartsWith(ILSDataManager.inst.GetString("leaguename", "1"), result.m_lblResult.text);
+		Harness.Run("click ILSCtrlPopupDSLeagueResult OnClickExit");
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("review"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK", "click m_ctrlMenu OnClickClub", "click ILSPanelClub OnClickTab 1");
+		Assert.NotEqual(0, Harness.Panel<ILSPanelClub>(eILSPanel.ClubManage).m_ctrlHistory.m_ctrlLeague.GetChildCount());
+	}
+
+	// A notice the server sends instead of a reply shows its popup: here on the new account's request.
+	static string Notice(string setting)
+	{
+		Harness.Settings = new[] { setting };
+		Harness.Boot();
+		Harness.Run("click ILSCtrlPopupLanguage OnClickLanguage 0", "click ILSCtrlPopupLanguage OnClickOK", "click m_chkButton0 OnClick", "click m_chkButton1 OnClick",
+			"click ILSCtrlPopupSignup OnClickAgree", "type ILSPanelLogin.m_inpAccount alice", "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickNewAccount");
+		return Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text;
+	}
+
+	[Fact]
+	public void MaintenanceAnOldVersionAndABlockedAccountAreNoticed()
+	{
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("maintenance"), Notice("ILS_MAINTENANCE=1"));
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("update"), Notice("ILS_VERSION=" + (ILSWebServer.inst.GetVersion() + 1)));
+		Assert.Equal(string.Format(ILSDataManager.inst.GetPopupMessage("block"), ILSGlobal.GetMailAddress()), Notice("ILS_BLOCKED=bob,alice"));
+		Assert.DoesNotContain("CreateClub", Harness.Requests);
+	}
+
+	// A login key never given is an abnormal connection; a key given to another club than the one asked for, an abnormal request.
+	[Fact]
+	public void ARequestWithAnotherLoginKeyIsNoticed()
+	{
+		Harness.NewClub();
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip");
+		typeof(ILSWebServer).GetField("m_szLoginKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(ILSWebServer.inst, "forged");
+		Harness.Run("click m_ctrlContext OnClickMail");
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("abnormal"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
+
+		Harness.TwoClubs();
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip");
+		ILSClubManager.inst.m_cMyClubInfo.param[(int)eILSMyClub.ClubID] = "1";
+		Harness.Run("click m_ctrlContext OnClickMail");
+		Assert.Equal(ILSDataManager.inst.GetPopupMessage("abnormalMsg"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
 	}
 }
