@@ -9,7 +9,8 @@ public partial class GameServer
 
 	// ILSGlobal's rule tables (per grade; finish-now GP by the hours left below each time), by which the screens preview.
 	static readonly int[] GRADE_EXP = { 0, 100, 200, 400, 800, 1600, 3200, 0 }, TRANSFER_EXP = { 0, 50, 100, 200, 400, 800, 1600, 3200 }, TRANSFER_SP = { 0, 100, 200, 400, 800, 1600, 3200, 6400 },
-		SOCKET_MAX = { 0, 1, 2, 3, 4, 5, 6, 7 }, SOCKET_SP = { 0, 1000, 2000, 4000, 8000, 16000, 32000, 64000 }, IMMEDIATE_TIME = { 1, 3, 6, 12, 24, 49 }, IMMEDIATE_GP = { 10, 30, 60, 120, 240, 480 };
+		SOCKET_MAX = { 0, 1, 2, 3, 4, 5, 6, 7 }, SOCKET_SP = { 0, 1000, 2000, 4000, 8000, 16000, 32000, 64000 }, IMMEDIATE_TIME = { 1, 3, 6, 12, 24, 49 }, IMMEDIATE_GP = { 10, 30, 60, 120, 240, 480 },
+		TOURNAMENT_SP = { 1000, 2000 };
 
 	// Tab separated rows of Resources/Table/<name> (the client's tables), the first row naming the columns.
 	static List<Row> Table(string name)

@@ -231,7 +231,7 @@ public partial class GameServer
 			if (q.C["TJ" + t] > 0) return 5;
 			if (q.C["TJ" + (1 - t)] > 0) return 6;
 			if (q.C[CI.MatchPoint] < MP[3]) return 3;
-			if (!Pay(q.C, CI.SP, Price(eILSMSGPriceChangeInfo.TournamentJoinSP))) return 2;
+			if (!Pay(q.C, CI.SP, TOURNAMENT_SP[t])) return 2;
 			q.C[CI.MatchPoint] -= MP[3];
 			q.C["TJ" + t] = 1;
 			q.C["TR" + t] = 0;
