@@ -24,7 +24,7 @@ public partial class GameServer
 	}
 
 	// Coupons: code, type, reward item, count. A club uses a code once and one coupon of a type.
-	static readonly string[][] COUPON = { new[] { "WELCOME", "1", "10004", "1" }, new[] { "SPGIFT", "2", "8", "1000" }, new[] { "SPGIFT2", "2", "8", "2000" } };
+	static readonly string[][] COUPON = { new[] { "WELCOME", "1", "10004", "1" }, new[] { "SPGIFT", "2", "40003", "1000" }, new[] { "SPGIFT2", "2", "40003", "2000" } };
 
 	// A season runs m_iSeasonLength seconds from the end of the last; Round is its number.
 	int m_iSeason = 1, m_iSeasonStart = Now;
@@ -135,7 +135,7 @@ public partial class GameServer
 			Row r = m_listTour.Find(x => N(x, "iType") == t && N(x, "iRank") == o.rank[c.Id]);
 			if (r == null) continue;
 			Mail(c, "Tournament", "100", N(m_listItem.Find(x => x["szKeyName"] == r["szKeyRewardItem"]), "iID"), N(r, "szKeyRewardCount"));
-			if (N(r, "szKeyRewardSP") > 0) Mail(c, "Tournament", "100", MailItem("SP"), N(r, "szKeyRewardSP"));
+			if (N(r, "szKeyRewardSP") > 0) Mail(c, "Tournament", "100", N(m_listItem.Find(x => x["szKeyName"] == "SP"), "iID"), N(r, "szKeyRewardSP"));
 		}
 	}
 

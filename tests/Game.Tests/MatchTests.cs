@@ -148,5 +148,11 @@ public class MatchTests
 		Assert.Equal(new[] { "Lions", "Tigers" }, vs[14].m_lblName.Select(l => l.text));
 		Assert.NotEqual(vs[14].m_lblScore[0].text, vs[14].m_lblScore[1].text);
 		Assert.Equal(string.Format(ILSDataManager.inst.GetString("tour", "finishrank"), vs[15].m_lblName[0].text == "Tigers" ? 1 : 2), panel.m_lblAwayInfo[0].text);
+		// The rank's reward mails pay the SP of the tournament table (with the day's 500).
+		int sp = ILSClubManager.inst.GetSP();
+		ILSPanelMail mail = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
+		foreach (string m in Enumerable.Range(0, mail.m_ctrlView.GetChildCount()).Select(i => mail.m_ctrlView.GetChild(i).name).ToList())
+			Harness.Run("click ILSPanelMail OnClickMailGet " + m);
+		Assert.Equal(sp + 500 + (vs[15].m_lblName[0].text == "Tigers" ? 6400 : 3200), ILSClubManager.inst.GetSP());
 	}
 }

@@ -193,7 +193,13 @@ public class SessionTests
 		// One coupon of a type: the second SP gift is refused.
 		Harness.Run("type ILSCtrlPopupCoupon.m_inpCoupon SPGIFT", "click ILSCtrlPopupCoupon OnClickOK", "click ILSPanelOption OnClickCoupon", "type ILSCtrlPopupCoupon.m_inpCoupon SPGIFT2", "click ILSCtrlPopupCoupon OnClickOK");
 		Assert.Equal(ILSDataManager.inst.GetServerErrorMessage(eILSServerErrorMessage.ReceiveCoupon_SameTypeReceiveOnce), Harness.Message());
-		Assert.Equal("3/80", Harness.Open<ILSPanelMail>(eILSPanel.Mail).m_lblCount.text);
+		ILSPanelMail panel = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
+		Assert.Equal("3/80", panel.m_lblCount.text);
+		// The SP gift pays the 1,000 SP its mail shows (with the day's 500).
+		int sp = ILSClubManager.inst.GetSP();
+		foreach (string m in Enumerable.Range(0, 3).Select(i => panel.m_ctrlView.GetChild(i).name).ToList())
+			Harness.Run("click ILSPanelMail OnClickMailGet " + m);
+		Assert.Equal(sp + 1500, ILSClubManager.inst.GetSP());
 	}
 
 	// A season of one second ends during the run: Home shows the dream league result, then the review prompt; the club screen lists the season.
