@@ -89,7 +89,7 @@ public partial class GameServer
 			if (MyAsc(c) != null) return 1;
 			if (m_mapAsc.Values.Any(a => a.r[1] == q.S("AssociationName"))) return 4;
 			if (!Pay(c, CI.SP, 3000)) return 3;
-			Asc n = new Asc { r = R<AI>("ID", ++m_iSeq, "Name", q.S("AssociationName"), "FounderName", c.Name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd"), "Level", 1, "Emblem", "") };
+			Asc n = new Asc { r = R<AI>("ID", ++m_iSeq, "Name", q.S("AssociationName"), "FounderName", c.Name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd"), "Notice", "", "Introduce", "", "Level", 1, "Emblem", "") };
 			Lead(n, c, AI.LeaderClubID);
 			m_mapAsc[m_iSeq] = n;
 			Join(n, c);

@@ -30,6 +30,7 @@ public class AssociationTests
 		Harness.Settings = new[] { "ILS_CLUB_LEVEL=30" };
 		Harness.TwoClubs(FOUND);
 		Harness.Run("click m_ctrlContext OnClickAssosiation", "click ILSPanelAssosiation OnClickTab 2", "click ILSPanelAssosiation OnClickFind");
+		Assert.Equal("", Harness.Panel<ILSPanelAssosiation>(eILSPanel.Assosiation).m_ctrlView[2].GetListItem(1).GetComponent<ILSCtrlItemAssosiation>().m_lblIntroduce.text);
 		Harness.Panel<ILSPanelAssosiation>(eILSPanel.Assosiation).m_ctrlView[2].GetListItem(1).SendMessage("OnClickJoin");
 		Harness.Idle();
 		Login("bob");
