@@ -64,11 +64,12 @@ public partial class GameServer
 			c["S:CH"] = Flag(area);
 			c["S:RV"] = 1 - c["S:RVDone"];
 		}
-		// A new season: the season's standings and records start again.
+		// A new season: the season's standings and records start again (world ranking points from a new club's 1000).
 		foreach (Club c in Clubs)
 		{
 			foreach (string k in new[] { "W", "D", "L", "GF", "GA" }) foreach (int t in new[] { 1, 4, 6 }) c[k + t] = 0;
-			c[CI.WorldRankingPoint] = c["CCount"] = c["CMax"] = 0;
+			c["CCount"] = c["CMax"] = 0;
+			c[CI.WorldRankingPoint] = 1000;
 			foreach (string[] p in c.p) foreach (PL f in new[] { PL.DreamLeagueSeasonMatch, PL.WorldRankingSeasonMatch }) for (int i = 0; i < 3; i++) p[(int)f + i] = "0";
 		}
 		m_iSeason++;

@@ -218,6 +218,10 @@ public class SessionTests
 		Assert.Equal(ILSDataManager.inst.GetPopupMessage("review"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
 		Harness.Run("click ILSCtrlPopupMsg OnClickOK", "click m_ctrlMenu OnClickClub", "click ILSPanelClub OnClickTab 1");
 		Assert.NotEqual(0, Harness.Panel<ILSPanelClub>(eILSPanel.ClubManage).m_ctrlHistory.m_ctrlLeague.GetChildCount());
+		// The new season's world ranking starts from a new club's 1000 points.
+		Harness.Restart();
+		Harness.Run("click ILSCtrlPopupMsg OnClickOK", "type ILSPanelLogin.m_inpAccount alice", "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickLogin");
+		Assert.StartsWith("[00a2ff]1000P", Harness.Panel<ILSPanelHome>(eILSPanel.Home).m_ctrlRanking.m_lblPoint.text);
 	}
 
 	// A notice the server sends instead of a reply shows its popup: here on the new account's request.
