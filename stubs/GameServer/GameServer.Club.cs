@@ -4,7 +4,7 @@ public partial class GameServer
 	class Acc { public string Pw, Nation = ""; public int Club; }
 
 	Dictionary<string, Acc> m_mapAcc = new Dictionary<string, Acc>();
-	static readonly string[] PRICE = R<eILSMSGPriceChangeInfo>("SocialUpgradeSP", 1000, "AddupSP", 500, "CombineSP", 1000, "TrainingCampSP", 2000, "CabinetUpgradeSP", 500, "CabinetSellSP", 100, "ChangePlayerSkillGP", 10, "ChangeTrainingCampGP", 10, "TournamentJoinSP", 1000);
+	static readonly string[] PRICE = R<eILSMSGPriceChangeInfo>("SocialUpgradeSP", 1000, "AddupSP", 500, "CombineSP", 1000, "TrainingCampSP", 2000, "CabinetUpgradeSP", 500, "CabinetSellSP", 100, "ChangePlayerSkillGP", 10, "ChangeTrainingCampGP", 30, "TournamentJoinSP", 1000);
 	static readonly int[] SQUAD = { 0, 1, 2, 3, 4, 11, 12, 13, 14, 21, 22, 26, 27, 28, 29, 30, 31, 32 };
 
 	static int Price(eILSMSGPriceChangeInfo e) { return int.Parse(PRICE[(int)e]); }
