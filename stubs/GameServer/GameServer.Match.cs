@@ -72,7 +72,8 @@ public partial class GameServer
 		if (t == (int)MT.Arcade || t == (int)MT.DreamLeague || t == (int)MT.Friendly) c[t == (int)MT.Arcade ? CI.AchieveAcrade : t == (int)MT.DreamLeague ? CI.AchieveLeague : CI.AchieveFriendly]++;
 		if (t == (int)MT.Friendly) c["F" + k + m.opp]++;
 		if (t == (int)MT.Challenge) { c["CCount"] = res > 0 ? c["CCount"] + 1 : 0; c["CMax"] = Math.Max(c["CMax"], c["CCount"]); }
-		if (t == (int)MT.AMatch && res > 0) c["AT" + m.opp]++;
+		// An A-match win also pays the 5 GP its screen names (ILSPanelMatchAMatch).
+		if (t == (int)MT.AMatch && res > 0) { c["AT" + m.opp]++; c[CI.GP] += 5; }
 		if (t == (int)MT.Arcade && res > 0) c["AR" + m.opp] = 1;
 		if (t == (int)MT.Tournament)
 		{

@@ -72,6 +72,7 @@ public class MatchTests
 		ILSPanelMatchAMatch panel = Harness.Panel<ILSPanelMatchAMatch>(eILSPanel.MatchAMatch);
 		Assert.Equal(1, panel.m_ctrlView.GetChildCount());
 		Assert.Equal("0 Win", panel.m_lblMyLevel.text);
+		int gp = ILSClubManager.inst.GetGP();
 		Harness.Run("click ILSPanelMatchAMatch OnClickSelectNation 2", "click ILSPanelMatchAMatch OnClickStart", "click ILSCtrlPopupMsg OnClickOK");
 		Assert.Equal(eILSPanel.Live, ILSPanelManager.inst.GetCurPanel());
 		Assert.Equal(eILSMatchType.AMatch, ILSLiveTeam.m_OpponentTeam.eMatchType);
@@ -79,6 +80,9 @@ public class MatchTests
 		Assert.Equal(new[] { "ATeamMatchTeamInfo", "MatchStart" }, Harness.Requests.SkipWhile(r => r != "ATeamMatchTeamInfo").Take(2));
 		Harness.Run("wait 240");
 		Assert.Equal(ILSDataManager.inst.GetString("nation", 3), Harness.Ctrl<ILSCtrlPopupLiveResult>(eCtrl.PopupLiveResult).m_lblAway.text);
+		// A win pays the GP the screen names.
+		Assert.Equal(string.Format(ILSDataManager.inst.GetString("label", "amatchWin"), 5), panel.m_lblRewardGP.text);
+		Assert.Equal(gp + (ILSLiveState.m_State.iScore[0] > ILSLiveState.m_State.iScore[1] ? 5 : 0), ILSClubManager.inst.GetGP());
 	}
 
 	[Fact]
