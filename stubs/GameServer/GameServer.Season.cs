@@ -24,7 +24,7 @@ public partial class GameServer
 	}
 
 	// Coupons: code, type, reward item, count. A club uses a code once and one coupon of a type.
-	static readonly string[][] COUPON = { new[] { "WELCOME", "1", "10004", "1" }, new[] { "SPGIFT", "2", "8", "1000" }, new[] { "SPGIFT2", "2", "8", "2000" } };
+	static readonly string[][] COUPON = { new[] { "WELCOME", "1", "10004", "1" }, new[] { "SPGIFT", "2", "40003", "1000" }, new[] { "SPGIFT2", "2", "40003", "2000" } };
 
 	// A season runs m_iSeasonLength seconds from the end of the last; Round is its number.
 	int m_iSeason = 1, m_iSeasonStart = Now;
