@@ -135,7 +135,7 @@ public partial class GameServer
 			Row r = m_listTour.Find(x => N(x, "iType") == t && N(x, "iRank") == o.rank[c.Id]);
 			if (r == null) continue;
 			Mail(c, "Tournament", "100", N(m_listItem.Find(x => x["szKeyName"] == r["szKeyRewardItem"]), "iID"), N(r, "szKeyRewardCount"));
-			if (N(r, "szKeyRewardSP") > 0) Mail(c, "Tournament", "100", MailItem("SP"), N(r, "szKeyRewardSP"));
+			if (N(r, "szKeyRewardSP") > 0) Mail(c, "Tournament", "100", N(m_listItem.Find(x => x["szKeyName"] == "SP"), "iID"), N(r, "szKeyRewardSP"));
 		}
 	}
 

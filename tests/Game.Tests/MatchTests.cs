@@ -151,6 +151,10 @@ public class MatchTests
 		Assert.Equal(ILSDataManager.inst.GetString("tour", "finish"), panel.m_lblState[0].text);
 		Assert.Equal(new[] { "Lions", "Tigers" }, vs[14].m_lblName.Select(l => l.text));
 		Assert.NotEqual(vs[14].m_lblScore[0].text, vs[14].m_lblScore[1].text);
-		Assert.Equal(string.Format(ILSDataManager.inst.GetString("tour", "finishrank"), vs[15].m_lblName[0].text == "Tigers" ? 1 : 2), panel.m_lblAwayInfo[0].text);
+		int rank = vs[15].m_lblName[0].text == "Tigers" ? 1 : 2;
+		Assert.Equal(string.Format(ILSDataManager.inst.GetString("tour", "finishrank"), rank), panel.m_lblAwayInfo[0].text);
+		// The SP its reward list names for that rank comes by mail.
+		string sp = string.Format("{0:n0} SP", int.Parse(ILSDataManager.inst.m_listTour.Find(t => t.iType == 0 && t.iRank == rank).szKeyRewardSP));
+		Assert.Contains(Harness.Open<ILSPanelMail>(eILSPanel.Mail).m_ctrlView.GetComponentsInChildren<ILSCtrlItemMail>(), m => m.m_lblContent1.text == sp);
 	}
 }
