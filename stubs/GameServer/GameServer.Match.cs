@@ -38,10 +38,10 @@ public partial class GameServer
 
 	IEnumerable<Match> MyMatches(Club c, int t) { return m_mapMatch.Values.Where(m => m.club == c.Id && m.t == t && m.done); }
 
-	// One of an item (its name shows the amount, e.g. "100 GP").
+	// One of a shop's pack (its name shows the amount, e.g. "100 GP").
 	string[] Reward()
 	{
-		List<Row> l = m_listItem.Where(r => N(r, "iType") > 20 && N(r, "iType") < 30).ToList();
+		List<Row> l = m_listItem.Where(r => N(r, "iType") > 20 && N(r, "iType") < 30 && N(r, "nShopCategory") > 0).ToList();
 		Row it = l.Count > 0 ? l[m_rnd.Next(l.Count)] : null;
 		return new[] { it?["iID"] ?? "0", it?["iType"] ?? ((int)CI.SP).ToString(), "1", "0" };
 	}
@@ -72,7 +72,8 @@ public partial class GameServer
 		if (t == (int)MT.Arcade || t == (int)MT.DreamLeague || t == (int)MT.Friendly) c[t == (int)MT.Arcade ? CI.AchieveAcrade : t == (int)MT.DreamLeague ? CI.AchieveLeague : CI.AchieveFriendly]++;
 		if (t == (int)MT.Friendly) c["F" + k + m.opp]++;
 		if (t == (int)MT.Challenge) { c["CCount"] = res > 0 ? c["CCount"] + 1 : 0; c["CMax"] = Math.Max(c["CMax"], c["CCount"]); }
-		if (t == (int)MT.AMatch && res > 0) c["AT" + m.opp]++;
+		// An A-match win also pays the 5 GP its screen names (ILSPanelMatchAMatch).
+		if (t == (int)MT.AMatch && res > 0) { c["AT" + m.opp]++; c[CI.GP] += 5; }
 		if (t == (int)MT.Arcade && res > 0) c["AR" + m.opp] = 1;
 		if (t == (int)MT.Tournament)
 		{
