@@ -39,7 +39,8 @@ public class MatchTests
 			Harness.Run("click ILSPanelMatchArcade OnClickReward 1");
 			Assert.Equal(ILSDataManager.inst.GetClientMessage("receiveMail"), Harness.Message());
 			Assert.False(missions.GetListItem("0").activeSelf);
-			Assert.Equal("1/80", Harness.Open<ILSPanelMail>(eILSPanel.Mail).m_lblCount.text);
+			// The mission's reward mail beside the daily reward's.
+			Assert.Equal("2/80", Harness.Open<ILSPanelMail>(eILSPanel.Mail).m_lblCount.text);
 		}
 	}
 
