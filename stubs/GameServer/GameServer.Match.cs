@@ -12,6 +12,9 @@ public partial class GameServer
 
 	int Rank(Club o) { return 1 + Clubs.Count(c => c[CI.WorldRankingPoint] > o[CI.WorldRankingPoint]); }
 
+	// A club's A-match level: its wins over all the nations.
+	static int ATLevel(Club o) { return o.n.Where(e => e.Key.StartsWith("AT")).Sum(e => e.Value); }
+
 	static Rows Squad(Club o) { return o.p.Where(p => V(p, PL.Formation) < 999).ToList(); }
 
 	Club Other(Club c, Func<Club, bool> f = null)
@@ -75,12 +78,6 @@ public partial class GameServer
 		// An A-match win also pays the 5 GP its screen names (ILSPanelMatchAMatch).
 		if (t == (int)MT.AMatch && res > 0) { c["AT" + m.opp]++; c[CI.GP] += 5; }
 		if (t == (int)MT.Arcade && res > 0) c["AR" + m.opp] = 1;
-		if (t == (int)MT.Tournament)
-		{
-			int ty = c["TJ0"] > 0 ? 0 : 1;
-			if (res > 0 && ++c["TR" + ty] >= 9 + ty) { c[CI.Tournament512WinCount + ty]++; c["TW" + ty] = c.Id; c["TJ" + ty] = 0; }
-			if (res <= 0) c["TJ" + ty] = 0;
-		}
 		int rec = t == (int)MT.DreamLeague ? (int)PL.DreamLeagueTotalMatch : t == (int)MT.WorldRanking ? (int)PL.WorldRankingTotalMatch : 0;
 		if (rec > 0)
 		{
@@ -235,7 +232,6 @@ public partial class GameServer
 			if (!Pay(q.C, CI.SP, TOURNAMENT_SP[t])) return 2;
 			q.C[CI.MatchPoint] -= MP[3];
 			q.C["TJ" + t] = 1;
-			q.C["TR" + t] = 0;
 			return 0;
 		});
 		On("HomeInfo", q =>
@@ -279,11 +275,10 @@ public partial class GameServer
 		On("ATeamInfo", q =>
 		{
 			q["ATeamInfoList"] = m_listATeam.Select(r => new[] { r["iNation"], q.C["AT" + r["iNation"]].ToString() }).ToList();
-			Func<Club, int> lv = o => o.n.Where(e => e.Key.StartsWith("AT")).Sum(e => e.Value);
-			List<Club> l = Clubs.OrderByDescending(lv).ToList();
+			List<Club> l = Clubs.OrderByDescending(ATLevel).ToList();
 			q.P = AMatchEvent;
 			// The last row is the club's own.
-			return q.Put("ATeamRankerList", l.Append(q.C).Select(o => R<eILSMSGATeamRanker>(Who(o, "Club", "Rank", l.IndexOf(o) + 1, "TotalLevel", lv(o)))).ToList());
+			return q.Put("ATeamRankerList", l.Append(q.C).Select(o => R<eILSMSGATeamRanker>(Who(o, "Club", "Rank", l.IndexOf(o) + 1, "TotalLevel", ATLevel(o)))).ToList());
 		});
 		On("ATeamMatchTeamInfo", q => q.Put("MatchAddStatsList", AddStats(0, 18, q.C["AT" + q.I("ATeamID")])));
 	}

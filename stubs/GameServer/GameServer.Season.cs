@@ -41,12 +41,11 @@ public partial class GameServer
 	{
 		if (Now < m_iSeasonStart + m_iSeasonLength) return;
 		for (int t = 0; t < 2; t++) Play(t);
-		Func<Club, int> at = o => o.n.Where(e => e.Key.StartsWith("AT")).Sum(e => e.Value);
 		foreach (Club c in Clubs)
 		{
 			int wr = c["LJoin"] == 1 ? Rank(c) : 0, ds = DSRank(c), area = c["Area"];
 			int[] ch = { 1 + Clubs.Count(o => o["Area"] == area && o["W6"] > c["W6"]), 1 + Clubs.Count(o => o["W6"] > c["W6"]), 1 + Clubs.Count(o => o["Area"] == area && o["CMax"] > c["CMax"]), 1 + Clubs.Count(o => o["CMax"] > c["CMax"]) };
-			m_mapLast[c.Id] = R<eILSMSGLastSeasonRankInfo>("ClubID", c.Id, "ATeamRank", 1 + Clubs.Count(o => at(o) > at(c)), "WorldRankingRank", wr, "DreamLeagueRank", ds, "ChallengeRank", area > 0 ? ch[2] : 0,
+			m_mapLast[c.Id] = R<eILSMSGLastSeasonRankInfo>("ClubID", c.Id, "ATeamRank", 1 + Clubs.Count(o => ATLevel(o) > ATLevel(c)), "WorldRankingRank", wr, "DreamLeagueRank", ds, "ChallengeRank", area > 0 ? ch[2] : 0,
 				"ChallengeTotalRank", area > 0 ? ch[3] : 0, "Tournament512Rank", m_tour[0].ends == 0 ? TourRank(c, 0) : 0,
 				"Tournament1024Rank", m_tour[1].ends == 0 ? TourRank(c, 1) : 0);
 			m_mapNewDS[c.Id] = R<eILSMSGDreamLeagueNewSeason>("SeasonYear", Year, "SeasonRound", Round, "SeasonLeagueID", c[CI.DreamLeagueLeagueID], "SeasonGroupID", DSGroup(c), "SeasonRank", ds);
@@ -102,7 +101,7 @@ public partial class GameServer
 		Tour o = m_tour[t];
 		if (o.state == 3 && ++o.ends >= 2)
 		{
-			foreach (Club c in Clubs) c["TJ" + t] = c["TR" + t] = 0;
+			foreach (Club c in Clubs) c["TJ" + t] = 0;
 			o.state = 1;
 			return;
 		}
