@@ -26,17 +26,19 @@ public partial class GameServer
 		return c;
 	}
 
-	// The buff events of the round (setting ILS_BUFF_EVENTS: "ID:percent:hours ..." from the round's Monday), each as [ID, seconds left, percent] while it runs.
-	static Rows Buffs()
+	// The buff events of the round (setting ILS_BUFF_EVENTS: "ID:percent:hours ..." from the round's Monday).
+	int[][] m_buff = (Environment.GetEnvironmentVariable("ILS_BUFF_EVENTS") ?? "").Split(' ', ',').Where(e => e != "").Select(e => e.Split(':').Select(int.Parse).ToArray()).ToArray();
+
+	// Each buff event as [ID, seconds left, percent] while it runs.
+	Rows Buffs()
 	{
-		return (Environment.GetEnvironmentVariable("ILS_BUFF_EVENTS") ?? "").Split(' ', ',').Where(e => e != "").Select(e => e.Split(':').Select(int.Parse).ToArray())
-			.Select(b => new[] { b[0], RoundLeft - 604800 + 3600 * b[2], b[1] }).Where(b => b[1] > 0).Select(b => b.Select(v => v.ToString()).ToArray()).ToList();
+		return m_buff.Select(b => new[] { b[0], RoundLeft - 604800 + 3600 * b[2], b[1] }).Where(b => b[1] > 0).Select(b => b.Select(v => v.ToString()).ToArray()).ToList();
 	}
 
-	static int Pct(eILSBuffEventID e) { return Buffs().Where(b => b[0] == ((int)e).ToString()).Sum(b => int.Parse(b[2])); }
+	int Pct(eILSBuffEventID e) { return Buffs().Where(b => b[0] == ((int)e).ToString()).Sum(b => int.Parse(b[2])); }
 
 	// x with the running buff's percent added; Lucky: a roll of that percent (the buff's chance of one step more).
-	static int Bonus(eILSBuffEventID e, int x) { return x * (100 + Pct(e)) / 100; }
+	int Bonus(eILSBuffEventID e, int x) { return x * (100 + Pct(e)) / 100; }
 	bool Lucky(eILSBuffEventID e) { return m_rnd.Next(100) < Pct(e); }
 
 	// The A-match's event team (nation 99 of its table) plays until the round ends.

@@ -46,30 +46,23 @@ public class EventTests
 	[Fact]
 	public void ListedBuffsShowOnHomeAndTheAddupBonusIsGiven()
 	{
-		Environment.SetEnvironmentVariable("ILS_BUFF_EVENTS", "3:50:168 4:50:168");
-		try
-		{
-			Harness.NewClub();
-			Harness.Buy(1, "SP");
-			Harness.Run("click ILSCtrlPopupCardGet OnClickSkip", "click m_ctrlEventBuff0 OnClickBuffInfo");
-			ILSCtrlEventBuff[] buffs = Harness.Panel<ILSPanelHome>(eILSPanel.Home).m_ctrlHomeItemList.m_ctrlEventBuff;
-			Assert.Equal("Icon_Item_BuffEvent3", buffs[0].m_sprIcon.spriteName);
-			Assert.Equal("Match SP Bonus", buffs[0].m_popupBuffDesc.m_lblName.text);
-			Assert.False(buffs[2].gameObject.activeSelf);
-			Harness.Run("click m_ctrlMenu OnClickPlayer", "click ILSPanelPlayer OnClickCard", "click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Addup, "wait 1");
-			Assert.Equal("Addup Bonus", Harness.Ctrl<ILSCtrlPopupBuffDisplay>(eCtrl.PopupBuffDisplay).m_lblBuff.text);
-			Harness.Run("click " + Harness.CardID(-1) + " OnClick", "click ILSPanelPlayer OnClickCard");
-			ILSCtrlPopupAddup addup = Harness.Panel<ILSPanelPlayer>(eILSPanel.Player).m_ctrlPopupAddup;
-			Assert.Equal("50/100", addup.m_lblGradeExp.text);
-			Harness.Run("click m_ctrlPopupAddup OnClickApply", "click ILSCtrlPopupMsg OnClickOK");
-			Assert.Equal("75/100", addup.m_lblGradeExp.text);
-			// It goes with the mode it was shown for.
-			Harness.Run("click ILSPanelPlayer OnClickExit");
-			Assert.False(Harness.Ctrl<ILSCtrlPopupBuffDisplay>(eCtrl.PopupBuffDisplay).gameObject.activeSelf);
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("ILS_BUFF_EVENTS", null);
-		}
+		Harness.Settings = new[] { "ILS_BUFF_EVENTS=3:50:168 4:50:168" };
+		Harness.NewClub();
+		Harness.Buy(1, "SP");
+		Harness.Run("click ILSCtrlPopupCardGet OnClickSkip", "click m_ctrlEventBuff0 OnClickBuffInfo");
+		ILSCtrlEventBuff[] buffs = Harness.Panel<ILSPanelHome>(eILSPanel.Home).m_ctrlHomeItemList.m_ctrlEventBuff;
+		Assert.Equal("Icon_Item_BuffEvent3", buffs[0].m_sprIcon.spriteName);
+		Assert.Equal("Match SP Bonus", buffs[0].m_popupBuffDesc.m_lblName.text);
+		Assert.False(buffs[2].gameObject.activeSelf);
+		Harness.Run("click m_ctrlMenu OnClickPlayer", "click ILSPanelPlayer OnClickCard", "click ILSPanelPlayer SetMode " + (int)ILSPanelPlayer.eMode.Addup, "wait 1");
+		Assert.Equal("Addup Bonus", Harness.Ctrl<ILSCtrlPopupBuffDisplay>(eCtrl.PopupBuffDisplay).m_lblBuff.text);
+		Harness.Run("click " + Harness.CardID(-1) + " OnClick", "click ILSPanelPlayer OnClickCard");
+		ILSCtrlPopupAddup addup = Harness.Panel<ILSPanelPlayer>(eILSPanel.Player).m_ctrlPopupAddup;
+		Assert.Equal("50/100", addup.m_lblGradeExp.text);
+		Harness.Run("click m_ctrlPopupAddup OnClickApply", "click ILSCtrlPopupMsg OnClickOK");
+		Assert.Equal("75/100", addup.m_lblGradeExp.text);
+		// It goes with the mode it was shown for.
+		Harness.Run("click ILSPanelPlayer OnClickExit");
+		Assert.False(Harness.Ctrl<ILSCtrlPopupBuffDisplay>(eCtrl.PopupBuffDisplay).gameObject.activeSelf);
 	}
 }
