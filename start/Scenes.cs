@@ -113,6 +113,11 @@ public static class Scenes
 				clip.SetCurve(path, typeof(GameObject), "m_IsActive", new AnimationCurve(new Keyframe(0, 0, 0, 0), new Keyframe(1, 1, 0, 0)));
 		pnlList[(int)eILSPanel.LiveReward].GetComponent<Animation>().clip = clip;
 		BuildTutorial(ctrlList[(int)eCtrl.PopupTutorial].gameObject);
+		BuildChat((ILSCtrlPopupChatting)ctrlList[(int)eCtrl.PopupChatting]);
+		// The association's labels hang under its page 1, hidden with it while the club has no association.
+		ILSPanelAssosiation asso = (ILSPanelAssosiation)pnlList[(int)eILSPanel.Assosiation];
+		foreach (UILabel l in new[] { asso.m_lblLevel, asso.m_lblName, asso.m_lblFoundDate, asso.m_lblLeaderName, asso.m_lblFunds })
+			l.transform.parent = asso.m_objPage[1].transform;
 		root.SetActive(true);
 		new GameObject("ILSScenePartialRun", typeof(ILSScenePartialRun));
 	}
@@ -157,6 +162,20 @@ public static class Scenes
 			}
 	}
 
+	// The chat popup's channel list, filled by the first commit's ILSLocalList from the text table's channel rows; its colour
+	// picker's plain palette, an icon (a box painted its colour) each.
+	static readonly Color[] s_ChatColors = { Color.black, Color.white, new Color(1, 0, 0), new Color(0, 0.6f, 0), new Color(0, 0, 1), new Color(1, 0.6f, 0), new Color(0.6f, 0, 0.8f), new Color(0, 0.7f, 0.7f) };
+
+	static void BuildChat(ILSCtrlPopupChatting popup)
+	{
+		ILSLocalList list = popup.m_popupListChannel.gameObject.AddComponent<ILSLocalList>();
+		list.szCategory = "channel";
+		list.szKey = new[] { "1", "2", "3", "4", "5" };
+		popup.m_ctrlChatColorTable.m_colorList = s_ChatColors;
+		for (int i = 0; i < s_ChatColors.Length; i++)
+			Child(Child(popup.m_ctrlChatColorTable.m_rootIcons.gameObject, "icon" + i, null), "box", typeof(UISprite));
+	}
+
 	static GameObject Child(GameObject parent, string name, Type component)
 	{
 		GameObject go = new GameObject(name);
@@ -183,7 +202,6 @@ public static class Scenes
 		("ILSCtrlContextMenu", "m_sprNewAlarm", 5), ("ILSCtrlHomeListItem", "m_ctrlEventBuff", 8),
 		("ILSCtrlChat", "m_trmItemPrefab", 2),
 		("ILSCtrlPopupChatting", "m_ctrlItemPrefab", 2),
-		("ILSCtrlChatColorTable", "m_colorList", 1),
 		("ILSCtrlPopupSignup", "m_chkButton", 2),
 		("ILSCtrlPopupExchange", "m_lblPrice", 2), ("ILSCtrlPopupExchange", "m_btnExchange", 2),
 		("ILSCtrlWebView", "m_btnMovePage", 2),

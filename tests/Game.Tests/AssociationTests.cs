@@ -41,11 +41,14 @@ public class AssociationTests
 		Harness.Run("click m_ctrlContext OnClickAssosiation");
 		ILSPanelAssosiation panel = Harness.Panel<ILSPanelAssosiation>(eILSPanel.Assosiation);
 		Assert.Equal("Lions", panel.m_lblName.text);
+		UILabel[] labels = { panel.m_lblLevel, panel.m_lblName, panel.m_lblLeaderName, panel.m_lblFunds };
+		Assert.All(labels, l => Assert.True(l.gameObject.activeInHierarchy));
 		string funds = panel.m_lblFunds.text;
 		Harness.Run("click ILSPanelAssosiation OnClickDonate", "click ILSCtrlPopupAssosiationDonation OnClickDonation 1");
 		Assert.NotEqual(funds, panel.m_lblFunds.text);
 		Harness.Run("click ILSPanelAssosiation OnClickLeave", "click ILSCtrlPopupMsg OnClickOK");
 		Assert.Equal(0, ILSClubManager.inst.GetAssociationID());
+		Assert.All(labels, l => Assert.False(l.gameObject.activeInHierarchy));
 	}
 
 	[Fact]

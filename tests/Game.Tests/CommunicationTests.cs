@@ -47,6 +47,14 @@ public class CommunicationTests
 		ILSCtrlPopupChatting popup = Harness.Ctrl<ILSCtrlPopupChatting>(eCtrl.PopupChatting);
 		Assert.True(popup.gameObject.activeSelf);
 		Assert.Equal("/w Lions  ", popup.m_inpChat.value);
+
+		// The channel list holds the text table's channels and a pick moves the chat there; a colour picked colours the lines and is saved.
+		Harness.Run("set m_popupListChannel 1", "click ILSCtrlPopupChatting OnClickColorTable", "click m_ctrlChatColorTable OnClickColorPick 2", "type ILSCtrlPopupChatting.m_inpChat hi", "click ILSCtrlPopupChatting OnClickChatSend", "wait 6");
+		Assert.Equal(ILSDataManager.inst.GetString("channel", 2), popup.m_popupListChannel.value);
+		Assert.Equal(2, ILSClubManager.inst.GetChannelID());
+		Assert.Contains(Harness.Ctrl<ILSCtrlChat>(eCtrl.Chat).m_grdOutput.GetComponentsInChildren<UILabel>(), l => l.text.Contains("[FF0000]hi"));
+		Harness.Restart();
+		Assert.Equal(2, ILSClubManager.inst.GetChatColorIndex());
 	}
 
 	[Fact]
