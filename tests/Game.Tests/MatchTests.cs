@@ -160,4 +160,20 @@ public class MatchTests
 			Harness.Run("click ILSPanelMail OnClickMailGet " + m);
 		Assert.Equal(sp + 500 + (vs[15].m_lblName[0].text == "Tigers" ? 6400 : 3200), ILSClubManager.inst.GetSP());
 	}
+
+	// The challenge areas read by name: on the screen, and in the season's result that Home shows once the season has ended.
+	[Fact]
+	public void ChallengeAreasShowTheirNamesAndTheSeasonResultItsArea()
+	{
+		Harness.Settings = new[] { "ILS_CLUB_LEVEL=30", "ILS_SEASON_SECONDS=5" };
+		Harness.NewClub();
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip", "click ILSPanelHome OnClickMatchInfo 2", "click ILSCtrlPopupTutorial OnClickBaseSkip", "click ILSPanelMatchInfinity OnClickJoin 2");
+		string area = ILSDataManager.inst.GetString("group", 2);
+		ILSPanelMatchInfinity panel = Harness.Panel<ILSPanelMatchInfinity>(eILSPanel.MatchChallenge);
+		Assert.StartsWith(area + " 0 Win", panel.m_lblRecord.text);
+		Assert.False(char.IsDigit(panel.m_ctrlView.GetChild(1).GetComponent<UILabel>().text[0]));
+		Thread.Sleep(5100);
+		Harness.Run("key Escape", "key Escape", "wait 16", "click ILSCtrlPopupDailyCheck OnClickExit", "click ILSCtrlPopupDSLeagueResult OnClickExit");
+		Assert.StartsWith(area + "\n", Harness.Ctrl<ILSCtrlPopupInfinityResult>(eCtrl.PopupInfinityResult).m_lblResult.text);
+	}
 }

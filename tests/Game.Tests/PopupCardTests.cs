@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 [Collection("Engine")]
@@ -59,6 +60,41 @@ public class PopupCardTests
 		Harness.Run("click ILSCtrlPopupPriceGP OnClickOK");
 		Assert.Equal(ILSDataManager.inst.GetPopupMessage("notEnoughGP"), Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg).m_lblMsg.text);
 		Assert.Single(Harness.Requests.FindAll(s => s == "ChangePlayerSkill"));
+	}
+
+	// The card detail shows three skill and three camp slots; a Mastery Slot bought in the shop opens the first skill's socket,
+	// which is enhanced at the price shown up to the grade's maximum, then removed for 50 GP.
+	[Fact]
+	public void MasterySlotFromTheShopOpensASocketThatIsEnhancedAndRemoved()
+	{
+		Harness.NewClub();
+		Harness.Run("click m_ctrlContext OnClickShop", "click ILSPanelShop OnClickTab 3");
+		Assert.Equal(ILSDataManager.inst.GetItem(101).iPrice.ToString(), Harness.Panel<ILSPanelShop>(eILSPanel.Shop).m_ctrlView.GetListItem("101").GetComponent<ILSCtrlItemShop>().m_lblPrice.text);
+		Harness.Run("click ILSPanelShop OnClickPurchase 101", "click ILSCtrlPopupShopDesc OnClickBuy", "key Escape", "click m_ctrlMenu OnClickPlayer");
+		string show = Harness.Show();
+		Assert.Contains("ILSCtrlPopupDetail/m_ctrlSkill2/m_lblLevel: Lv.", show);
+		Assert.Contains("ILSCtrlPopupDetail/m_ctrlTraining2/m_lblLevel: Lv.", show);
+
+		ILSCtrlPopupDetail detail = Harness.Ctrl<ILSCtrlPopupDetail>(eCtrl.PopupDetail);
+		ILSCtrlFieldItem slot = detail.m_ctrlSkill[0];
+		Assert.False(slot.m_ctrlSocket.gameObject.activeSelf);
+		Harness.Run("click ILSCtrlPopupDetail OnClickSkill 0", "click ILSCtrlPopupSkillDesc OnClickSocketExpantion", "click ILSCtrlPopupMsg OnClickOK");
+		Assert.True(slot.m_ctrlSocket.gameObject.activeSelf);
+		ILSCtrlPopupSocketInfo info = Harness.Ctrl<ILSCtrlPopupSocketInfo>(eCtrl.PopupSocketInfo);
+		Harness.Run("click ILSCtrlPopupSkillDesc OnClickSocketInfo");
+		while (info.m_lblCost.text != "MAX")
+		{
+			int sp = ILSClubManager.inst.GetSP();
+			int cost = int.Parse(info.m_lblCost.text.Replace(",", "").Replace("SP", ""));
+			Harness.Run("click ILSCtrlPopupSocketInfo OnClickSocketEnhance", "click ILSCtrlPopupMsg OnClickOK");
+			Assert.Equal(sp - cost, ILSClubManager.inst.GetSP());
+		}
+		int grade = Convert.ToInt32(ILSClubManager.inst.GetPlayerbyPlayerID(detail.m_ctrlCard.GetID()).param[(int)eILSMSGPlayer.Grade]);
+		Assert.Equal(ILSGlobal.m_socketEnchanceMAX[grade], slot.m_ctrlSocket.m_sprIcon.Count(i => i.gameObject.activeSelf && i.alpha == 1f));
+		int gp = ILSClubManager.inst.GetGP();
+		Harness.Run("click ILSCtrlPopupSocketInfo OnClickSocketRemove", "click ILSCtrlPopupMsg OnClickOK");
+		Assert.Equal(gp - 50, ILSClubManager.inst.GetGP());
+		Assert.False(slot.m_ctrlSocket.gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -29,11 +29,13 @@ public class ShopTests
 		Assert.Equal(gp, ILSClubManager.inst.GetGP());
 	}
 
-	// An ad asks, plays and rewards: the free card, or the ad's own reward; a failed ad gives nothing.
+	// An ad asks, plays and rewards: the free card, or the ad's own reward; a failed ad gives nothing; the ad's button is then off through its cool-down.
 	[Fact]
 	public void AdRewardUnlessTheAdFails()
 	{
 		OpenShop();
+		UIImageButton ads = Harness.Panel<ILSPanelShop>(eILSPanel.Shop).m_btnAds[0];
+		Assert.True(ads.isEnabled);
 		Harness.Run("click ILSPanelShop OnClickAds 1");
 		Assert.Equal(ILSDataManager.inst.GetPopupMessage("viewADS_Free"), Msg.m_lblMsg.text);
 		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
@@ -50,6 +52,7 @@ public class ShopTests
 		}
 		Assert.Equal("SP x500", Harness.Ctrl<ILSCtrlPopupEventBox>(eCtrl.PopupEventBox3D).m_lblItem.text);
 		Assert.Equal(sp + 500, ILSClubManager.inst.GetSP());
+		Assert.False(ads.isEnabled);
 	}
 
 	// In English the GP row's price is in USD and its description shows its bonus; a row paid with GP has none; each row's button reads Buy.
