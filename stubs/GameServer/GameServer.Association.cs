@@ -17,7 +17,7 @@ public partial class GameServer
 
 	static int Role(Asc a, Club c) { return a.r[(int)AI.LeaderClubID] == c.c[0] ? 2 : a.r[(int)AI.SubLeaderClubID] == c.c[0] ? 1 : 0; }
 
-	int Limit(Asc a) { return Math.Max(20, N(Row(m_listAscLevel, "iLevel", V(a.r, AI.Level)), "iLimitMember")); }
+	int Limit(Asc a) { return N(Row(m_listAscLevel, "iLevel", V(a.r, AI.Level)), "iLimitMember"); }
 
 	void Join(Asc a, Club c)
 	{
@@ -78,7 +78,8 @@ public partial class GameServer
 		{
 			Asc a = MyAsc(q.C);
 			q["AssociationInfoList"] = a == null ? new Rows() : new Rows { AscRow(a) };
-			return q.Put("AssociationMemberList", a == null ? new Rows() : a.m.Select(e => m_mapClub[e.Key]).Select(o => R<eILSMSGAssociationMember>(Who(o, "Club", "Leader", Flag(Role(a, o) / 2),
+			// The asking club's own row first: the client reads it as its own.
+			return q.Put("AssociationMemberList", a == null ? new Rows() : a.m.Keys.OrderBy(k => k != q.C.Id).Select(k => m_mapClub[k]).Select(o => R<eILSMSGAssociationMember>(Who(o, "Club", "Leader", Flag(Role(a, o) / 2),
 				"SubLeader", Role(a, o) % 2, "Contribution", a.m[o.Id], "Attendance", 1 - o["D:Att"], "Donation", 1 - o["D:Don"]))).ToList());
 		});
 		On("AssociationMemberList", q => MyAsc(q.C) == null ? 1 : m_mapHandler["AssociationInfo"](q));
@@ -191,12 +192,24 @@ public partial class GameServer
 		{
 			int f = (int)AI.FootballStadium + 2 * (q.I("BuildingType") - 1);
 			bool up = q.Name == "AssociationBuildingUpgrade";
-			if (up ? int.Parse(a.r[f]) >= 5 : int.Parse(a.r[f + 1]) > Now) return 3;
+			if (up ? int.Parse(a.r[f]) >= 60 : int.Parse(a.r[f + 1]) > Now) return 3;
 			if (!Spend(a, up ? 500 * (int.Parse(a.r[f]) + 1) : 100 * (q.I("BuildingBuffHourType") + 1))) return 4;
 			if (up) a.r[f] = (int.Parse(a.r[f]) + 1).ToString();
-			else a.r[f + 1] = (Now + 3600 * (q.I("BuildingBuffHourType") + 1)).ToString();
+			else a.r[f + 1] = (Now + 3600 * new[] { 6, 12, 24, 36, 48 }[q.I("BuildingBuffHourType")]).ToString();
 			return 0;
 		}, true));
+		// The shop's items (AssociationShop table), paid with the member's own contribution.
+		On("AssociationShopList", q => q.Put("ShopList", m_listAscShop.Select(r => R<eILSMSGShop>("ItemID", r["iID"], "Price", r["iPrice"])).ToList()));
+		On("AssociationBuyItem", q =>
+		{
+			Asc a = MyAsc(q.C);
+			int price = N(Row(m_listAscShop, "iID", q.I("ItemID")), "iPrice");
+			if (a == null) return 1;
+			if (a.m[q.C.Id] < price) return 2;
+			a.m[q.C.Id] -= price;
+			Give(q.C, q.I("ItemID"), 1).ToList();
+			return 0;
+		});
 
 		On("AuctionInfo", q => { Close(); return q.Put("AuctionRegisterList", m_listAuction.Where(a => a[16] == "0").Select(Shown).ToList()); });
 		On("AuctionRegisterList", q =>

@@ -5,7 +5,7 @@ public partial class GameServer
 {
 	List<Row> m_listItem = Table("Item"), m_listPlayer = Table("Player"), m_listStarter = Table("Starter"), m_listDaily = Table("Daily"),
 		m_listMission = Table("Mission"), m_listArcade = Table("ArcadeMission"), m_listATeam = Table("AMatchCoach"),
-		m_listSocial = Table("Social"), m_listLevel = Table("PlayerLevel"), m_listSkill = Table("PlayerSkill"), m_listTraining = Table("Training"), m_listAscLevel = Table("AssociationLevel"), m_listString = Table("String");
+		m_listSocial = Table("Social"), m_listLevel = Table("PlayerLevel"), m_listSkill = Table("PlayerSkill"), m_listTraining = Table("Training"), m_listAscLevel = Table("AssociationLevel"), m_listAscShop = Table("AssociationShop"), m_listString = Table("String");
 
 	// ILSGlobal's rule tables (per grade; finish-now GP by the hours left below each time), by which the screens preview.
 	static readonly int[] GRADE_EXP = { 0, 100, 200, 400, 800, 1600, 3200, 0 }, TRANSFER_EXP = { 0, 50, 100, 200, 400, 800, 1600, 3200 }, TRANSFER_SP = { 0, 100, 200, 400, 800, 1600, 3200, 6400 },

@@ -202,17 +202,19 @@ public partial class GameServer
 		{
 			q["InfinityAreaInfoList"] = Enumerable.Range(1, 5).Select(a =>
 			{
-				Club w = Clubs.Where(o => o["Area"] == a).OrderByDescending(o => o["CMax"]).FirstOrDefault();
-				return R<eILSMSGChallengeAreaInfo>(Who(w, "MaxCountClub", "AreaID", a, "AreaJoinCount", Clubs.Count(o => o["Area"] == a), "MaxCount", w?["CMax"] ?? 0,
-					"MaxCountEmblem", w?[CI.TeamEmblem] ?? 0));
+				Club w = Clubs.Where(o => o["Area"] == a).OrderByDescending(o => o["CMax"]).FirstOrDefault(), v = Clubs.Where(o => o["Area"] == a).OrderByDescending(o => o["W6"]).FirstOrDefault();
+				return R<eILSMSGChallengeAreaInfo>(Who(w, "MaxCountClub", Who(v, "WinClub", "Win", v?["W6"] ?? 0, "WinEmblem", v?[CI.TeamEmblem] ?? 0, "AreaID", a, "AreaJoinCount", Clubs.Count(o => o["Area"] == a),
+					"MaxCount", w?["CMax"] ?? 0, "MaxCountEmblem", w?[CI.TeamEmblem] ?? 0)));
 			}).ToList();
 			return q.Put("InfinityInfo", R<eILSMSGChallengeInfo>("Year", Year, "Round", Round, "AreaID", q.C["Area"], "Win", q.C["W6"], "CurCount", q.C["CCount"], "MaxCount", q.C["CMax"]));
 		});
 		On("InfinityAreaJoin", q => { q.C["Area"] = q.I("JoinAreaID"); return 0; });
+		// RankType 1 (the popup's first tab) ranks by the season's wins, 2 by the longest run.
 		On("InfinityRankerList", q =>
 		{
-			return q.Put("InfinityRankerList", Clubs.Where(o => o["Area"] == q.I("RangeID") || q.I("RangeID") == 0).OrderByDescending(o => o["CMax"])
-				.Select((o, i) => R<eILSMSGChallengeRanker>(Who(o, "Club", "RangeID", q.I("RangeID"), "AreaID", o["Area"], "Rank", i + 1, "Count", o["CMax"]))).ToList());
+			string k = q.I("RankType") == 1 ? "W6" : "CMax";
+			return q.Put("InfinityRankerList", Clubs.Where(o => o["Area"] == q.I("RangeID") || q.I("RangeID") == 0).OrderByDescending(o => o[k])
+				.Select((o, i) => R<eILSMSGChallengeRanker>(Who(o, "Club", "RangeID", q.I("RangeID"), "AreaID", o["Area"], "Rank", i + 1, "Count", o[k]))).ToList());
 		});
 		On("InfinityMatchTeamInfo", q =>
 		{

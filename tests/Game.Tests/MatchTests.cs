@@ -137,6 +137,30 @@ public class MatchTests
 		Assert.Contains("Tigers Lv.1 0-0-1", panel.m_ctrlView.GetListItem("2").GetComponent<UILabel>().text);
 	}
 
+	// Tigers, in area 1, wins, loses, wins (the engine's score steered): the area shows its wins leader and its longest run;
+	// the rank popup's first tab ranks by the season's wins, the second by the longest run.
+	[Fact]
+	public void ChallengeRanksByWinsAndByTheLongestRun()
+	{
+		Harness.Settings = new[] { "ILS_CLUB_LEVEL=30" };
+		Harness.NewClub();
+		Harness.Run("wait 3", "click m_ctrlMenu OnClickMatch", "click ILSPanelMatch OnClickSelectMatch 5", "click ILSPanelMatch OnClickSelectMatch 5", "click ILSPanelMatchInfinity OnClickJoin 1");
+		foreach (int side in new[] { 0, 1, 0 })
+		{
+			Harness.Run("click ILSPanelMatchInfinity OnClickStart", "wait 3");
+			// Twenty goals for that side (home goals by the home player 10).
+			MatchEngine.m_iScorer = 10;
+			MatchEngine.m_iStat[0][side] += 20;
+			Harness.Run("wait 240", "click ILSCtrlPopupLiveResult OnClickNext", "click ILSPanelLiveReward OnClickExit");
+		}
+		Assert.EndsWith("Tigers 2 Win / Tigers 1", Harness.Panel<ILSPanelMatchInfinity>(eILSPanel.MatchChallenge).m_ctrlView.GetListItem("1").GetComponent<UILabel>().text);
+		ILSCtrlPopupInfinityRank rank = Harness.Ctrl<ILSCtrlPopupInfinityRank>(eCtrl.PopupInfinityRank);
+		Harness.Run("click ILSPanelMatchInfinity OnClickRank");
+		Assert.StartsWith("2", rank.m_ctrlView.GetListItem(ILSClubManager.inst.GetMyClubID()).GetComponent<ILSCtrlItemRankFriend>().m_lblScore.text);
+		Harness.Run("click ILSCtrlPopupInfinityRank OnClickTab 2");
+		Assert.StartsWith("1", rank.m_ctrlView.GetListItem(ILSClubManager.inst.GetMyClubID()).GetComponent<ILSCtrlItemRankFriend>().m_lblScore.text);
+	}
+
 	// Registration closes at the season's end: the two clubs registered meet in the final, the bracket shows it and the winner, each club its rank.
 	[Fact]
 	public void ARegisteredTournamentIsPlayedAtTheSeasonsEnd()
