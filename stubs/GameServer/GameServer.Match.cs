@@ -71,7 +71,7 @@ public partial class GameServer
 		c["GF" + t] += q.I("HomeScore");
 		c["GA" + t] += q.I("AwayScore");
 		if (o != null) { o[(res > 0 ? "L" : res == 0 ? "D" : "W") + t]++; o["GF" + t] += q.I("AwayScore"); o["GA" + t] += q.I("HomeScore"); }
-		if (t == (int)MT.WorldRanking) { int pt = new[] { 0, 1, 3 }[res + 1]; c[CI.WorldRankingPoint] += pt; c["D:LP"] += pt; c[CI.AchieveLeaguePoint] += pt; }
+		if (t == (int)MT.WorldRanking) { int pt = new[] { -5, 5, 10 }[res + 1]; c[CI.WorldRankingPoint] += pt; c["D:LP"] += pt; c[CI.AchieveLeaguePoint] += pt; }
 		if (t == (int)MT.Arcade || t == (int)MT.DreamLeague || t == (int)MT.Friendly) c[t == (int)MT.Arcade ? CI.AchieveAcrade : t == (int)MT.DreamLeague ? CI.AchieveLeague : CI.AchieveFriendly]++;
 		if (t == (int)MT.Friendly) c["F" + k + m.opp]++;
 		if (t == (int)MT.Challenge) { c["CCount"] = res > 0 ? c["CCount"] + 1 : 0; c["CMax"] = Math.Max(c["CMax"], c["CCount"]); }
@@ -173,7 +173,7 @@ public partial class GameServer
 		On("LeagueJoin", q => { q.C["LJoin"] = 1; return 0; });
 		On("LeagueMatchTeamSearch", q =>
 		{
-			if (q.C["D:LM"] >= 10) return 3;
+			if (q.C["D:LM"] >= 15) return 3;
 			Club o = Other(q.C);
 			return o == null ? 1 : Opponent(q, o);
 		});

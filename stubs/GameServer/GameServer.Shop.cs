@@ -213,11 +213,14 @@ public partial class GameServer
 			if (V(p, PL.Formation) == 999) return 4;
 			if (!Reserve(p)) return 1;
 			bool change = V(p, PL.TrainingCamp1 + 4 * s) != 0;
-			if (change && !Pay(q.C, CI.GP, Price(eILSMSGPriceChangeInfo.ChangeTrainingCampGP))) return 2;
+			// A new camp in a trained slot costs its GP on top of the camp's SP, and starts the slot's training again.
+			if (change && q.C[CI.GP] < Price(eILSMSGPriceChangeInfo.ChangeTrainingCampGP)) return 2;
 			Row camp = Row(m_listTraining, "iID", q.I("TrainingCamp"));
-			if (!change && !Pay(q.C, CI.SP, camp != null ? N(camp, "iPrice") : Price(eILSMSGPriceChangeInfo.TrainingCampSP))) return 3;
+			if (!Pay(q.C, CI.SP, camp != null ? N(camp, "iPrice") : Price(eILSMSGPriceChangeInfo.TrainingCampSP))) return 3;
+			if (change) Pay(q.C, CI.GP, Price(eILSMSGPriceChangeInfo.ChangeTrainingCampGP));
 			Set(p, PL.Formation, 999);
 			Set(p, PL.TrainingCamp1 + 4 * s, q.I("TrainingCamp"));
+			Set(p, PL.TrainingCampPn1 + 4 * s, 0);
 			q.C["TC" + p[0]] = Now + 3600 * Math.Max(1, N(camp, "iPerid"));
 			q.C["TS" + p[0]] = s;
 			return Cards(q, p);

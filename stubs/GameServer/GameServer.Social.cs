@@ -86,9 +86,10 @@ public partial class GameServer
 				c.p.Add(card);
 				card[1] = c.Id.ToString();
 				card[2] = c.Name;
-				q["ReceiveItemList"] = new Rows { Received(int.Parse(m[4]), 0, 1, int.Parse(card[0]), int.Parse(card[3]), int.Parse(card[5])) };
+				q["ReceiveItemList"] = new Rows { Received(0, 1, 1, int.Parse(card[0]), int.Parse(card[3]), int.Parse(card[5])) };
 			}
-			else q["ReceiveItemList"] = Give(c, int.Parse(m[4]), int.Parse(m[5])).ToList();
+			// The client reads a card or equipment (types 1, 4, 11, 12, 13) as item 0 and shows its popup.
+			else q["ReceiveItemList"] = Give(c, int.Parse(m[4]), int.Parse(m[5])).Select(r => new[] { "1", "4", "11", "12", "13" }.Contains(r[1]) ? r.Skip(1).Prepend("0").ToArray() : r).ToList();
 			q.P = parcel || t.Contains("card") ? 1 : 0;
 			return 0;
 		});

@@ -44,9 +44,10 @@ public class MatchTests
 		}
 	}
 
-	// A new club counts from 1000 points; world ranking opens at club level 5; a club not joined joins, then its start searches an opponent.
+	// A new club counts from 1000 points; world ranking opens at club level 5; a club not joined joins, then its start plays an opponent:
+	// the points change as the history row shows (win +10, draw +5, loss -5), and a day has 15 matches.
 	[Fact]
-	public void WorldRankingJoinsThenSearchesAnOpponent()
+	public void WorldRankingJoinsThenPlaysAnOpponent()
 	{
 		Harness.NewClub();
 		Assert.Equal("[00a2ff]1000P[-] ([f13d3d]▲[-]0P)", Harness.Panel<ILSPanelHome>(eILSPanel.Home).m_ctrlRanking.m_lblPoint.text);
@@ -54,14 +55,25 @@ public class MatchTests
 		Assert.Equal(string.Format(ILSDataManager.inst.GetClientMessage("limitLv"), 5), Harness.Message());
 		Assert.Equal(eILSPanel.Home, ILSPanelManager.inst.GetCurPanel());
 		Harness.Settings = new[] { "ILS_CLUB_LEVEL=5" };
-		Harness.NewClub();
+		Harness.TwoClubs();
 		Harness.Run("click ILSPanelHome OnClickMatchInfo 1");
 		ILSPanelMatchRanking panel = Harness.Panel<ILSPanelMatchRanking>(eILSPanel.MatchWorldRaking);
 		Harness.Run("click ILSPanelMatchRanking OnClickLeagueJoin");
 		Assert.Equal(ILSDataManager.inst.GetString("tour", "register2"), Harness.Message());
 		Assert.True(panel.m_btnStart.gameObject.activeSelf);
-		Harness.Run("click ILSPanelMatchRanking OnClickStart", "click ILSCtrlPopupMsg OnClickOK", "wait 2");
-		Assert.Contains("LeagueMatchTeamSearch", Harness.Requests);
+		Harness.Run("click ILSPanelMatchRanking OnClickStart", "click ILSCtrlPopupMsg OnClickOK", "wait 240", "click ILSCtrlPopupLiveResult OnClickNext", "click ILSPanelLiveReward OnClickExit");
+		int[] score = ILSLiveState.m_State.iScore;
+		Assert.Equal((1000 + new[] { -5, 5, 10 }[System.Math.Sign(score[0] - score[1]) + 1]) + "P", panel.m_lblLeagePoint.text);
+		// Nine more starts spend the match points; with a match point item the 11th match of the day is played.
+		for (int i = 0; i < 9; i++)
+		{
+			ILSWebServer.inst.RequestWebServerMatchStart(eILSMatchType.WorldRanking, 1);
+			Harness.Run("wait 3");
+		}
+		Harness.Buy(6, "GP");
+		Harness.Run("click ILSPanelMatchRanking OnClickStart", "click ILSCtrlPopupMsg OnClickOK", "click ILSCtrlPopupMsg OnClickOK");
+		Harness.Run("click ILSPanelMatchRanking OnClickStart", "click ILSCtrlPopupMsg OnClickOK", "click ILSCtrlPopupMsg OnClickOK", "wait 2");
+		Assert.Equal(eILSPanel.Live, ILSPanelManager.inst.GetCurPanel());
 	}
 
 	[Fact]

@@ -160,12 +160,16 @@ public class PlayerTests
 		Harness.Run("click ILSCtrlPopupTrainingDesc OnClickImmediately", "click ILSCtrlPopupPriceGP OnClickOK", "click ILSCtrlPopupDetail OnClickTraining 0");
 		Assert.Equal(gp - shown, ILSClubManager.inst.GetGP());
 		Assert.Contains("+1.0", desc.m_lblContent1.text);
-		// Training the slot again takes the GP shown.
+		// Training the slot again takes the GP shown and the new camp's SP; the slot trains again, with its finish-now price.
 		gp = ILSClubManager.inst.GetGP();
+		sp = ILSClubManager.inst.GetSP();
 		shown = int.Parse(desc.m_lblContent2.text.Split(' ')[0]);
 		Harness.Run("click ILSCtrlPopupTrainingDesc OnClickReTraining", "click ILSCtrlPopupPriceGP OnClickOK", "click ILSCtrlPopupTraining OnClickNation 1001");
 		Apply("ILSCtrlPopupTraining");
 		Assert.Equal(gp - shown, ILSClubManager.inst.GetGP());
+		Assert.Equal(sp - ILSDataManager.inst.GetTraingCamp(1001).iPrice, ILSClubManager.inst.GetSP());
+		Harness.Run("click ILSCtrlPopupDetail OnClickTraining 0");
+		Assert.True(desc.m_btnImmediately.gameObject.activeSelf);
 	}
 
 	// A reset skill has a level, so its ability shows; a mastery slot opens at level 0 and is enhanced for the SP its info shows.

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 [Collection("Engine")]
@@ -80,6 +81,11 @@ public class PopupCardTests
 		Harness.Run("type ILSCtrlPopupCoupon.m_inpCoupon WELCOME");
 		Harness.Run("click ILSCtrlPopupCoupon OnClickOK");
 		Assert.Contains("ReceiveCoupon", Harness.Requests);
+		// The card it mails shows in the card popup when claimed.
+		ILSPanelMail mail = Harness.Open<ILSPanelMail>(eILSPanel.Mail);
+		Harness.Run("click ILSPanelMail OnClickMailGet " + mail.m_ctrlView.GetComponentsInChildren<ILSCtrlItemMail>().Single(m => m.GetMailData().iID == 10004).name);
+		Assert.True(Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).gameObject.activeSelf);
+		Assert.Equal(ILSGlobal.m_szGradeName[int.Parse(ILSClubManager.inst.GetPlayerbyPlayerID(Harness.CardID(-1)).param[(int)eILSMSGPlayer.Grade])], Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).m_lblGrade.text);
 	}
 
 	[Fact]
