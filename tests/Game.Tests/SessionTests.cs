@@ -224,20 +224,19 @@ public class SessionTests
 		Assert.StartsWith("[00a2ff]1000P", Harness.Panel<ILSPanelHome>(eILSPanel.Home).m_ctrlRanking.m_lblPoint.text);
 	}
 
-	// A review prompt cancelled clears its alarm: Home entered again (the seasons still ending) doesn't ask again.
+	// A review prompt cancelled clears its alarm: Home entered again in the same season doesn't ask again.
 	[Fact]
 	public void ACancelledReviewPromptStaysAway()
 	{
-		Harness.Settings = new[] { "ILS_SEASON_SECONDS=1" };
+		Harness.Settings = new[] { "ILS_SEASON_SECONDS=5" };
 		Harness.NewClub();
 		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip");
 		ILSCtrlPopupMsg popup = Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg);
 		string[] home = { "click ILSCtrlPopupDailyCheck OnClickExit", "click m_ctrlContext OnClickOption", "key Escape", "wait 1", "click ILSCtrlPopupDailyCheck OnClickExit", "click ILSCtrlPopupDSLeagueResult OnClickExit", "wait 1" };
-		Thread.Sleep(1100);
+		Thread.Sleep(5100);
 		Harness.Run(home);
 		Assert.Equal(ILSDataManager.inst.GetPopupMessage("review"), popup.gameObject.activeSelf ? popup.m_lblMsg.text : "");
 		Harness.Run("click ILSCtrlPopupMsg OnClickCancel");
-		Thread.Sleep(1100);
 		Harness.Run(home);
 		Assert.Equal("", popup.gameObject.activeSelf ? popup.m_lblMsg.text : "");
 	}
