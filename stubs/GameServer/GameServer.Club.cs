@@ -204,7 +204,9 @@ public partial class GameServer
 
 	static int Flag(int n) { return n > 0 ? 1 : 0; }
 
-	static Rows Ads(Club c) { return new Rows { R<eILSMSGAdvertisement>("CoolTime", Left(c["D:AdCool"]), "PlayCount", c["D:Ad"], "PlayLimitCount", 5) }; }
+	// The reward ad (type 0), and the day's free card and free equipment that ad types 1 and 2 buy.
+	static Rows Ads(Club c) { return new Rows { R<eILSMSGAdvertisement>("CoolTime", Left(c["D:AdCool"]), "PlayCount", c["D:Ad"], "PlayLimitCount", 5),
+		R<eILSMSGAdvertisement>("Type", 1, "PlayCount", c["D:Free10004"], "PlayLimitCount", 1), R<eILSMSGAdvertisement>("Type", 2, "PlayCount", c["D:Free10005"], "PlayLimitCount", 1) }; }
 
 	Club ClubByName(string name) { return Clubs.FirstOrDefault(c => c.Name == name); }
 

@@ -41,6 +41,7 @@ public class ShopTests
 		Harness.Run("click ILSCtrlPopupMsg OnClickOK");
 		Assert.Contains("BuyPlayerCard", Harness.Requests);
 		Assert.True(Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).gameObject.activeSelf);
+		Assert.False(Harness.Panel<ILSPanelShop>(eILSPanel.Shop).m_btnAds[1].isEnabled);
 		int sp = ILSClubManager.inst.GetSP();
 		foreach (ShowResult? r in new ShowResult?[] { ShowResult.Failed, null })
 		{
