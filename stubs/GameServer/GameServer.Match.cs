@@ -70,7 +70,8 @@ public partial class GameServer
 		c[k + t]++;
 		c["GF" + t] += q.I("HomeScore");
 		c["GA" + t] += q.I("AwayScore");
-		if (o != null) { o[(res > 0 ? "L" : res == 0 ? "D" : "W") + t]++; o["GF" + t] += q.I("AwayScore"); o["GA" + t] += q.I("HomeScore"); }
+		// A challenge is the asking club's own run: its opponent, who only defended, gains no record.
+		if (o != null && t != (int)MT.Challenge) { o[(res > 0 ? "L" : res == 0 ? "D" : "W") + t]++; o["GF" + t] += q.I("AwayScore"); o["GA" + t] += q.I("HomeScore"); }
 		if (t == (int)MT.WorldRanking) { int pt = new[] { -5, 5, 10 }[res + 1]; c[CI.WorldRankingPoint] += pt; c["D:LP"] += pt; c[CI.AchieveLeaguePoint] += pt; }
 		if (t == (int)MT.Arcade || t == (int)MT.DreamLeague || t == (int)MT.Friendly) c[t == (int)MT.Arcade ? CI.AchieveAcrade : t == (int)MT.DreamLeague ? CI.AchieveLeague : CI.AchieveFriendly]++;
 		if (t == (int)MT.Friendly) c["F" + k + m.opp]++;

@@ -149,13 +149,13 @@ public class MatchTests
 		Assert.Contains("Tigers Lv.1 0-0-1", panel.m_ctrlView.GetListItem("2").GetComponent<UILabel>().text);
 	}
 
-	// Tigers, in area 1, wins, loses, wins (the engine's score steered): the area shows its wins leader and its longest run;
-	// the rank popup's first tab ranks by the season's wins, the second by the longest run.
+	// Tigers, in area 1, wins, loses, wins against Lions (the engine's score steered): the area shows its wins leader and its longest run;
+	// the rank popup's first tab ranks by the season's wins (Lions, who only defended, has none), the second by the longest run.
 	[Fact]
 	public void ChallengeRanksByWinsAndByTheLongestRun()
 	{
 		Harness.Settings = new[] { "ILS_CLUB_LEVEL=30" };
-		Harness.NewClub();
+		Harness.TwoClubs();
 		Harness.Run("wait 3", "click m_ctrlMenu OnClickMatch", "click ILSPanelMatch OnClickSelectMatch 5", "click ILSPanelMatch OnClickSelectMatch 5", "click ILSPanelMatchInfinity OnClickJoin 1");
 		foreach (int side in new[] { 0, 1, 0 })
 		{
@@ -169,6 +169,7 @@ public class MatchTests
 		ILSCtrlPopupInfinityRank rank = Harness.Ctrl<ILSCtrlPopupInfinityRank>(eCtrl.PopupInfinityRank);
 		Harness.Run("click ILSPanelMatchInfinity OnClickRank");
 		Assert.StartsWith("2", rank.m_ctrlView.GetListItem(ILSClubManager.inst.GetMyClubID()).GetComponent<ILSCtrlItemRankFriend>().m_lblScore.text);
+		Assert.StartsWith("0", rank.m_ctrlView.GetComponentsInChildren<ILSCtrlItemRankFriend>().Single(r => r.m_lblClubName.text == "Lions").m_lblScore.text);
 		Harness.Run("click ILSCtrlPopupInfinityRank OnClickTab 2");
 		Assert.StartsWith("1", rank.m_ctrlView.GetListItem(ILSClubManager.inst.GetMyClubID()).GetComponent<ILSCtrlItemRankFriend>().m_lblScore.text);
 	}
