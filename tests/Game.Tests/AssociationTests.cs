@@ -73,10 +73,7 @@ public class AssociationTests
 		Found();
 		for (int i = 2; i <= 16; i++)
 		{
-			foreach (string f in System.IO.Directory.GetFiles(UnityEngine.Application.persistentDataPath))
-				System.IO.File.Delete(f);
-			Harness.Restart();
-			Harness.NewClub("Club" + i, "user" + i, false);
+			Harness.OtherPhone("Club" + i, "user" + i);
 			Harness.Run("click m_ctrlContext OnClickAssosiation", "click ILSPanelAssosiation OnClickTab 2", "click ILSPanelAssosiation OnClickFind", "click m_ctrlView2/m_grid/1 OnClickJoin");
 		}
 		Login("alice");

@@ -123,9 +123,15 @@ public static class Harness
 	{
 		NewClub("Lions", "bob");
 		Run(bobs);
+		OtherPhone("Tigers", "alice");
+	}
+
+	// A first run on another phone (no saved files) against the same server: account's new club, named name, dealt deck set iDeckSet.
+	public static void OtherPhone(string name, string account, int iDeckSet = 0)
+	{
 		foreach (string f in Directory.GetFiles(Application.persistentDataPath))
 			File.Delete(f);
 		Restart();
-		NewClub("Tigers", "alice", false);
+		NewClub(name, account, false, iDeckSet);
 	}
 }

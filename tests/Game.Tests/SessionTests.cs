@@ -159,10 +159,7 @@ public class SessionTests
 		Harness.NewClub("Lions", "bob");
 		Func<string> squad = () => string.Join(",", ILSClubManager.inst.m_cMyPlayerList.cPlayer.Take(ILSClubManager.inst.m_cMyPlayerList.nCount).Select(p => p.param[(int)eILSMSGPlayer.License]));
 		string lions = squad();
-		foreach (string f in System.IO.Directory.GetFiles(Application.persistentDataPath))
-			System.IO.File.Delete(f);
-		Harness.Restart();
-		Harness.NewClub("Tigers", "alice", false, 1);
+		Harness.OtherPhone("Tigers", "alice", 1);
 		Assert.Equal(18, ILSClubManager.inst.m_cMyPlayerList.nCount);
 		Assert.NotEqual(lions, squad());
 	}
