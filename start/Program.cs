@@ -42,6 +42,8 @@ public static class Program
 			else
 			{
 				string[] h = a[2].Split(' ', 2);
+				// The touch lands just inside the object's start, where the engine's ray would report it.
+				UICamera.lastHit.point = target.transform.position + Vector3.right * 0.01f;
 				if (h.Length == 1)
 					target.SendMessage(h[0], SendMessageOptions.DontRequireReceiver);
 				else

@@ -106,8 +106,8 @@ public partial class GameServer
 			string[] a = R<eILSMSGMyClubAlarm>("Tutorial", MissionRows(0).Count(r => c["T" + N(r, "iID")] == 0), "Mail", c.mail.Count, "Memo", Flag(c.memo.Count(m => m[4] == "0")),
 				"Friend", c.fr.Values.Count(v => v == 30), "Mission", Missions(c).Count(m => m[1] == "1" && m[2] == "0"),
 				"WorldRankingNewSeason", c["S:WR"], "DreamLeagueNewSeason", c["S:DS"], "ChallengeNewSeason", c["S:CH"], "Review", c["S:RV"]);
-			// An alarm the client cleared stays off until its count grows past the one it was cleared at; a cancelled review is asked again at a season's end.
-			if (q.Name == "UpdateMyClubAlarm") { c["Alarm" + q.I("UpdateAlarmType")] = int.Parse(a[q.I("UpdateAlarmType")]); if (q.I("UpdateAlarmType") == (int)eILSMSGMyClubAlarm.Review) c["S:RV"] = 0; return 0; }
+			// An alarm the client cleared stays off until its count grows past the one it was cleared at; a cancelled review is only zeroed, so the next season's end asks again.
+			if (q.Name == "UpdateMyClubAlarm") { if (q.I("UpdateAlarmType") == (int)eILSMSGMyClubAlarm.Review) c["S:RV"] = 0; else c["Alarm" + q.I("UpdateAlarmType")] = int.Parse(a[q.I("UpdateAlarmType")]); return 0; }
 			for (int i = 0; i < a.Length; i++) { int n = int.Parse(a[i]) - (c["Alarm" + i] = Math.Min(c["Alarm" + i], int.Parse(a[i]))); a[i] = (i == 0 ? n : Flag(n)).ToString(); }
 			return q.Put("MyClubAlarm", a);
 		});

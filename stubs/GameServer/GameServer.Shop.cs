@@ -297,7 +297,7 @@ public partial class GameServer
 			int f = Socket(q), s = int.Parse(p[f]);
 			if (q.Name == "SocketExpansion" && s == -1 && q.C["I101"] > 0) { q.C["I101"]--; s = 0; }
 			else if (q.Name == "SocketEnhance" && s >= 0 && s < SOCKET_MAX[V(p, PL.Grade)] && Pay(q.C, CI.SP, SOCKET_SP[s + 1])) s = q.P = Math.Min(SOCKET_MAX[V(p, PL.Grade)], s + (Lucky(eILSBuffEventID.SocketEnhance) ? 2 : 1));
-			else if (q.Name == "SocketRemove" && Pay(q.C, CI.GP, 50)) s = -1;
+			else if (q.Name == "SocketRemove" && s >= 0 && Pay(q.C, CI.GP, 50)) s = -1;
 			p[f] = s.ToString();
 			return 0;
 		});

@@ -39,11 +39,8 @@ public class CommunicationTests
 		Assert.Contains(ticker, l => l.text.Contains("hello"));
 		Assert.Contains(ticker, l => l.text.Contains("psst"));
 
-		// A whisper from a club's info opens the popup with the whisper begun.
-		Harness.Run("click ILSCtrlPopupChatting OnClickExit");
-		ILSWebServer.inst.RequestWebServerChatClubInfo(0, "Lions");
-		Harness.Idle();
-		Harness.Run("click ILSCtrlPopupClubInfo OnClickWhisper");
+		// A tap on the whisper line's name opens Lions' info, whose whisper button opens the popup with the whisper back begun.
+		Harness.Run("click ILSCtrlPopupChatting/m_grdOutput/2 OnClick", "click ILSCtrlPopupChatting OnClickExit", "click ILSCtrlPopupClubInfo OnClickWhisper");
 		ILSCtrlPopupChatting popup = Harness.Ctrl<ILSCtrlPopupChatting>(eCtrl.PopupChatting);
 		Assert.True(popup.gameObject.activeSelf);
 		Assert.Equal("/w Lions  ", popup.m_inpChat.value);

@@ -22,11 +22,8 @@ public static class Harness
 
 	public static void Boot()
 	{
-		Engine.Reset();
+		Reset();
 		UnityEngine.Advertisements.Advertisement.TestResult = null;
-		ILSPanelHome.cNewSeason = null;
-		ILSPanelHome.cNewDSSeason = null;
-		ILSPanelHome.cNewInfinitySeason = null;
 		s_server?.Stop();
 		foreach (string f in Directory.GetFiles(Application.persistentDataPath))
 			File.Delete(f);
@@ -53,9 +50,18 @@ public static class Harness
 	// The program started again on the same phone and server: scene 1 with the saved files kept.
 	public static void Restart()
 	{
-		Engine.Reset();
+		Reset();
 		Application.LoadLevel(1);
 		Idle();
+	}
+
+	// A new process: the engine and the season results a Home screen still had to show are gone.
+	static void Reset()
+	{
+		Engine.Reset();
+		ILSPanelHome.cNewSeason = null;
+		ILSPanelHome.cNewDSSeason = null;
+		ILSPanelHome.cNewInfinitySeason = null;
 	}
 
 	// Typed commands, in order, each a touch on the screen; one whose object or input isn't there fails the test.

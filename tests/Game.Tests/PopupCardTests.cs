@@ -78,7 +78,11 @@ public class PopupCardTests
 		ILSCtrlPopupDetail detail = Harness.Ctrl<ILSCtrlPopupDetail>(eCtrl.PopupDetail);
 		ILSCtrlFieldItem slot = detail.m_ctrlSkill[0];
 		Assert.False(slot.m_ctrlSocket.gameObject.activeSelf);
-		Harness.Run("click ILSCtrlPopupDetail OnClickSkill 0", "click ILSCtrlPopupSkillDesc OnClickSocketExpantion", "click ILSCtrlPopupMsg OnClickOK");
+		// Remove on the closed socket takes nothing.
+		int gp = ILSClubManager.inst.GetGP();
+		Harness.Run("click ILSCtrlPopupDetail OnClickSkill 0", "click ILSCtrlPopupSkillDesc OnClickSocketInfo", "click ILSCtrlPopupSocketInfo OnClickSocketRemove", "click ILSCtrlPopupMsg OnClickOK");
+		Assert.Equal(gp, ILSClubManager.inst.GetGP());
+		Harness.Run("click ILSCtrlPopupSkillDesc OnClickSocketExpantion", "click ILSCtrlPopupMsg OnClickOK");
 		Assert.True(slot.m_ctrlSocket.gameObject.activeSelf);
 		ILSCtrlPopupSocketInfo info = Harness.Ctrl<ILSCtrlPopupSocketInfo>(eCtrl.PopupSocketInfo);
 		Harness.Run("click ILSCtrlPopupSkillDesc OnClickSocketInfo");
@@ -91,7 +95,6 @@ public class PopupCardTests
 		}
 		int grade = Convert.ToInt32(ILSClubManager.inst.GetPlayerbyPlayerID(detail.m_ctrlCard.GetID()).param[(int)eILSMSGPlayer.Grade]);
 		Assert.Equal(ILSGlobal.m_socketEnchanceMAX[grade], slot.m_ctrlSocket.m_sprIcon.Count(i => i.gameObject.activeSelf && i.alpha == 1f));
-		int gp = ILSClubManager.inst.GetGP();
 		Harness.Run("click ILSCtrlPopupSocketInfo OnClickSocketRemove", "click ILSCtrlPopupMsg OnClickOK");
 		Assert.Equal(gp - 50, ILSClubManager.inst.GetGP());
 		Assert.False(slot.m_ctrlSocket.gameObject.activeSelf);
@@ -121,6 +124,7 @@ public class PopupCardTests
 		Harness.Run("click ILSPanelMail OnClickMailGet " + mail.m_ctrlView.GetComponentsInChildren<ILSCtrlItemMail>().Single(m => m.GetMailData().iID == 10004).name);
 		Assert.True(Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).gameObject.activeSelf);
 		Assert.Equal(ILSGlobal.m_szGradeName[int.Parse(ILSClubManager.inst.GetPlayerbyPlayerID(Harness.CardID(-1)).param[(int)eILSMSGPlayer.Grade])], Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).m_lblGrade.text);
+		Assert.Equal("Lv.1", Harness.Ctrl<ILSCtrlPopupCardGet>(eCtrl.PopupCardGet).m_ctrlCard.m_lblLevel.text);
 	}
 
 	[Fact]

@@ -205,9 +205,10 @@ public class SessionTests
 	{
 		Harness.Settings = new[] { "ILS_SEASON_SECONDS=1" };
 		Harness.NewClub();
-		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip", "click m_ctrlContext OnClickOption", "key Escape", "click ILSCtrlPopupDailyCheck OnClickExit");
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip", "click m_ctrlContext OnClickOption");
+		// The season is over when Home, entered again, asks for its alarms.
 		Thread.Sleep(1100);
-		Harness.Run("wait 16");
+		Harness.Run("key Escape", "click ILSCtrlPopupDailyCheck OnClickExit");
 		ILSCtrlPopupDSLeagueResult result = Harness.Ctrl<ILSCtrlPopupDSLeagueResult>(eCtrl.PopupDSLeagueResult);
 		Assert.True(result.gameObject.activeSelf);
 		Assert.StartsWith(ILSDataManager.inst.GetString("leaguename", "1"), result.m_lblResult.text);
@@ -236,6 +237,25 @@ public class SessionTests
 		Harness.Run("click ILSCtrlPopupMsg OnClickCancel");
 		Harness.Run(home);
 		Assert.Equal("", popup.gameObject.activeSelf ? popup.m_lblMsg.text : "");
+	}
+
+	// A review prompt cancelled by a club that closes the game at once is asked again at the next season's end; one answered OK is not.
+	[Fact]
+	public void ACancelledReviewIsAskedAgainAtTheNextSeasonsEnd()
+	{
+		Harness.Settings = new[] { "ILS_SEASON_SECONDS=2" };
+		Harness.NewClub();
+		Harness.Run("click ILSCtrlPopupTutorial OnClickBaseSkip");
+		foreach (string answer in new[] { "OnClickCancel", "OnClickOK", "" })
+		{
+			Thread.Sleep(2100);
+			Harness.Restart();
+			Harness.Run("click ILSCtrlPopupMsg OnClickOK", "type ILSPanelLogin.m_inpAccount alice", "type ILSPanelLogin.m_inpPassword secret1", "click ILSPanelLogin OnClickLogin");
+			ILSCtrlPopupMsg popup = Harness.Ctrl<ILSCtrlPopupMsg>(eCtrl.PopupMsg);
+			Assert.Equal(answer == "" ? "" : ILSDataManager.inst.GetPopupMessage("review"), popup.gameObject.activeSelf ? popup.m_lblMsg.text : "");
+			if (answer != "")
+				Harness.Run("click ILSCtrlPopupMsg " + answer);
+		}
 	}
 
 	// A notice the server sends instead of a reply shows its popup: here on the new account's request.
