@@ -44,6 +44,10 @@ public static class Program
 				string[] h = a[2].Split(' ', 2);
 				// The touch lands just inside the object's start, where the engine's ray would report it.
 				UICamera.lastHit.point = target.transform.position + Vector3.right * 0.01f;
+				// A touch outside the control that holds a selected input takes the focus from it (its onDeselect runs).
+				foreach (UIInput i in Engine.Roots.SelectMany(r => r.GetComponentsInChildren<UIInput>(true)))
+					if (i.selected && !i.transform.parent.GetComponentsInChildren<Transform>(true).Contains(target.transform))
+						i.selected = false;
 				if (h.Length == 1)
 					target.SendMessage(h[0], SendMessageOptions.DontRequireReceiver);
 				else

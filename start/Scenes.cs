@@ -163,7 +163,8 @@ public static class Scenes
 	}
 
 	// The chat popup's channel list, filled by the first commit's ILSLocalList from the text table's channel rows; its colour
-	// picker's plain palette, an icon (a box painted its colour) each.
+	// picker's plain palette, an icon (a box painted its colour) each; the emoticon picker's 36 icons (codes 1 to 36), each
+	// a label that held its glyph, art that is not here: blank placeholders.
 	static readonly Color[] s_ChatColors = { Color.black, Color.white, new Color(1, 0, 0), new Color(0, 0.6f, 0), new Color(0, 0, 1), new Color(1, 0.6f, 0), new Color(0.6f, 0, 0.8f), new Color(0, 0.7f, 0.7f) };
 
 	static void BuildChat(ILSCtrlPopupChatting popup)
@@ -174,6 +175,8 @@ public static class Scenes
 		popup.m_ctrlChatColorTable.m_colorList = s_ChatColors;
 		for (int i = 0; i < s_ChatColors.Length; i++)
 			Child(Child(popup.m_ctrlChatColorTable.m_rootIcons.gameObject, "icon" + i, null), "box", typeof(UISprite));
+		for (int i = 0; i < 36; i++)
+			Child(Child(popup.m_ctrlChatEmoticon.m_rootIcons.gameObject, "icon" + i, null), "lblEmoticon", typeof(UILabel));
 	}
 
 	static GameObject Child(GameObject parent, string name, Type component)

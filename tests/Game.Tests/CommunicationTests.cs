@@ -45,11 +45,19 @@ public class CommunicationTests
 		Assert.True(popup.gameObject.activeSelf);
 		Assert.Equal("/w Lions  ", popup.m_inpChat.value);
 
-		// The channel list holds the text table's channels and a pick moves the chat there; a colour picked colours the lines and is saved.
-		Harness.Run("set m_popupListChannel 1", "click ILSCtrlPopupChatting OnClickColorTable", "click m_ctrlChatColorTable OnClickColorPick 2", "type ILSCtrlPopupChatting.m_inpChat hi", "click ILSCtrlPopupChatting OnClickChatSend", "wait 6");
+		// An emoticon picked ends the whisper and sends it; the next Whisper, after a touch elsewhere, begins the field again.
+		Harness.Run("click ILSCtrlPopupChatting OnClickEmiticon", "click m_ctrlChatEmoticon OnClickEmoticon 0",
+			"click ILSCtrlPopupChatting/m_grdOutput/2 OnClick", "click ILSCtrlPopupChatting OnClickExit", "click ILSCtrlPopupClubInfo OnClickWhisper");
+		Assert.Equal("/w Lions  ", popup.m_inpChat.value);
+
+		// The channel list holds the text table's channels and a pick moves the chat there; a colour picked colours the lines and is saved;
+		// a typed @NN whose emoticon has no glyph here stays as typed.
+		Harness.Run("set m_popupListChannel 1", "click ILSCtrlPopupChatting OnClickColorTable", "click m_ctrlChatColorTable OnClickColorPick 2", "type ILSCtrlPopupChatting.m_inpChat hi @10", "click ILSCtrlPopupChatting OnClickChatSend", "wait 6");
 		Assert.Equal(ILSDataManager.inst.GetString("channel", 2), popup.m_popupListChannel.value);
 		Assert.Equal(2, ILSClubManager.inst.GetChannelID());
-		Assert.Contains(Harness.Ctrl<ILSCtrlChat>(eCtrl.Chat).m_grdOutput.GetComponentsInChildren<UILabel>(), l => l.text.Contains("[FF0000]hi"));
+		ticker = Harness.Ctrl<ILSCtrlChat>(eCtrl.Chat).m_grdOutput.GetComponentsInChildren<UILabel>();
+		Assert.Contains(ticker, l => l.text.Contains("[FF0000]hi @10"));
+		Assert.Contains(ticker, l => l.text.Contains("<W>Lions: [000000]@01"));
 		Harness.Restart();
 		Assert.Equal(2, ILSClubManager.inst.GetChatColorIndex());
 	}
