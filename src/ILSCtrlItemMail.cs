@@ -32,8 +32,8 @@ public class ILSCtrlItemMail : ILSCtrl {
         m_szSendName = data.param[2];
         m_iParam = System.Convert.ToInt32(data.param[6]);
         // The numeric title is parsed from the same param[3] as szSendCode, so that field must
-        // always be numeric.
-        m_iTilte = System.Convert.ToInt32(data.param[3]);
+        // be numeric or empty; an empty field gives 0.
+        m_iTilte = data.param[3] == string.Empty ? 0 : System.Convert.ToInt32(data.param[3]);
 
         string szName = string.Empty;
         string szSendCode = data.param[3];
