@@ -29,7 +29,7 @@ public class ILSCtrlItemMatchArcade : ILSCtrl {
                 m_sprProgress[i].gameObject.SetActive(missionProgress > 0 ? true : false);
             }
             m_sprCompl.gameObject.SetActive(missionProgress == 1 ? true : false);
-            m_lblProgress.text = string.Format(ILSSingleton<ILSDataManager>.inst.GetString("arcademission", "progress"), 100);
+            m_lblProgress.text = string.Format(ILSSingleton<ILSDataManager>.inst.GetString("arcademission", "progress"), missionProgress > 0 ? 100 : 0);
         } else {
             for(int i = 0; i < 5; i++) {
                 m_sprProgress[i].gameObject.SetActive(missionProgress > i ? true : false);
