@@ -173,7 +173,7 @@ public class ILSCtrlPopupChatting : ILSCtrl
             //check command line
             if (szText.StartsWith("/w") || szText.StartsWith("/W") || szText.StartsWith("/ㅈ")) {
                 eType = eILSChatType.Whisper;
-                szText = szText.Remove(0, 3);
+                szText = szText.Length >= 3 ? szText.Remove(0, 3) : string.Empty;
 
                 string szDivision1 = "  ";
                 int idx = szText.IndexOf(szDivision1);
@@ -239,7 +239,7 @@ public class ILSCtrlPopupChatting : ILSCtrl
 				if (100 > m_nChatPaneltyPoint)
                 {
 					m_fChatPaneltyTime += 10f;     
-					m_nChatPaneltyPoint = 0;                           
+					m_nChatPaneltyPoint++;
 				} else {										
 					m_fChatPaneltyTime = 180f;	//3분.
 					m_bChatPanelty = true;

@@ -38,6 +38,9 @@ public class CommunicationTests
 		UILabel[] ticker = Harness.Ctrl<ILSCtrlChat>(eCtrl.Chat).m_grdOutput.GetComponentsInChildren<UILabel>();
 		Assert.Contains(ticker, l => l.text.Contains("hello"));
 		Assert.Contains(ticker, l => l.text.Contains("psst"));
+		// The whisper command alone asks for its form.
+		Harness.Run("type ILSCtrlPopupChatting.m_inpChat /w", "click ILSCtrlPopupChatting OnClickChatSend");
+		Assert.Equal(ILSDataManager.inst.GetClientMessage(73), Harness.Message());
 
 		// A tap on the whisper line's name opens Lions' info, whose whisper button opens the popup with the whisper back begun.
 		Harness.Run("click ILSCtrlPopupChatting/m_grdOutput/2 OnClick", "click ILSCtrlPopupChatting OnClickExit", "click ILSCtrlPopupClubInfo OnClickWhisper");
