@@ -160,6 +160,7 @@ public class ILSCtrlPopupExpAdd : ILSCtrl
             }
         }
 
+        SetObtainExp();
         UpdateButton();
     }
 
@@ -221,9 +222,9 @@ public class ILSCtrlPopupExpAdd : ILSCtrl
 	{
 		m_playerIndex = idx;
 		m_fpCardDetail.CopyPlayerData( eDisplayCardType.Detail, m_playerIndex );
+        m_bIsMax = false;
 		SetObtainExp();
 		bWait = false;
-        m_bIsMax = false;
     }
 
     private void SetObtainExp()
