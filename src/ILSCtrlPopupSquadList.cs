@@ -121,13 +121,13 @@ public class ILSCtrlPopupSquadList : ILSCtrl
 		ILSDataManager.inst.DeleteSquad(index);
 		// Deleting an earlier squad shifts later indexes down by one, so the remembered current
 		// squad moves with it.
-		if(index < m_iCurSquad)
+		if(index < m_iCurSquad || !ILSDataManager.inst.m_lisSquadList.ContainsKey(m_iCurSquad))
 		{
 			m_iCurSquad--;
 		}
 		m_iSelected = m_iCurSquad;
 
-		UpdateSquad();
+		UpdateSquad(index == ILSGlobal.m_squadCurEdit);
 		UpdateControl();
 	}
 

@@ -33,6 +33,10 @@ public class SquadTests
 		// The set-pieces link opens the set-pieces mode.
 		Harness.Run("click ILSPanelManager MovePanel_Setpieces", "wait 0.2");
 		Assert.Equal(2, panel.m_curMode);
+
+		// A squad added in the list and deleted again leaves the one before it being edited.
+		Harness.Run("click ILSPanelSquad OnClickSquadList", "click ILSCtrlPopupSquadList OnClickAdd", "click ILSCtrlPopupSquadList OnClickDelete 1");
+		Assert.Equal(0, ILSGlobal.m_squadCurEdit);
 	}
 
 	// A card in the training camp can't be saved into the squad.
