@@ -137,7 +137,10 @@ public class ILSCtrlUsingItemInfo : ILSCtrl
             yield return null;
         }
 
-        gameObject.SetActive(false);
+        if (m_itemType != (int)eItemIdx.ClubTime || remainDayOrigin == 0)
+        {
+            gameObject.SetActive(false);
+        }
         yield break;
     }
 }
