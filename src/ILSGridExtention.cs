@@ -49,7 +49,7 @@ public class ILSGridExtention : MonoBehaviour
 
 		for( int i = 0; i < limitCheckCount; ++i )
 		{
-			Transform Child = transform.GetChild( i );
+			Transform Child = transform.GetChild( 0 );
 			if( Child == null ) continue;
 			GameObject ChildObject = Child.gameObject;
 			if( ChildObject == null ) continue;
