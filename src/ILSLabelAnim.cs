@@ -133,7 +133,7 @@ public class ILSLabelAnim : MonoBehaviour
 		while (true)
 		{
 			// Revealing from the end makes the right-pivoted label grow leftwards.
-			currentLength--;
+			if (currentLength > 0) currentLength--;
 
 			NGUILabel.text = Text.Substring( currentLength, Text.Length-currentLength );
 
@@ -161,7 +161,7 @@ public class ILSLabelAnim : MonoBehaviour
 
 		while (true)
 		{
-			currentLength++;
+			if (currentLength < Text.Length) currentLength++;
 
 			NGUILabel.text = Text.Substring( 0, currentLength );
 
