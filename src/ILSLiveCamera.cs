@@ -198,7 +198,7 @@ public class ILSLiveCamera : ILSLiveObject
     {        
         if (lastPlayer != -1)
         {
-            int player_index = ILSSingleton<ILSLiveManager>.inst.m_cLiveInfo.allPlayerIndex[ILSLiveState.m_State.mainPlayerIndex];
+            int player_index = ILSSingleton<ILSLiveManager>.inst.m_cLiveInfo.allPlayerIndex[lastPlayer];
             ILSLivePlayer player = ILSSingleton<ILSLiveManager>.inst.m_cLiveInfo.allPlayerModel[player_index];
             player.m_camFornt.gameObject.SetActive(false);
             player.m_camBack.gameObject.SetActive(false);
