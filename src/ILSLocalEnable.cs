@@ -19,9 +19,10 @@ public class ILSLocalEnable : ILSLocal
         // The enum value is used directly as an index into the per-language array, in the order
         // listed above.
         int lang = (int)ILSDataManager.GetCurrentLang();
-        // Languages past the array's end fall back to index 1 (English in the listed order).
+        // Languages past the array's end fall back to index 1 (English in the listed order), or
+        // to index 0 when the array holds one entry.
         if (lang >= enable.Length)
-            lang = 1;
+            lang = Mathf.Min(1, enable.Length - 1);
         bool bEnable = enable[lang];
         gameObject.SetActive(bEnable);
     }

@@ -24,7 +24,7 @@ public class ILSLocalSprite : ILSLocal
 	{
         int lang = (int)ILSDataManager.GetCurrentLang();
         if (lang >= m_szName.Length)
-            lang = 1;
+            lang = Mathf.Min(1, m_szName.Length - 1);
 
         // An empty name hides the sprite instead of showing a blank one.
         if (m_szName[lang] == string.Empty)
