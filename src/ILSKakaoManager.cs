@@ -170,6 +170,12 @@ public class ILSKakaoManager : ILSSingleton<ILSKakaoManager>
             // No null check: the Loading control must already be registered when this callback
             // arrives.
             ctrlLoading.LoadingCloseForce();
+            // A failed reply still answers one request, so a later page is not kept waiting for it.
+            ILSPanelFriend panelFriend = (ILSPanelFriend)ILSSingleton<ILSPanelManager>.inst.GetPanel(eILSPanel.Friend);
+            if (panelFriend)
+            {
+                panelFriend.SetFriendsList(null);
+            }
         }
     }
 

@@ -31,6 +31,7 @@ public class ILSPanelFriend : ILSPanel
 	int currentPage = 0;
 	int maxPage = 0;
 	protected JsonData m_jsFriendsList = null;
+	private int m_iFriendsListPending = 0;
 
 	//우편 보상받기
 	private bool bTrophyResult = true;
@@ -84,6 +85,7 @@ public class ILSPanelFriend : ILSPanel
 	public void SetFriendsList(JsonData jData)
 	{
 		m_jsFriendsList = jData;
+		if (m_iFriendsListPending > 0) --m_iFriendsListPending;
 	}
 	
 	public IEnumerator GetKakaoFriendsList()
@@ -92,13 +94,14 @@ public class ILSPanelFriend : ILSPanel
 		ctrl.LoadingOpenForce();
 
 		// Cleared before the request so the wait loop below spins until SetFriendsList stores the
-		// reply; if the reply never arrives the loading overlay stays open.
+		// reply to the latest request; if the reply never arrives the loading overlay stays open.
 		m_jsFriendsList = null;
+		++m_iFriendsListPending;
 		// Asks for one page of messenger contacts: the offset is currentPage * divide and the
 		// length is divide, so page 2 starts at contact 100.
 		ILSSingleton<ILSKakaoManager>.inst.FriendsList(0, currentPage * divide, divide);
 
-		while(m_jsFriendsList == null) yield return null;
+		while(m_jsFriendsList == null || m_iFriendsListPending > 0) yield return null;
 
 		SetList(m_jsFriendsList);
 
