@@ -38,6 +38,8 @@ public class ILSPanelMail : ILSPanel {
   /// </summary>
   void OnDisable() {
     m_ctrlView.DeleteAllItem();
+    // A bulk claim stops with the panel, so its lock goes with it.
+    m_bLockControls = false;
 
     m_Msg.Recevie();
   }
@@ -125,8 +127,7 @@ public class ILSPanelMail : ILSPanel {
     // The count is shown against a fixed cap of 80, e.g. 12 items gives "12/80".
     m_lblCount.text = string.Format("{0}/{1}", childCount, 80);
 
-    m_bLockControls = false;
-    m_btnGetAll.isEnabled = (0 < childCount) ? true : false;
+    m_btnGetAll.isEnabled = (0 < childCount && !m_bLockControls) ? true : false;
 
     if(bOnce)
       ILSSingleton<ILSClubManager>.inst.UpdateMyAlarm(eILSMSGMyClubAlarm.Mail);
@@ -379,7 +380,7 @@ public class ILSPanelMail : ILSPanel {
 
     // Items before index m_iFailCount stay in the list (skipped or failed); claimed items are
     // removed, so the same index then points at the next one. Ends when only skipped items remain.
-    while(m_ctrlView.GetChildCount() > m_iFailCount) {
+    while(m_ctrlView.GetVisibleChildCount() > m_iFailCount) {
       // Waits for the previous request's reply before sending another.
       if( !m_Msg.IsEnable() ) { yield return null; continue; }
 
