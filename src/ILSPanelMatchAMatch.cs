@@ -153,8 +153,13 @@ public class ILSPanelMatchAMatch : ILSPanel
     {
         m_cATeamInfoList = cATeamInfoList;
 
-        // Looks for a list item named "99".
-        GameObject goEvent = m_listNation.GetListItem(string.Format("{0}", 99));
+        // Looks for the list item of the event team (nation 99), named by its team-list index.
+        GameObject goEvent = null;
+        for (int i = 0; i < cATeamInfoList.nCount; ++i)
+        {
+            if (System.Convert.ToInt32(cATeamInfoList.cATeamInfo[i].param[0]) == 99)
+                goEvent = m_listNation.GetListItem(string.Format("{0}", i));
+        }
 
         if (goEvent != null)
         {
