@@ -35,12 +35,12 @@ public class ILSPanelMission : ILSPanel
 
     /// <summary>
     /// First pass only updates badges for all three tabs; second pass builds the current tab's
-    /// items, and then requires Daily as the current tab because the other lists are null.
+    /// items.
     /// </summary>
     public void SetMissionListAll(object cDailyList, object cAchieveList, object cTutorialList)
     {
         OnSetList(true, cDailyList, cAchieveList, cTutorialList);
-        OnSetList(false, cDailyList, null, null);
+        OnSetList(false, cDailyList, cAchieveList, cTutorialList);
     }
 
     public void SetMissionList(object cMission)
@@ -50,14 +50,17 @@ public class ILSPanelMission : ILSPanel
         object cTutorialList = null;
         if (m_eCurTab == eTab.Achieve)
         {
+            if (!(cMission is CMissionList)) return;
             cAchieveList = cMission;
         }
         else if (m_eCurTab == eTab.Daily)
         {
+            if (!(cMission is CMissionDailyList)) return;
             cDailyList = cMission;
         }
         else if (m_eCurTab == eTab.Tutorial)
         {
+            if (!(cMission is CMissionTutorialList)) return;
             cTutorialList = cMission;
         }
 
@@ -120,7 +123,10 @@ public class ILSPanelMission : ILSPanel
                 if (cListItem == null)
                 {
                     cListItem = m_ctrlView.GetListItem(data.iID - 1);
-                    cListItem.name = string.Format("{0}", data.iID);
+                    if (cListItem)
+                    {
+                        cListItem.name = string.Format("{0}", data.iID);
+                    }
                 }
 
                 if (cListItem)
