@@ -223,6 +223,10 @@ public class ILSPanelPlayer : ILSPanel
 						OnClickCard();
 					}
 				}
+				else
+				{
+					SetDefaultSelect();
+				}
 			}
 		}
 
