@@ -163,6 +163,7 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 	public eTutorialStage m_tutorialStage;
 	public int m_tutorialStep;
 	bool	m_bActive;
+	Coroutine m_tutorialRoutine;
 
 	public Camera m_2DCamera;
 	private eILSPanel eCurPanel = eILSPanel.Home;
@@ -197,7 +198,8 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 		}
 		else
 		{
-			StartCoroutine(BeginTutorial());
+			if (m_tutorialRoutine == null)
+				m_tutorialRoutine = StartCoroutine(BeginTutorial());
 			return false;
 		}
 	}
@@ -315,7 +317,8 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 
 		ILSSingleton<ILSDataManager>.inst.WritTutorialFile();
 
-		// These calls pass new iterator objects, not the running ones.
+		// These calls pass new iterator objects, not the running ones, so a running Basic stage
+		// still ends through Skip, which starts the screen-watching loop.
 		StopCoroutine(BeginBasic());
 		StopCoroutine(BeginTutorial());
 
