@@ -23,13 +23,14 @@ public class ILSTweenPlay : MonoBehaviour
         // enable and disable.
         backupPos = this.transform.localPosition;
         backupScale = this.transform.localScale;
+        backupRot = this.transform.localEulerAngles;
     }
     void OnEnable()
     {
         if (mEvent == null || mEventName == null) return;
         this.transform.localPosition = backupPos;
         this.transform.localScale = backupScale;
-        this.transform.localRotation = Quaternion.Euler(Vector3.zero);
+        this.transform.localRotation = Quaternion.Euler(backupRot);
         // Resetting first makes each play start from the same pose.
         iTweenEvent.GetEvent(gameObject, mEventName).Play();
     }
@@ -39,6 +40,6 @@ public class ILSTweenPlay : MonoBehaviour
         iTweenEvent.GetEvent(gameObject, mEventName).Stop();
         this.transform.localPosition = backupPos;
         this.transform.localScale = backupScale;
-        this.transform.localRotation = Quaternion.Euler(Vector3.zero);
+        this.transform.localRotation = Quaternion.Euler(backupRot);
     }
 }

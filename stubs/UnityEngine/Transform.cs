@@ -34,6 +34,18 @@ namespace UnityEngine
 			get { return m_parent == null ? localRotation : m_parent.rotation * localRotation; }
 			set { localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
 		}
+		// The angles of localRotation in Quaternion.Euler's order (z, then x, then y).
+		public Vector3 localEulerAngles
+		{
+			get
+			{
+				Quaternion q = localRotation;
+				float x = (float)System.Math.Asin(Mathf.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1));
+				float y = (float)System.Math.Atan2(2 * (q.w * q.y + q.x * q.z), 1 - 2 * (q.x * q.x + q.y * q.y));
+				float z = (float)System.Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.x * q.x + q.z * q.z));
+				return new Vector3(x, y, z) * Mathf.Rad2Deg;
+			}
+		}
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
 		public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
 		public int childCount { get { return m_listChild.Count; } }
