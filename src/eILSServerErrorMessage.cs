@@ -16,13 +16,13 @@ public enum eILSServerErrorMessage : int {
     AccountBlock = 30000,
     AbnormalConnect = 40000,
     /// <summary>
-    /// This has the same value, 911000000, as DuplicateClubName. A switch cannot list both as
-    /// separate cases, and turning the number back into a name may give either one.
+    /// This is 50000, the title code between AbnormalConnect and AbnormalMessage, and it
+    /// shares no value with any other member.
     /// </summary>
-    DuplicateLogin = 911000000,
+    DuplicateLogin = 50000,
 
     /// <summary>
-    /// 50000 is skipped, so the title codes are 10000 to 40000 and then 60000.
+    /// The title codes run from 10000 to 60000 with no gap.
     /// </summary>
     AbnormalMessage = 60000,
 
@@ -726,7 +726,7 @@ public enum eILSServerErrorMessage : int {
     GCMUnregister = 910000000,
 
     /// <summary>
-    /// The base equals DuplicateLogin. Its run adds 911000001 and 911000002, which belong only to
+    /// The base 911000000 and its run, 911000001 and 911000002, belong only to
     /// this block.
     /// </summary>
     DuplicateClubName = 911000000,
