@@ -39,7 +39,7 @@ public class ILSAndroidManager : ILSSingleton<ILSAndroidManager>
 			string[] buffer = szResult.Split(szCrypt.ToCharArray());
 			int index = 0;
 			m_szWebViewTime = buffer[index++];
-			m_nFCMRegister = (int) System.Convert.ToInt32(buffer[index++]);
+			m_nFCMRegister = System.Convert.ToInt32(buffer[index++]);
 		}
 	}
 	

@@ -18,7 +18,7 @@ public class ILSCameraRatio : MonoBehaviour
 
         int scrWidth = Screen.width;
         int scrHeight = Screen.height;
-        float resolution = (float)scrHeight / (float)scrWidth;
+        float resolution = (float)scrHeight / scrWidth;
 
 
         // A 4:3 screen (0.75) adds 9.5 to both values; ratios at or below 0.56 add nothing.

@@ -187,8 +187,8 @@ public class ILSCtrlItemShop : ILSCtrl
             // Split into h:mm:ss, e.g. 3725 s becomes 1:02:05.
             int iHour = (int)(remain / 3600);
             int iRemain = (int)(remain % 3600);
-            int iMin = (int)(iRemain / 60);
-            int iSec = (int)(iRemain % 60);
+            int iMin = iRemain / 60;
+            int iSec = iRemain % 60;
             
             // Activate 상태를 Wait 상태로 바꾼다. 
             objActive.SetActive(false);

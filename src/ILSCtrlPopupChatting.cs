@@ -163,7 +163,7 @@ public class ILSCtrlPopupChatting : ILSCtrl
         }
         m_szWhisperName = string.Empty;
         int nChannel = ILSClubManager.inst.GetChannelID();
-        eILSChatType eType  = (eILSChatType)(m_iChatType == 0 ? eILSChatType.Normal : eILSChatType.Association);
+        eILSChatType eType  = m_iChatType == 0 ? eILSChatType.Normal : eILSChatType.Association;
 
         string szClubName   = ILSClubManager.inst.GetClubName();
         string szClubnation = ILSClubManager.inst.GetClubNation();
@@ -458,9 +458,9 @@ public class ILSCtrlPopupChatting : ILSCtrl
             curIndex = curPopupList.GetSelected();
         }
 
-        if ((int)curIndex + 1 == selectedIndex) return;
+        if (curIndex + 1 == selectedIndex) return;
 
-        selectedIndex = (int)curIndex + 1;
+        selectedIndex = curIndex + 1;
         ChangeChannel(this.selectedIndex);
     }
 

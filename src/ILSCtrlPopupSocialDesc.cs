@@ -61,7 +61,7 @@ public class ILSCtrlPopupSocialDesc : ILSCtrl
 		int			nNextTime	= postSocial.iSecond;
 
 		// The next level's duration in seconds is split into h:mm:ss, e.g. 3725 gives 1:02:05.
-		int			nHour		= (int)((float)nNextTime / 3600.0f);
+		int			nHour		= (int)(nNextTime / 3600.0f);
 		int			nMin		= (int)((nNextTime % 3600) / 60.0f);
 		int			nSec		= (int)((nNextTime % 3600) % 60.0f);
 

@@ -258,7 +258,7 @@ public class ILSPanelFriend : ILSPanel
 			m_btnSendAll.isEnabled = false;
 			
 			// trophy enable
-			for(int i = 0; i < m_ctrlView[(int)(0)].GetChildCount(); ++i)
+			for(int i = 0; i < m_ctrlView[(int)eTab.List].GetChildCount(); ++i)
 			{
 				Transform tf = m_ctrlView[(int)eTab.List].GetChild(i);
 				int item_id = Convert.ToInt32(tf.name);
@@ -307,7 +307,7 @@ public class ILSPanelFriend : ILSPanel
 	public IEnumerator OnSendAll()
 	{
 		m_bLockControls = true;
-		int iChildCount = m_ctrlView[(int)(0)].GetChildCount();
+		int iChildCount = m_ctrlView[(int)eTab.List].GetChildCount();
 		int iCount = 0;
 		while(iCount < iChildCount)
 		{
@@ -431,7 +431,7 @@ public class ILSPanelFriend : ILSPanel
 	{
 		if(m_iPressedItem > 0)
 		{
-			ILSCtrlItemFriend itemFriend = (ILSCtrlItemFriend)m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
+			ILSCtrlItemFriend itemFriend = m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
 			if(itemFriend)
 			{
 				ILSSingleton<ILSCtrlManager>.inst.ActivePopup((int)ePopupOkey.DeleteFriend, gameObject, ePopupType.Confirm, string.Format(ILSSingleton<ILSDataManager>.inst.GetPopupMessage(DataMessage.delete), itemFriend.GetItemName()));
@@ -444,7 +444,7 @@ public class ILSPanelFriend : ILSPanel
 		m_iPressedItem = idx;
 		if(m_iPressedItem > 0)
 		{
-			ILSCtrlItemFriend itemFriend = (ILSCtrlItemFriend)m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
+			ILSCtrlItemFriend itemFriend = m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
 			if(itemFriend)
 			{
 				ILSSingleton<ILSCtrlManager>.inst.ActivePopup((int)ePopupOkey.CancelFriend, gameObject, ePopupType.Confirm, string.Format(ILSSingleton<ILSDataManager>.inst.GetPopupMessage(DataMessage.delete), itemFriend.GetItemName()));
@@ -600,7 +600,7 @@ public class ILSPanelFriend : ILSPanel
 		// stored in m_iPressedItem from the current tab.
 		if(type == 0)
 		{
-			ILSCtrlItemFriend itemFriend = (ILSCtrlItemFriend)m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
+			ILSCtrlItemFriend itemFriend = m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
 			if(itemFriend)
 			{
 				ILSSingleton<ILSCtrlManager>.inst.ActiveMessage(string.Format(ILSSingleton<ILSDataManager>.inst.GetClientMessage(DataMessage.delete), itemFriend.GetItemName()));
@@ -609,7 +609,7 @@ public class ILSPanelFriend : ILSPanel
 		}
 		else if(type == 1)
 		{
-			ILSCtrlItemFriend itemFriend = (ILSCtrlItemFriend)m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
+			ILSCtrlItemFriend itemFriend = m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
 			if(itemFriend)
 			{
 				ILSSingleton<ILSCtrlManager>.inst.ActiveMessage(string.Format(ILSSingleton<ILSDataManager>.inst.GetClientMessage(23)));
@@ -628,7 +628,7 @@ public class ILSPanelFriend : ILSPanel
 		// 친구 신청 수락
 		else if(type == 3)
 		{					
-			ILSCtrlItemFriend itemFriend = (ILSCtrlItemFriend)m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
+			ILSCtrlItemFriend itemFriend = m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
 			if(itemFriend)
 			{
 				ILSSingleton<ILSCtrlManager>.inst.ActiveMessage(string.Format(ILSSingleton<ILSDataManager>.inst.GetClientMessage(24), itemFriend.GetItemName()));
@@ -638,7 +638,7 @@ public class ILSPanelFriend : ILSPanel
 		// 친구 신청 거절
 		else if(type == 4)
 		{					
-			ILSCtrlItemFriend itemFriend = (ILSCtrlItemFriend)m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
+			ILSCtrlItemFriend itemFriend = m_ctrlView[(int)m_eCurTab].GetListItem(m_iPressedItem).GetComponent<ILSCtrlItemFriend>();
 			if(itemFriend)
 			{
 				ILSSingleton<ILSCtrlManager>.inst.ActiveMessage(string.Format(ILSSingleton<ILSDataManager>.inst.GetClientMessage(25), itemFriend.GetItemName()));
@@ -695,7 +695,7 @@ public class ILSPanelFriend : ILSPanel
 
 		// Each of these requests fills the new tab later through SetList. The invite tab only
 		// refreshes the invite count.
-		if((int)m_eCurTab == (int)eTab.List)
+		if(m_eCurTab == eTab.List)
 		{
 			ILSSingleton<ILSWebServer>.inst.RequestWebServerFriendList();
 		}

@@ -120,7 +120,7 @@ public class ILSPanelLogin : ILSPanel
         int m = ILSSingleton<ILSAndroidManager>.inst.GetGuestLogin();
         // Saves "1" plus the guest flag, then the account, with the password field left empty. For
         // example, flag 0 and account "abc" give "10,abc,".
-        Login_txt = string.Format("{0}{1},{2},{3}",(int)1, m, m_inpAccount.text, string.Empty);
+        Login_txt = string.Format("{0}{1},{2},{3}",1, m, m_inpAccount.text, string.Empty);
         ILSFile.Write(filename, Login_txt);
     }
 

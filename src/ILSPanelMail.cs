@@ -149,13 +149,13 @@ public class ILSPanelMail : ILSPanel {
     // Card and auction rewards need a free player card slot, equipment a free cabinet slot; a full
     // inventory stops the claim here.
     if( itemData.szKeyType == "card" ) {
-      if( (int)ILSSingleton<ILSClubManager>.inst.GetClubPlayerCardCount() >= (int)ILSSingleton<ILSClubManager>.inst.GetClubPlayerCardMaxCount() ) {
+      if( ILSSingleton<ILSClubManager>.inst.GetClubPlayerCardCount() >= ILSSingleton<ILSClubManager>.inst.GetClubPlayerCardMaxCount() ) {
         ILSSingleton<ILSCtrlManager>.inst.ActivePopup(GameDefine.POPUP_INFO, null, ePopupType.Confirm, ILSSingleton<ILSDataManager>.inst.GetPopupMessage("notEnoughSlot"));
         return false;
       }
     }
     else if( itemData.szKeyType == "equip" ) {
-      if( (int)ILSSingleton<ILSClubManager>.inst.GetClubCabinetCount() >= (int)ILSSingleton<ILSClubManager>.inst.GetClubCabinetMaxCount() ) {
+      if( ILSSingleton<ILSClubManager>.inst.GetClubCabinetCount() >= ILSSingleton<ILSClubManager>.inst.GetClubCabinetMaxCount() ) {
         ILSSingleton<ILSCtrlManager>.inst.ActivePopup(GameDefine.POPUP_INFO, null, ePopupType.Confirm, ILSSingleton<ILSDataManager>.inst.GetPopupMessage("notEnoughSlot"));
         return false;
       }
@@ -185,7 +185,7 @@ public class ILSPanelMail : ILSPanel {
       return false;
     }
     else if(itemData.szKeyType == GameDefine.AUCTION_MAIL_KEY) {
-      if( (int)ILSSingleton<ILSClubManager>.inst.GetClubPlayerCardCount() >= (int)ILSSingleton<ILSClubManager>.inst.GetClubPlayerCardMaxCount() ) {
+      if( ILSSingleton<ILSClubManager>.inst.GetClubPlayerCardCount() >= ILSSingleton<ILSClubManager>.inst.GetClubPlayerCardMaxCount() ) {
         ILSSingleton<ILSCtrlManager>.inst.ActivePopup(GameDefine.POPUP_INFO, null, ePopupType.Confirm, ILSSingleton<ILSDataManager>.inst.GetPopupMessage("notEnoughSlot"));
         return false;
       }

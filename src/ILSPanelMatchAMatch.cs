@@ -118,7 +118,7 @@ public class ILSPanelMatchAMatch : ILSPanel
                 // On the event row, the grade label shows the remaining time instead of stars.
                 Transform trans3 = obj.transform.Find("lblGrade");
                 var lbl3 = trans3.gameObject.GetComponent<UILabel>();
-                int nTimer3 = (int)iEventTimer;
+                int nTimer3 = iEventTimer;
 
                 // Example: 90061 s gives 1 day, 1 h, 1 min and uses the day format with (1, 1).
                 // 3725 s gives 0 days, 1 h, 2 min and uses the hour format with (1, 2). 125 s

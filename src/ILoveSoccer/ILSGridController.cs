@@ -50,7 +50,7 @@ namespace ILoveSoccer
 			
 			if (parentTrans != null)
 			{
-				UIScrollView drag = parentTrans.GetComponent< UIScrollView >() as UIScrollView;
+				UIScrollView drag = parentTrans.GetComponent< UIScrollView >();
 				return drag;
 			}
 			
@@ -61,7 +61,7 @@ namespace ILoveSoccer
 		{
 			// The grid must have a parent. Static widgets are unlocked so the moved children are
 			// redrawn, then the flag is restored.
-			UIPanel panel = grid.transform.parent.GetComponent<UIPanel>() as UIPanel;
+			UIPanel panel = grid.transform.parent.GetComponent<UIPanel>();
 			
 			if(panel != null)
 			{
@@ -82,7 +82,7 @@ namespace ILoveSoccer
 		/// </summary>
 		public static bool LockPanel(Transform trans)
 		{
-			UIPanel panel = trans.parent.GetComponent< UIPanel >() as UIPanel;
+			UIPanel panel = trans.parent.GetComponent< UIPanel >();
 			bool b1 = panel.widgetsAreStatic;
 			
 			panel.widgetsAreStatic = false;
@@ -92,7 +92,7 @@ namespace ILoveSoccer
 		
 		public static void UnlockPanel(Transform trans, bool widgetAreStatic)
 		{
-			UIPanel panel = trans.parent.GetComponent< UIPanel >() as UIPanel;
+			UIPanel panel = trans.parent.GetComponent< UIPanel >();
 			panel.Refresh();
 			panel.widgetsAreStatic = widgetAreStatic;
 		}
@@ -120,7 +120,7 @@ namespace ILoveSoccer
 			if (trans == null)
 				return;
 			
-			UIScrollView scrollView = trans.GetComponent<UIScrollView>() as UIScrollView;
+			UIScrollView scrollView = trans.GetComponent<UIScrollView>();
 
 			if (scrollView != null)
 			{
@@ -176,7 +176,7 @@ namespace ILoveSoccer
 			if(trans == null)
 				return;
 			
-			UIScrollView scrollView = trans.GetComponent<UIScrollView>() as UIScrollView;
+			UIScrollView scrollView = trans.GetComponent<UIScrollView>();
 			
 			if(scrollView != null)
 			{
@@ -236,7 +236,7 @@ namespace ILoveSoccer
 					float fTargetPos;
 					// For example, 3 of 10 visible children gives 0.3. A target that is not found
 					// counts every active child, so the list scrolls to the end.
-					fTargetPos = (float)(iTargetPos) / (float)(chlidCount);
+					fTargetPos = (float)(iTargetPos) / chlidCount;
 					
 					ArrangeGrid(ctrlView.m_grid, 0.0f, fTargetPos, fThreshold);
 				}
