@@ -173,8 +173,8 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 	void Awake()
 	{
 		// StageClear has one flag per eTutorialStage, indexed by its int value; 1 means cleared.
-		StageClear = new int[17];
-		for (int i = 0; i < 17; i++)
+		StageClear = new int[(int)eTutorialStage.eNum];
+		for (int i = 0; i < (int)eTutorialStage.eNum; i++)
 			StageClear[i] = 0;
 	}
 
@@ -191,7 +191,7 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 		if (NotWorking)
 			return false;
 
-		if (StageClear[0] == 0)
+		if (StageClear[(int)eTutorialStage.Basic] == 0)
 		{
 			StartCoroutine(BeginBasic());
 			return true;
@@ -209,34 +209,34 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 	/// </summary>
 	void EnableStep(int iStep, bool bEnable)
 	{
-		string iOpacity = string.Empty;
+		string szStepName = string.Empty;
 		switch (m_tutorialStage)
 		{
-			case eTutorialStage.Basic: iOpacity = string.Format("{0}", (eTutorialStepBasic)iStep); break;
-			case eTutorialStage.Club: iOpacity = string.Format("{0}", (eTutorialStepClub)iStep); break;
-			case eTutorialStage.Squad: iOpacity = string.Format("{0}", (eTutorialStepSquad)iStep); break;
-			case eTutorialStage.SquadTactice: iOpacity = string.Format("{0}", (eTutorialStepSquadTactice)iStep); break;
-			case eTutorialStage.SquadSetPiece: iOpacity = string.Format("{0}", (eTutorialStepSquadSetPiece)iStep); break;
-			case eTutorialStage.MatchArcade: iOpacity = string.Format("{0}", (eTutorialStepMatchArcade)iStep); break;
-			case eTutorialStage.MatchAmatch: iOpacity = string.Format("{0}", (eTutorialStepMatchAmatch)iStep); break;
-			case eTutorialStage.MatchWorldRaking: iOpacity = string.Format("{0}", (eTutorialStepMatchWorldRaking)iStep); break;
-			case eTutorialStage.MatchDreamLeague: iOpacity = string.Format("{0}", (eTutorialStepMatchDreamLeague)iStep); break;
-			case eTutorialStage.MatchTournament: iOpacity = string.Format("{0}", (eTutorialStepMatchTournament)iStep); break;
-			case eTutorialStage.Matchinfinity: iOpacity = string.Format("{0}", (eTutorialStepMatchInfinity)iStep); break;
-			case eTutorialStage.Player: iOpacity = string.Format("{0}", (eTutorialStepPlayer)iStep); break;
-			case eTutorialStage.PlayerSynthesis: iOpacity = string.Format("{0}", (eTutorialStepPlayerSynthesis)iStep); break;
-			case eTutorialStage.PlayerEnchance: iOpacity = string.Format("{0}", (eTutorialStepPlayerEnchance)iStep); break;
-			case eTutorialStage.PlayerCombine: iOpacity = string.Format("{0}", (eTutorialStepPlayerCombine)iStep); break;
-			case eTutorialStage.PlayerExchange: iOpacity = string.Format("{0}", (eTutorialStepPlayerExchange)iStep); break;
-			case eTutorialStage.PlayerEXP: iOpacity = string.Format("{0}", (eTutorialStepPlayerEXP)iStep); break;
+			case eTutorialStage.Basic: szStepName = string.Format("{0}", (eTutorialStepBasic)iStep); break;
+			case eTutorialStage.Club: szStepName = string.Format("{0}", (eTutorialStepClub)iStep); break;
+			case eTutorialStage.Squad: szStepName = string.Format("{0}", (eTutorialStepSquad)iStep); break;
+			case eTutorialStage.SquadTactice: szStepName = string.Format("{0}", (eTutorialStepSquadTactice)iStep); break;
+			case eTutorialStage.SquadSetPiece: szStepName = string.Format("{0}", (eTutorialStepSquadSetPiece)iStep); break;
+			case eTutorialStage.MatchArcade: szStepName = string.Format("{0}", (eTutorialStepMatchArcade)iStep); break;
+			case eTutorialStage.MatchAmatch: szStepName = string.Format("{0}", (eTutorialStepMatchAmatch)iStep); break;
+			case eTutorialStage.MatchWorldRaking: szStepName = string.Format("{0}", (eTutorialStepMatchWorldRaking)iStep); break;
+			case eTutorialStage.MatchDreamLeague: szStepName = string.Format("{0}", (eTutorialStepMatchDreamLeague)iStep); break;
+			case eTutorialStage.MatchTournament: szStepName = string.Format("{0}", (eTutorialStepMatchTournament)iStep); break;
+			case eTutorialStage.Matchinfinity: szStepName = string.Format("{0}", (eTutorialStepMatchInfinity)iStep); break;
+			case eTutorialStage.Player: szStepName = string.Format("{0}", (eTutorialStepPlayer)iStep); break;
+			case eTutorialStage.PlayerSynthesis: szStepName = string.Format("{0}", (eTutorialStepPlayerSynthesis)iStep); break;
+			case eTutorialStage.PlayerEnchance: szStepName = string.Format("{0}", (eTutorialStepPlayerEnchance)iStep); break;
+			case eTutorialStage.PlayerCombine: szStepName = string.Format("{0}", (eTutorialStepPlayerCombine)iStep); break;
+			case eTutorialStage.PlayerExchange: szStepName = string.Format("{0}", (eTutorialStepPlayerExchange)iStep); break;
+			case eTutorialStage.PlayerEXP: szStepName = string.Format("{0}", (eTutorialStepPlayerEXP)iStep); break;
 		}
 
 		ILSCtrlPopupTutorial cPopupTutorial = (ILSCtrlPopupTutorial)ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupTutorial);
 		// The popup's result sets m_bActive, which the loops use to stop showing the same step
 		// again each frame.
-		m_bActive = cPopupTutorial.SetEnable(iOpacity, bEnable);
+		m_bActive = cPopupTutorial.SetEnable(szStepName, bEnable);
 
-		ILSDataManager.m_strDebugString = string.Format("{0} : {1}", iOpacity, m_bActive?"true":"false");
+		ILSDataManager.m_strDebugString = string.Format("{0} : {1}", szStepName, m_bActive?"true":"false");
 
 	}
 
@@ -330,7 +330,7 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 		m_tutorialState = eTutorialState.eStateComplete;
 
 
-		for (int i = 0; i < 17; i++)
+		for (int i = 0; i < (int)eTutorialStage.eNum; i++)
 		{
 			StageClear[i] = 1;
 		}
@@ -364,7 +364,7 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 	}
 	public IEnumerator BeginBasic()
 	{
-		if (StageClear[0] == 1)
+		if (StageClear[(int)eTutorialStage.Basic] == 1)
 			yield break;
 
 		Begin(eTutorialStage.Basic);
@@ -395,7 +395,7 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 	public IEnumerator BeginTutorial(eTutorialStage eStage)
 	{
 		// Only the non-basic stages, up to index 16, are run; other values end at once.
-		if (eStage > eTutorialStage.Basic && (int)eStage < 17)
+		if (eStage > eTutorialStage.Basic && eStage < eTutorialStage.eNum)
 		{
 			Begin(eStage);
 
@@ -418,54 +418,54 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 			// Basic here means no stage matches the current panel.
 			eTutorialStage eCurState = eTutorialStage.Basic;
 			
-			if (eCurPanel == eILSPanel.ClubManage && StageClear[1] != 1)
+			if (eCurPanel == eILSPanel.ClubManage && StageClear[(int)eTutorialStage.Club] != 1)
 			{
 				eCurState = eTutorialStage.Club;
 			}
 			else if (eCurPanel == eILSPanel.Squad)
 			{
 				ILSPanelSquad pPanelSquad = (ILSPanelSquad)ILSSingleton<ILSPanelManager>.inst.GetPanel(eILSPanel.Squad);
-				if (pPanelSquad.m_curMode == 0 && StageClear[2] != 1)
+				if (pPanelSquad.m_curMode == 0 && StageClear[(int)eTutorialStage.Squad] != 1)
 				{
 					eCurState = eTutorialStage.Squad;
 				}
-				else if (pPanelSquad.m_curMode == 1 && StageClear[3] != 1)
+				else if (pPanelSquad.m_curMode == 1 && StageClear[(int)eTutorialStage.SquadTactice] != 1)
 				{
 					eCurState = eTutorialStage.SquadTactice;
 				}
-				else if (pPanelSquad.m_curMode == 2 && StageClear[4] != 1)
+				else if (pPanelSquad.m_curMode == 2 && StageClear[(int)eTutorialStage.SquadSetPiece] != 1)
 				{
 					eCurState = eTutorialStage.SquadSetPiece;
 				}
 			}
-			else if (eCurPanel == eILSPanel.MatchArcade && StageClear[5] != 1)
+			else if (eCurPanel == eILSPanel.MatchArcade && StageClear[(int)eTutorialStage.MatchArcade] != 1)
 				eCurState = eTutorialStage.MatchArcade;
-			else if (eCurPanel == eILSPanel.MatchAMatch && StageClear[6] != 1)
+			else if (eCurPanel == eILSPanel.MatchAMatch && StageClear[(int)eTutorialStage.MatchAmatch] != 1)
 				eCurState = eTutorialStage.MatchAmatch;
-			else if (eCurPanel == eILSPanel.MatchWorldRaking && StageClear[7] != 1)
+			else if (eCurPanel == eILSPanel.MatchWorldRaking && StageClear[(int)eTutorialStage.MatchWorldRaking] != 1)
 				eCurState = eTutorialStage.MatchWorldRaking;
-			else if (eCurPanel == eILSPanel.MatchDreamLeague && StageClear[8] != 1)
+			else if (eCurPanel == eILSPanel.MatchDreamLeague && StageClear[(int)eTutorialStage.MatchDreamLeague] != 1)
 				eCurState = eTutorialStage.MatchDreamLeague;
-			else if (eCurPanel == eILSPanel.MatchTournament && StageClear[9] != 1)
+			else if (eCurPanel == eILSPanel.MatchTournament && StageClear[(int)eTutorialStage.MatchTournament] != 1)
 				eCurState = eTutorialStage.MatchTournament;
 
-			else if (eCurPanel == eILSPanel.MatchChallenge && StageClear[16] != 1)
+			else if (eCurPanel == eILSPanel.MatchChallenge && StageClear[(int)eTutorialStage.Matchinfinity] != 1)
 				eCurState = eTutorialStage.Matchinfinity;
 
 			else if (eCurPanel == eILSPanel.Player)
 			{
 				ILSPanelPlayer pPanelPlayer = (ILSPanelPlayer)ILSSingleton<ILSPanelManager>.inst.GetPanel(eILSPanel.Player);
-				if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Base && StageClear[10] != 1)
+				if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Base && StageClear[(int)eTutorialStage.Player] != 1)
 					eCurState = eTutorialStage.Player;
-				else if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Addup && StageClear[11] != 1)
+				else if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Addup && StageClear[(int)eTutorialStage.PlayerSynthesis] != 1)
 					eCurState = eTutorialStage.PlayerSynthesis;
-				else if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Enhance && StageClear[12] != 1)
+				else if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Enhance && StageClear[(int)eTutorialStage.PlayerEnchance] != 1)
 					eCurState = eTutorialStage.PlayerEnchance;
-				else if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Combine && StageClear[13] != 1)
+				else if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Combine && StageClear[(int)eTutorialStage.PlayerCombine] != 1)
 					eCurState = eTutorialStage.PlayerCombine;
-				else if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Exchange && StageClear[14] != 1)
+				else if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.Exchange && StageClear[(int)eTutorialStage.PlayerExchange] != 1)
 					eCurState = eTutorialStage.PlayerExchange;
-				else if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.ExpAdd && StageClear[15] != 1)
+				else if (pPanelPlayer.m_curMode == ILSPanelPlayer.eMode.ExpAdd && StageClear[(int)eTutorialStage.PlayerEXP] != 1)
 					eCurState = eTutorialStage.PlayerEXP;
 			}
 			
@@ -484,7 +484,7 @@ public class ILSTutorialManager : ILSSingleton<ILSTutorialManager>
 			}
 
 			bool bComplete = true;
-			for (int i = 0; i < 17; ++i)
+			for (int i = 0; i < (int)eTutorialStage.eNum; ++i)
 			{
 			
 				if (StageClear[i] == 0)
