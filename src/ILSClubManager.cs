@@ -500,8 +500,8 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 			// Reserves are ordered by BackOrder ascending, not by squad index.
 			if( squadIndex == 1000)
 			{
-				int power = Convert.ToInt32(m_cMyPlayerList.cPlayer[i].param[(int)eILSClubPlayer.BackOrder]);
-				unsortedMap.Add( i, power );
+				int backOrder = Convert.ToInt32(m_cMyPlayerList.cPlayer[i].param[(int)eILSClubPlayer.BackOrder]);
+				unsortedMap.Add( i, backOrder );
 			}
 		}
 		
@@ -719,9 +719,9 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 		for(int i=0; i < m_cMyPlayerList.nCount; i++)
 		{
 			int iPlayerID = Convert.ToInt32(m_cMyPlayerList.cPlayer[i].param[(int)eILSClubPlayer.PlayerID]);
-			int iSoulList = Convert.ToInt32(m_cMyPlayerList.cPlayer[i].param[(int)eILSClubPlayer.SoulBoostlist]);
+			int iSoulBoost = Convert.ToInt32(m_cMyPlayerList.cPlayer[i].param[(int)eILSClubPlayer.SoulBoostlist]);
 			int iCondition = Convert.ToInt32(m_cMyPlayerList.cPlayer[i].param[(int)eILSClubPlayer.Condition]);
-			int bCardGrade = Convert.ToInt32(m_cMyPlayerList.cPlayer[i].param[(int)eILSClubPlayer.CardGrade]);
+			int iCardGrade = Convert.ToInt32(m_cMyPlayerList.cPlayer[i].param[(int)eILSClubPlayer.CardGrade]);
 			int nCardLvl = Convert.ToInt32(m_cMyPlayerList.cPlayer[i].param[(int)eILSClubPlayer.CardLvl]);
 			int iMatchTrainingCount = Convert.ToInt32(m_cMyPlayerList.cPlayer[i].param[(int)eILSClubPlayer.MatchTrainingCount]);
 			int iWarmUpTrainingCount = Convert.ToInt32(m_cMyPlayerList.cPlayer[i].param[(int)eILSClubPlayer.WarmUpTrainingCount]);
@@ -729,7 +729,7 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 			
 			// The captain and soul boost achievements are checked only for cards of grade 5 or
 			// higher.
-			if( bCardGrade >= 5 )
+			if( iCardGrade >= 5 )
 			{
 				// 캡틴 업적
 				if (GetCaptainID() > 0) 
@@ -741,14 +741,14 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 				}
 
 				// Soul Boost 최상위 등급 최대 레벨
-				if (iSoulList != 0) 
+				if (iSoulBoost != 0) 
 				{
 					// The soul boost value carries its grade in the ten-thousands place. For
 					// example, 50012 / 10000 gives grade 5, which matches a grade 5 card and
 					// completes Achievement6.
-					int nGrade = iSoulList / 10000;
+					int nGrade = iSoulBoost / 10000;
 
-					if(bCardGrade == nGrade)
+					if(iCardGrade == nGrade)
 					{
 						ILSSingleton<ILSGPGSManager>.inst.AchievementComplete(eILSGPGSAchievement.Achievement6);
 					}
@@ -779,7 +779,7 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 		ILSSingleton<ILSIllustratedManager>.inst.OnSetList();
 
 		int[] iPlayerIDArray = new int[18];
-		int[] iFormationSpeedArray = new int[18];
+		int[] iFormationArray = new int[18];
 		string[] iTacticArray = new string[18];
 
 		List<CPlayer> listSquad = new List<CPlayer>();
@@ -794,7 +794,7 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 				CPlayer cTempPlayer = listSquad[i];
 				
 				iPlayerIDArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.PlayerID]);
-				iFormationSpeedArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.SquadIndex]);	
+				iFormationArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.SquadIndex]);	
 				iTacticArray[i] = cTempPlayer.param[(int)eILSClubPlayer.TacticsIndex];
 			}
 		}
@@ -815,7 +815,7 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 					CPlayer cTempPlayer = listSquad[i];
 					
 					iPlayerIDArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.PlayerID]);
-					iFormationSpeedArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.SquadIndex]);	
+					iFormationArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.SquadIndex]);	
 					iTacticArray[i] = cTempPlayer.param[(int)eILSClubPlayer.TacticsIndex];
 				}
 				else
@@ -823,33 +823,33 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 					// If any earlier slot already holds formation index 0, that position is taken.
 					// The slot must then go to a reserve on a free formation index instead of
 					// another player on index 0.
-					bool bEmptySquad = false;
+					bool bZeroTaken = false;
 					for(int j=0; j < i; j++)
 					{
-						if( iFormationSpeedArray[j] == 0 )
+						if( iFormationArray[j] == 0 )
 						{
-							bEmptySquad = true;
+							bZeroTaken = true;
 						}						 
 					}
 
-					if( bEmptySquad == false )
+					if( bZeroTaken == false )
 					{
 						for(int j=0; j < listReserve.Count; j++)
 						{
 							CPlayer cTempPlayer = listReserve[j];
-							int Power = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.BackOrder]);
+							int iBackOrder = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.BackOrder]);
 
 							// When no squad slot yet holds index 0, a reserve with BackOrder 0 is
 							// chosen, and its SquadIndex is overwritten with "0" in the shared
 							// player object.
-							if( Power == 0)
+							if( iBackOrder == 0)
 							{	
 								// This edits the player entry held in m_cMyPlayerList, so the
 								// change shows in later squad and reserve lookups.
 								cTempPlayer.param[(int)eILSClubPlayer.SquadIndex] = "0";
 								
 								iPlayerIDArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.PlayerID]);
-								iFormationSpeedArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.SquadIndex]);	
+								iFormationArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.SquadIndex]);	
 								iTacticArray[i] = cTempPlayer.param[(int)eILSClubPlayer.TacticsIndex];
 							
 								break;
@@ -858,40 +858,40 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 					}
 					else
 					{
-						bool[] bEmptyFormation = new bool[(int)eILSHorizonPosIndex.ILSHorizonPosEnd];
+						bool[] bTaken = new bool[(int)eILSHorizonPosIndex.ILSHorizonPosEnd];
 
 						for(int j=0; j < (int)eILSHorizonPosIndex.ILSHorizonPosEnd; j++)
 						{
-							bEmptyFormation[j] = false;
+							bTaken[j] = false;
 						}
 
 						// Each of the 18 formation indexes marks its position as occupied. Slots
 						// not yet filled still hold 0, so position 0 also counts as taken.
 						for(int j=0; j < 18; j++)
 						{
-							bEmptyFormation[iFormationSpeedArray[j]] = true;
+							bTaken[iFormationArray[j]] = true;
 						}
 						
 						for(int j=0; j < listReserve.Count; j++)
 						{
 							CPlayer cTempPlayer = listReserve[j];
-							int Power = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.BackOrder]);
+							int iBackOrder = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.BackOrder]);
 
 							// Here only reserves with a nonzero BackOrder are used. Each gets the
 							// lowest position index not yet marked, and its SquadIndex string is
 							// rewritten to match. For example, with indexes 0 to 4 taken, the
 							// player receives "5".
-							if( Power != 0 )
+							if( iBackOrder != 0 )
 							{	
 								bool bAssigned = false;
 								for(int k=0; k < (int)eILSHorizonPosIndex.ILSHorizonPosEnd; k++)
 								{
-									if(bEmptyFormation[k] == false )
+									if(bTaken[k] == false )
 									{
 										cTempPlayer.param[(int)eILSClubPlayer.SquadIndex] = string.Format("{0}",k);
 										
 										iPlayerIDArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.PlayerID]);
-										iFormationSpeedArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.SquadIndex]);	
+										iFormationArray[i] = Convert.ToInt32(cTempPlayer.param[(int)eILSClubPlayer.SquadIndex]);	
 										iTacticArray[i] = cTempPlayer.param[(int)eILSClubPlayer.TacticsIndex];
 										bAssigned = true;
 										break;
@@ -913,7 +913,7 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 		}
 
 		ILSSingleton<ILSTacticsManager>.inst.SetPlayerID(0, iPlayerIDArray );
-		ILSSingleton<ILSTacticsManager>.inst.SetPlayerFormation(0, iFormationSpeedArray );
+		ILSSingleton<ILSTacticsManager>.inst.SetPlayerFormation(0, iFormationArray );
 		ILSSingleton<ILSTacticsManager>.inst.SetPlayerTactics(0, iTacticArray );
 	}
 
@@ -1087,9 +1087,9 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 		{
 			CBuffEventInfo cBuffEventInfo = m_cBuffList.cBuffEventInfo[i];
 			
-			int nItemID = Convert.ToInt32(cBuffEventInfo.param[0]);
+			int nBuffEventID = Convert.ToInt32(cBuffEventInfo.param[0]);
 			
-			if( nItemID == (int)eType )
+			if( nBuffEventID == (int)eType )
 			{
 				return true;
 			}
@@ -1140,14 +1140,14 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 
 	public int GetChatBadgeIndex()
 	{
-		return IsValidBadge(m_cLastSeasonRankInfo);
+		return CountBadgeRanks(m_cLastSeasonRankInfo);
 	}
 
 	/// <summary>
 	/// The return value is the number of last-season categories that reached the required rank, not
 	/// a boolean. Rank 0 counts as unranked. For example, GP 1, SP 3 and world ranking 2 give 2.
 	/// </summary>
-	public int IsValidBadge(CLastSeasonRankInfo info) 
+	public int CountBadgeRanks(CLastSeasonRankInfo info) 
 	{
 		if( info == null )
 		{
@@ -1207,7 +1207,7 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 	/// <summary>
 	/// The return value is the buff amount, or 0 when there is no building info or the status is 0.
 	/// </summary>
-	public int IsEnableAssosiationBuff_SP()
+	public int GetAssociationBuffSP()
 	{
 		if( cAssociationBuildingInfo == null )
 		{
@@ -1222,7 +1222,7 @@ public class ILSClubManager : ILSSingleton<ILSClubManager>
 		return Convert.ToInt32(cAssociationBuildingInfo.param[(int)eILSAssociationBuildingInfo.SP_BuffValue]);
 	}
 
-	public int IsEnableAssosiationBuff_EXP()
+	public int GetAssociationBuffEXP()
 	{
 		if( cAssociationBuildingInfo == null )
 		{

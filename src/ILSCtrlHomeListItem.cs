@@ -89,6 +89,6 @@ public class ILSCtrlHomeListItem : ILSCtrl
 	public void SetAssosiationBuffInfo()
 	{
 		for (int i = 0; i < m_sprAssosiationBuff.Length; ++i)
-			m_sprAssosiationBuff[i].gameObject.SetActive((i == 0 ? ILSClubManager.inst.IsEnableAssosiationBuff_SP() : ILSClubManager.inst.IsEnableAssosiationBuff_EXP()) != 0);
+			m_sprAssosiationBuff[i].gameObject.SetActive((i == 0 ? ILSClubManager.inst.GetAssociationBuffSP() : ILSClubManager.inst.GetAssociationBuffEXP()) != 0);
 	}
 }

@@ -56,7 +56,7 @@ public class ILSPanelLiveReward : ILSPanel
 		}
 
 		// 가문 버프
-		int		iBuffCount	= ILSSingleton<ILSClubManager>.inst.IsEnableAssosiationBuff_SP();
+		int		iBuffCount	= ILSSingleton<ILSClubManager>.inst.GetAssociationBuffSP();
 		if(iBuffCount != 0) {
 			cPopupBuffDisplay.SetPopupAssosiationBuff(10001, iBuffCount, 0.3f);
 		}
