@@ -18,8 +18,8 @@ public class ILSCtrlDisplayInfinityInfo : ILSCtrl
     {
         // New 시즌 여부
         bool isLocked = Convert.ToInt32(info.param[2]) == 0 ? false : true;
-        int wins = Convert.ToInt32(info.param[6]);
-        int loses = Convert.ToInt32(info.param[7]);
+        int curCount = Convert.ToInt32(info.param[6]);
+        int maxCount = Convert.ToInt32(info.param[7]);
         int raking = Convert.ToInt32(info.param[4]);
         int rakingRecord = Convert.ToInt32(info.param[5]);
         int prevRanking = Convert.ToInt32(info.param[8]);
@@ -31,7 +31,7 @@ public class ILSCtrlDisplayInfinityInfo : ILSCtrl
         prevRankingRecord = prevRankingRecord == 0 ? 100000: prevRankingRecord;
 
         m_lblRank.text = (rakingRecord == 0) ? "-" : info.param[5];
-        m_lblRecord.text = string.Format("[FFA800]{0}[-]/[00a2ff]{1}[-]", wins, loses);
+        m_lblRecord.text = string.Format("[FFA800]{0}[-]/[00a2ff]{1}[-]", curCount, maxCount);
         m_lblRanking.text = string.Format("{2}{0}/{3}{1} ", raking, rakingRecord, (raking > prevRanking) ? "[00c0ff]▼[-]" : "[f13d3d]▲[-]", (rakingRecord > prevRankingRecord) ? "[00c0ff]▼[-]" : "[f13d3d]▲[-]");
 
         m_newSeason.gameObject.SetActive(isLocked ? true : false);

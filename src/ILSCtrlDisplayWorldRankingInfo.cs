@@ -15,12 +15,12 @@ public class ILSCtrlDisplayWorldRankingInfo : ILSCtrl
     /// </summary>
     public void SetData(CHomeWorldRankingInfo info)
     {
-        int point = Convert.ToInt32(info.param[0]);
-        int prevpoint = Convert.ToInt32(info.param[1]);
-        int ranking = Convert.ToInt32(info.param[4]);
-        int rankingrecord = Convert.ToInt32(info.param[5]);
+        int year = Convert.ToInt32(info.param[0]);
+        int round = Convert.ToInt32(info.param[1]);
+        int point = Convert.ToInt32(info.param[4]);
+        int rank = Convert.ToInt32(info.param[5]);
         int matchCount = Convert.ToInt32(info.param[9]);
-        int prevRanking = Convert.ToInt32(info.param[10]);
+        int prevPoint = Convert.ToInt32(info.param[10]);
 
         // New 시즌 여부
         bool isLocked = Convert.ToInt32(info.param[2]) == 0 ? false : true;
@@ -31,15 +31,15 @@ public class ILSCtrlDisplayWorldRankingInfo : ILSCtrl
             matchCountLeft = 0;
 
         // With no previous ranking, 1000 is used as the baseline for the change.
-        if (prevRanking == 0)
-            prevRanking = 1000;
+        if (prevPoint == 0)
+            prevPoint = 1000;
 
         // Change against the previous ranking: 1040 against 1000 gives +40 with the red up arrow.
-        int pointRecord = ranking - prevRanking;
+        int pointChange = point - prevPoint;
 
-        m_lblRank.text = (rankingrecord == 0) ? "-" : info.param[5];
+        m_lblRank.text = (rank == 0) ? "-" : info.param[5];
         m_lblMatchCount.text = string.Format("[FFA800]{0}[-]/{1}", matchCountLeft, 15);
-        m_lblPoint.text = string.Format("[00a2ff]{0}P[-] ({1}{2}P)", ranking, (pointRecord) < 0 ? "[00c0ff]▼[-]" : "[f13d3d]▲[-]", pointRecord);
+        m_lblPoint.text = string.Format("[00a2ff]{0}P[-] ({1}{2}P)", point, (pointChange) < 0 ? "[00c0ff]▼[-]" : "[f13d3d]▲[-]", pointChange);
 
         m_newSeason.gameObject.SetActive(isLocked ? true : false);
         m_btnShotcut.gameObject.SetActive(isLocked ? false : true);

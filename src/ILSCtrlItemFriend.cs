@@ -101,10 +101,10 @@ public class ILSCtrlItemFriend : ILSCtrl {
         // Each state shows exactly one button set; a state not handled here keeps the previous
         // text and buttons, which matters when rows are reused.
         if(state == eILSFriendState.Complete) {
-            int iGoal = System.Convert.ToInt32(data.param[14]);
-            int iConnGoal = System.Convert.ToInt32(data.param[15]);
-            int iDraw = System.Convert.ToInt32(data.param[16]);
-            m_lblState.text = string.Format(ILSSingleton<ILSDataManager>.inst.GetString("league", "result"), iGoal, iConnGoal, iDraw);
+            int iWin = System.Convert.ToInt32(data.param[14]);
+            int iDraw = System.Convert.ToInt32(data.param[15]);
+            int iLose = System.Convert.ToInt32(data.param[16]);
+            m_lblState.text = string.Format(ILSSingleton<ILSDataManager>.inst.GetString("league", "result"), iWin, iDraw, iLose);
 
             m_btnAdd.gameObject.SetActive(false);
             m_btnDetail.gameObject.SetActive(true);
