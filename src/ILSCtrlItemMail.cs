@@ -110,21 +110,21 @@ public class ILSCtrlItemMail : ILSCtrl {
 
         // Remaining seconds split into days, hours and minutes; e.g. 90061 gives 1 d 1 h 1 m and
         // shows the day format with 1, 1.
-        int BAN_d = (int)(iTime / 86400.0f);
+        int iDays = (int)(iTime / 86400.0f);
         iTime = (int)(iTime % 86400.0f);
 
-        int BAN_h = (int)(iTime / 3600.0f);
+        int iHours = (int)(iTime / 3600.0f);
         iTime = (int)(iTime % 3600.0f);
 
-        int BAN_m = (int)(iTime / 60.0f);
+        int iMins = (int)(iTime / 60.0f);
 
         // Under an hour only minutes show, so under 60 s reads as 0 minutes.
-        if(BAN_d == 0 && BAN_h == 0) {
-            m_lblLimit.text = string.Format("{0}{1}", BAN_m, ILSSingleton<ILSDataManager>.inst.GetString("time", "min"));
-        } else if(BAN_d == 0) {
-            m_lblLimit.text = string.Format(ILSSingleton<ILSDataManager>.inst.GetString("remainTime", "hour"), BAN_h, BAN_m);
+        if(iDays == 0 && iHours == 0) {
+            m_lblLimit.text = string.Format("{0}{1}", iMins, ILSSingleton<ILSDataManager>.inst.GetString("time", "min"));
+        } else if(iDays == 0) {
+            m_lblLimit.text = string.Format(ILSSingleton<ILSDataManager>.inst.GetString("remainTime", "hour"), iHours, iMins);
         } else {
-            m_lblLimit.text = string.Format(ILSSingleton<ILSDataManager>.inst.GetString("remainTime", "day"), BAN_d, BAN_h);
+            m_lblLimit.text = string.Format(ILSSingleton<ILSDataManager>.inst.GetString("remainTime", "day"), iDays, iHours);
         }
 
 

@@ -75,22 +75,22 @@ public class ILSPanelLiveReward : ILSPanel
 		
 		// 보상 값 설정
 		for(int i = 0; i < 3; ++i) {
-			// Each reward takes four consecutive params starting at index 9: name, SpID, count,
-			// type. For i = 2 that is params 17 to 20, so the result must carry at least 21
+			// Each reward takes four consecutive params starting at index 9: item ID, item type, count,
+			// param. For i = 2 that is params 17 to 20, so the result must carry at least 21
 			// params.
-			string	strName	= ILSLiveManager.cMatchResultList.cMatchResult[0].param[9  + (4 * i)];
-			string	strSpID	= ILSLiveManager.cMatchResultList.cMatchResult[0].param[10 + (4 * i)];
+			string	strItemID	= ILSLiveManager.cMatchResultList.cMatchResult[0].param[9  + (4 * i)];
+			string	strItemType	= ILSLiveManager.cMatchResultList.cMatchResult[0].param[10 + (4 * i)];
 			string	strNumb	= ILSLiveManager.cMatchResultList.cMatchResult[0].param[11 + (4 * i)];
-			string	strType	= ILSLiveManager.cMatchResultList.cMatchResult[0].param[12 + (4 * i)];
+			string	strParam	= ILSLiveManager.cMatchResultList.cMatchResult[0].param[12 + (4 * i)];
 
 			// 미리보기 아이템
-			m_trmPreviewItem[i].SetPreviewItem(System.Convert.ToInt32(strSpID), MaterialReward3D);
+			m_trmPreviewItem[i].SetPreviewItem(System.Convert.ToInt32(strItemType), MaterialReward3D);
 
 			// 보상
 			CReceiveItem	cReceiveItem	= new CReceiveItem();
-			cReceiveItem.param[0]			= strName;
+			cReceiveItem.param[0]			= strItemID;
 			cReceiveItem.param[7]			= strNumb;
-			cReceiveItem.param[8]			= strType;
+			cReceiveItem.param[8]			= strParam;
 			m_pfRewardItem[i].SetReceiveItem(eILSReceiveItemType.eMatchReward, cReceiveItem);
 		}
 

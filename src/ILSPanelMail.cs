@@ -259,28 +259,28 @@ public class ILSPanelMail : ILSPanel {
         CReceiveItem item = data.cReceiveItem[0];
         int iItemID = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.ItemID]);
         int iType = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.ItemType]);
-        int iKind = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.LicenseID]);
+        int iLicense = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.LicenseID]);
         int iGrade = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.Grade]);
-        int iInventory = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.CabinetType]);
-        int iRank = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.CabinetWearType]);
-        int iLvUpgrade = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.CabinetPosType]);
-        // Item ID 0 with one of these types means a card or equipment result; a positive kind is a
+        int iCabinetType = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.CabinetType]);
+        int iWearType = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.CabinetWearType]);
+        int iPosType = Convert.ToInt32(item.param[(int)eILSMSGReceiveItem.CabinetPosType]);
+        // Item ID 0 with one of these types means a card or equipment result; a positive license is a
         // player card, otherwise equipment.
         if( iItemID == 0 && (iType == 1 || iType == 4 || iType == 11 || iType == 12 || iType == 13) ) {
-          if( iKind > 0 ) {
-            string szPlayerName = ILSGlobal.GetRealPlayerCardName(string.Empty, iKind);
+          if( iLicense > 0 ) {
+            string szPlayerName = ILSGlobal.GetRealPlayerCardName(string.Empty, iLicense);
             CPlayer c = new CPlayer();
             c.SetPlayerData(ILSSingleton<ILSClubManager>.inst.GetMyClubID(),
                             ILSSingleton<ILSClubManager>.inst.GetClubName(),
                             szPlayerName,
-                            iKind,
+                            iLicense,
                             iGrade);
             ILSCtrlPopupCardGet ctrlPopup = (ILSCtrlPopupCardGet)ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupCardGet);
 						ctrlPopup.SetPopup(c, ctrlItem.m_bIsSkipEnable, ILSPanelPlayer.eMode.Base);
           }
           else {
             CCabinet c = new CCabinet();
-            c.SetCabinetData(iInventory, iRank, iLvUpgrade, iGrade);
+            c.SetCabinetData(iCabinetType, iWearType, iPosType, iGrade);
             ILSCtrlPopupEquipGet ctrlPopup = (ILSCtrlPopupEquipGet)ILSSingleton<ILSCtrlManager>.inst.GetCtrl(eCtrl.PopupEquipGet);
             ctrlPopup.SetPopup(c, ctrlItem.m_bIsSkipEnable);
           }

@@ -250,11 +250,11 @@ public class ILSPanelMatchRanking : ILSPanel
             // 10.
             if (ILSSingleton<ILSClubManager>.inst.GetClubMatchPoint() < 10)
             {
-                string strRedColor = string.Format("[30b7e3]{0}[-]", ILSSingleton<ILSDataManager>.inst.GetString("item", "40005"));
+                string strItemName = string.Format("[30b7e3]{0}[-]", ILSSingleton<ILSDataManager>.inst.GetString("item", "40005"));
                 if (ILSSingleton<ILSClubManager>.inst.GetClubMatchPointCount() > 0)
                 {
                     ILSSingleton<ILSCtrlManager>.inst.ActivePopup(1, gameObject, ePopupType.Confirm,
-                        string.Format(ILSSingleton<ILSDataManager>.inst.GetPopupMessage("usingItem"), strRedColor));
+                        string.Format(ILSSingleton<ILSDataManager>.inst.GetPopupMessage("usingItem"), strItemName));
                 }
                 else
                 {
@@ -263,11 +263,11 @@ public class ILSPanelMatchRanking : ILSPanel
             }
             else if (ILSSingleton<ILSClubManager>.inst.GetClubConditionPoint() < 10)
             {
-                string strRedColor = string.Format("[b3e330]{0}[-]", ILSSingleton<ILSDataManager>.inst.GetString("item", "40006"));
+                string strItemName = string.Format("[b3e330]{0}[-]", ILSSingleton<ILSDataManager>.inst.GetString("item", "40006"));
                 if (ILSSingleton<ILSClubManager>.inst.GetClubConditionPointCount() > 0)
                 {
                     ILSSingleton<ILSCtrlManager>.inst.ActivePopup(2, gameObject, ePopupType.Confirm,
-                        string.Format(ILSSingleton<ILSDataManager>.inst.GetPopupMessage("usingItem"), strRedColor));
+                        string.Format(ILSSingleton<ILSDataManager>.inst.GetPopupMessage("usingItem"), strItemName));
                 }
                 else
                 {
