@@ -3,8 +3,8 @@
 /// </summary>
 public class ILSCtrlFieldItemSkill : ILSCtrlFieldItem
 {
-	public void SetData(int nSkillID, int license, int iSocket, int iCardType, int iPlayerGrade)
+	public void SetData(int nSkillID, int iSkillLevel, int iSocket, int iCardType, int iPlayerGrade)
 	{
-		SetItem(string.Format("Icon_Skill{0}", nSkillID), license, iSocket, iPlayerGrade);
+		SetItem(string.Format("Icon_Skill{0}", nSkillID), iSkillLevel, iSocket, iPlayerGrade);
 	}
 }

@@ -83,16 +83,16 @@ public class ILSCtrlPopupSkillDesc : ILSCtrl
 
         CPlayer player = ILSSingleton<ILSClubManager>.inst.GetPlayerbyPlayerID(m_playerID);
 
-        // Each skill slot uses three player fields from 48: skill ID, license, socket level; e.g.
+        // Each skill slot uses three player fields from 48: skill ID, skill level, socket level; e.g.
         // type 1 reads 51, 52, 53.
         int nSkillID        = System.Convert.ToInt32(player.param[48 + type * 3]);
-        int license         = System.Convert.ToInt32(player.param[49 + type * 3]);
+        int iSkillLevel     = System.Convert.ToInt32(player.param[49 + type * 3]);
         m_iSocket            = System.Convert.ToInt32(player.param[50 + type * 3]);
         m_iCardType          = System.Convert.ToInt32(player.param[4]);
         m_iPlayerGrade       = System.Convert.ToInt32(player.param[5]);
 
         // 스킬 아이템 설정
-        m_ctrlItem.SetData(nSkillID, license, m_iSocket, m_iCardType, m_iPlayerGrade);
+        m_ctrlItem.SetData(nSkillID, iSkillLevel, m_iSocket, m_iCardType, m_iPlayerGrade);
 
         sDataPlayerSkill skill = ILSSingleton<ILSDataManager>.inst.GetPlayerSkill(nSkillID);
 
@@ -141,7 +141,7 @@ public class ILSCtrlPopupSkillDesc : ILSCtrl
             skillAbility[i] = 0.0f;
         }
 
-        ILSGlobal.CalcSkillAbility(ref skillAbility, nSkillID, license, m_iSocket, m_iCardType);
+        ILSGlobal.CalcSkillAbility(ref skillAbility, nSkillID, iSkillLevel, m_iSocket, m_iCardType);
 
         m_lblContent1.text = string.Empty;
 

@@ -163,14 +163,14 @@ public class ILSGlobal
 	// Bonus per mastery level.
 	public static float SocketBounus(int iCardType) { return iCardType == (int)eILSCardType.Hero ? 1.5f : 1f; }
 
-	public static void CalcSkillAbility(ref float[] skillAbility, int nSkillID, int license, int iSocket, int iCardType)
+	public static void CalcSkillAbility(ref float[] skillAbility, int nSkillID, int iSkillLevel, int iSocket, int iCardType)
 	{
 		sDataPlayerSkill s = ILSSingleton<ILSDataManager>.inst.GetPlayerSkill(nSkillID);
 		int[] stat = { s.iAttack, s.iDefense, s.iDribble, s.iPass, s.iStr, s.iTech, s.iTeam, s.iGoalKeeper };
 		float fSocket = Math.Max(0, iSocket) * SocketBounus(iCardType);
 		for (int i = 0; i < stat.Length; i++)
 			if (stat[i] != 0)
-				skillAbility[i] += stat[i] * license + Math.Sign(stat[i]) * fSocket;
+				skillAbility[i] += stat[i] * iSkillLevel + Math.Sign(stat[i]) * fSocket;
 	}
 
 	// The camp's strong ability rises by the level and mastery, its weak one falls by half the level.
