@@ -48,10 +48,10 @@ public class ILSCardManager : ILSSingleton<ILSCardManager>
 	public void InitialSort()
 	{
 		m_sortType = eCardSortType.GradeHigh;
-		SetSort1(eCardSortPos.All);
+		SetSortPosition(eCardSortPos.All);
 	}
 
-	public void SetSort1(eCardSortPos cardSortPos)
+	public void SetSortPosition(eCardSortPos cardSortPos)
 	{
 		m_sortPos = cardSortPos;
 		bChangedJustProperty = false;

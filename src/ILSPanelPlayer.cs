@@ -123,7 +123,7 @@ public class ILSPanelPlayer : ILSPanel
 	{
 		if( m_popupList[1].GetSelected() >= 0 )
 			ILSCardManager.m_sortType = (eCardSortType)m_popupList[1].GetSelected();
-		ILSSingleton<ILSCardManager>.inst.SetSort1( m_popupList[0].GetSelected() >= 0 ? (eCardSortPos)m_popupList[0].GetSelected() : ILSCardManager.m_sortPos );
+		ILSSingleton<ILSCardManager>.inst.SetSortPosition( m_popupList[0].GetSelected() >= 0 ? (eCardSortPos)m_popupList[0].GetSelected() : ILSCardManager.m_sortPos );
 	}
 
 	protected override void OnEnable()
@@ -719,7 +719,7 @@ public class ILSPanelPlayer : ILSPanel
 			ILoveSoccer.ILSGridController.ArrangeGrid( m_ctrlView.m_grid, false );
 
 			// Base always resets the position filter to All.
-			ILSSingleton<ILSCardManager>.inst.SetSort1( eCardSortPos.All );
+			ILSSingleton<ILSCardManager>.inst.SetSortPosition( eCardSortPos.All );
 			m_popupList[0].selection = m_listSortPosName[0];
 			m_popupList[0].enabled = true;
 			m_btnSort1.isEnabled = true;
@@ -733,7 +733,7 @@ public class ILSPanelPlayer : ILSPanel
 			if( m_curMode == eMode.Addup )
 			{
 				// Each mode sets its own position filter so the list shows only usable cards.
-				ILSSingleton<ILSCardManager>.inst.SetSort1( eCardSortPos.ExceptEXP );
+				ILSSingleton<ILSCardManager>.inst.SetSortPosition( eCardSortPos.ExceptEXP );
 				if( ILSSingleton<ILSClubManager>.inst.IsEnableBuff( eILSBuffEventID.PlayerAddup ) )
 				{
 					ILSCtrlPopupBuffDisplay ctrl = (ILSCtrlPopupBuffDisplay)ILSSingleton<ILSCtrlManager>.inst.GetCtrl( eCtrl.PopupBuffDisplay );
@@ -742,11 +742,11 @@ public class ILSPanelPlayer : ILSPanel
 			}
 			else if( m_curMode == eMode.ExpAdd )
 			{				
-				ILSSingleton<ILSCardManager>.inst.SetSort1( eCardSortPos.ExceptJoker );
+				ILSSingleton<ILSCardManager>.inst.SetSortPosition( eCardSortPos.ExceptJoker );
 			}
 			else if( m_curMode == eMode.Combine )
 			{				
-				ILSSingleton<ILSCardManager>.inst.SetSort1( eCardSortPos.ExceptSquad );
+				ILSSingleton<ILSCardManager>.inst.SetSortPosition( eCardSortPos.ExceptSquad );
 				m_ctrlPopupCombine.SetTargetCard( GetTargetCard().GetIndex() );
 				if( ILSSingleton<ILSClubManager>.inst.IsEnableBuff( eILSBuffEventID.PlayerCombine ) )
 				{
@@ -756,12 +756,12 @@ public class ILSPanelPlayer : ILSPanel
 			}
 			else if( m_curMode == eMode.Enhance )
 			{
-				ILSSingleton<ILSCardManager>.inst.SetSort1( eCardSortPos.ExceptSquad );
+				ILSSingleton<ILSCardManager>.inst.SetSortPosition( eCardSortPos.ExceptSquad );
 				m_ctrlPopupEnhance.SetTargetCard( GetTargetCard().GetIndex() );
 			}
 			else if( m_curMode == eMode.Exchange )
 			{
-				ILSSingleton<ILSCardManager>.inst.SetSort1( eCardSortPos.ExceptSquad );
+				ILSSingleton<ILSCardManager>.inst.SetSortPosition( eCardSortPos.ExceptSquad );
 				m_ctrlPopupExchange.SetTargetCard( GetTargetCard().GetIndex() );
 			}
 			

@@ -112,7 +112,7 @@ public class PanelTests
 		Assert.Equal(ILSClubManager.inst.m_cMyPlayerList.nCount, ILSCardManager.m_listSorted.Count);
 		Assert.Equal(ILSCardManager.m_listSorted.OrderByDescending(i => get(i, eILSMSGPlayer.Grade)).ThenByDescending(i => get(i, eILSMSGPlayer.Level)), ILSCardManager.m_listSorted);
 
-		ILSCardManager.inst.SetSort1(eCardSortPos.GK);
+		ILSCardManager.inst.SetSortPosition(eCardSortPos.GK);
 		Assert.NotEmpty(ILSCardManager.m_listSorted);
 		Assert.All(ILSCardManager.m_listSorted, i => Assert.Equal((int)eILSPosition.GK, get(i, eILSMSGPlayer.Position)));
 	}
