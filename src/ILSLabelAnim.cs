@@ -70,37 +70,37 @@ public class ILSLabelAnim : MonoBehaviour
 
 		if( !string.IsNullOrEmpty(NGUILabel.text) )
 		{
-			string[] mysplit = NGUILabel.text.Split('\n');
+			string[] lines = NGUILabel.text.Split('\n');
 			
 			string resultString = string.Empty;
 			
-			for (int i = 0; i < mysplit.Length; ++i)
+			for (int i = 0; i < lines.Length; ++i)
 			{
-				for (int x = 0; x < mysplit[i].Length; ) 
+				for (int x = 0; x < lines[i].Length; ) 
 				{
-					int checkcount = ILSGlobal.CalculateOffsetToFit(mysplit[i].Substring(x), 50f);
+					int checkcount = ILSGlobal.CalculateOffsetToFit(lines[i].Substring(x), 50f);
 					
-					string resultSubString = string.Format("{0}", mysplit[i].Substring( x, mysplit[i].Length - checkcount - x));
+					string resultSubString = string.Format("{0}", lines[i].Substring( x, lines[i].Length - checkcount - x));
 					
 					int lastIdxSpace = checkcount == 0 ? -1 : resultSubString.LastIndexOf(' ');
 					
 					if( lastIdxSpace == -1 )
 					{
 						resultString += resultSubString;
-						x += mysplit[i].Length - checkcount - x;
+						x += lines[i].Length - checkcount - x;
 					}
 					else
 					{
-						resultString += string.Format( "{0}", mysplit[i].Substring(x, lastIdxSpace) );
+						resultString += string.Format( "{0}", lines[i].Substring(x, lastIdxSpace) );
 						x += lastIdxSpace + 1;
 					}
 					
 					// A tail of three or fewer characters stays on the current line instead of
 					// wrapping.
-					if( x >= mysplit[i].Length - 3 )
+					if( x >= lines[i].Length - 3 )
 					{
-						resultString += string.Format( "{0}", mysplit[i].Substring(x, mysplit[i].Length - x) );
-						x += mysplit[i].Length - x;
+						resultString += string.Format( "{0}", lines[i].Substring(x, lines[i].Length - x) );
+						x += lines[i].Length - x;
 					}
 					else
 					{
@@ -117,7 +117,7 @@ public class ILSLabelAnim : MonoBehaviour
 					NGUILabel.text += resultString[x];
 				}
 
-				if( i != mysplit.Length - 1 )
+				if( i != lines.Length - 1 )
 				{
 					resultString += string.Format( "\n" );
 				}

@@ -84,16 +84,16 @@ public class ILSLocalLabel : ILSLocal
             return;
         // The text is reversed first so wrapping measures characters in display order; for example
         // "abc" becomes "cba".
-        string originText = label.text;
-        string reverse = originText;
-        originText = string.Empty;
-        for (int i = reverse.Length - 1; i >= 0; i--)
-            originText += reverse[i];
+        string szText = label.text;
+        string szOriginal = szText;
+        szText = string.Empty;
+        for (int i = szOriginal.Length - 1; i >= 0; i--)
+            szText += szOriginal[i];
 
-        Debug.Log(string.Format("텍스트 : {0}", originText));
-        if (string.IsNullOrEmpty(originText) == false)
+        Debug.Log(string.Format("텍스트 : {0}", szText));
+        if (string.IsNullOrEmpty(szText) == false)
         {
-            string[] splitter = originText.Split('\n');
+            string[] splitter = szText.Split('\n');
             string newText = string.Empty;
             for (int i = 0; i < splitter.Length; i++)
             {
@@ -145,10 +145,10 @@ public class ILSLocalLabel : ILSLocal
             }
             // Reversing back restores the original character order, with line breaks at the
             // wrapped positions.
-            originText = string.Empty;
+            szText = string.Empty;
             for (int i = newText.Length - 1; i >= 0; i--)
-                originText += newText[i];
+                szText += newText[i];
         }
-        label.text = originText;
+        label.text = szText;
     }
 }

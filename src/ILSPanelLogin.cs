@@ -131,7 +131,7 @@ public class ILSPanelLogin : ILSPanel
 
 	public void SetLoginDialog()
 	{
-		int iver = ILSSingleton<ILSAndroidManager>.inst.GetGuestLogin();
+		int iLoginType = ILSSingleton<ILSAndroidManager>.inst.GetGuestLogin();
 
         for (int i=0;i<m_trmLogin.Length;i++)
         {
@@ -142,9 +142,9 @@ public class ILSPanelLogin : ILSPanel
         // On a first login the dialog waits for a tap; otherwise it re-runs the saved method
         // automatically, and any other flag value also waits.
         if (bFirstLogin == false) {
-			if(iver == 0) {
+			if(iLoginType == 0) {
 				OnClickGoogleLogin();
-			} else if(iver == 1) {
+			} else if(iLoginType == 1) {
 				OnClickGuestLogin();
 			}
 		}
