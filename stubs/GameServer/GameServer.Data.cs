@@ -22,7 +22,7 @@ public partial class GameServer
 		return rows.Skip(1).Select(r => rows[0].Zip(r, (k, v) => (k, v)).ToDictionary(e => e.k, e => e.v)).ToList();
 	}
 
-	static int N(Row r, string k) { return r != null && r.TryGetValue(k, out string v) && int.TryParse(v, out int i) ? i : 0; }
+	static int Field(Row r, string k) { return r != null && r.TryGetValue(k, out string v) && int.TryParse(v, out int i) ? i : 0; }
 
 	Row Item(int id) { return Row(m_listItem, "iID", id); }
 
@@ -30,36 +30,36 @@ public partial class GameServer
 
 	int License(int i)
 	{
-		List<Row> l = m_listPlayer.Where(r => N(r, "iPosition") == Position(SQUAD[i])).ToList();
-		return l.Count > 0 ? N(l[i % l.Count], "iID") : i + 1;
+		List<Row> l = m_listPlayer.Where(r => Field(r, "iPosition") == Position(SQUAD[i])).ToList();
+		return l.Count > 0 ? Field(l[i % l.Count], "iID") : i + 1;
 	}
 
 	string[] NewPlayer(Club c, int lic, int grade, int fmt, int type = 1)
 	{
 		Row d = Row(m_listPlayer, "iID", lic) ?? new Row { ["iPosition"] = Position(fmt).ToString() };
 		// The skill and camp mastery slots start closed (-1).
-		return R<PL>(d.SelectMany(e => new object[] { e.Key.TrimStart('i', 's', 'z'), e.Value }).Concat(new object[] { "SkillSocket1", -1, "SkillSocket2", -1, "SkillSocket3", -1,
-			"TrainingCampSocket1", -1, "TrainingCampSocket2", -1, "TrainingCampSocket3", -1, "Strength", N(d, "iStr"), "Technique", N(d, "iTech"), "Teamwork", N(d, "iTeam"),
+		return Record<PL>(d.SelectMany(e => new object[] { e.Key.TrimStart('i', 's', 'z'), e.Value }).Concat(new object[] { "SkillSocket1", -1, "SkillSocket2", -1, "SkillSocket3", -1,
+			"TrainingCampSocket1", -1, "TrainingCampSocket2", -1, "TrainingCampSocket3", -1, "Strength", Field(d, "iStr"), "Technique", Field(d, "iTech"), "Teamwork", Field(d, "iTeam"),
 			"ID", ++m_iSeq, "ClubID", c.Id, "ClubName", c.Name, "License", lic, "CardType", type, "Grade", grade, "Level", 1, "MaxLevel", 20 + 10 * grade, "Formation", fmt }).ToArray());
 	}
 
-	static Row Row(List<Row> t, string k, int v) { return t.Find(r => N(r, k) == v); }
+	static Row Row(List<Row> t, string k, int v) { return t.Find(r => Field(r, k) == v); }
 
 	// The EXP a card needs to leave its level: the level table's row of the next level, a hero's column for a hero.
-	int Need(string[] p) { int lv = V(p, PL.Level) + 1, n = N(Row(m_listLevel, "iLevel", lv), V(p, PL.CardType) == 2 ? "iNeedHeroExp" : "iNeedExp"); return n > 0 ? n : 100 * lv; }
+	int Need(string[] p) { int lv = Column(p, PL.Level) + 1, n = Field(Row(m_listLevel, "iLevel", lv), Column(p, PL.CardType) == 2 ? "iNeedHeroExp" : "iNeedExp"); return n > 0 ? n : 100 * lv; }
 
 	// The English text of the string table's row (as the screens show it).
 	string Text(string cat, object key) { Row r = m_listString.Find(e => e["category"] == cat && e["key"] == key.ToString()); return r?["EN"] ?? ""; }
 
 	void Exp(string[] p, int x)
 	{
-		for (x += V(p, PL.LevelExp); V(p, PL.Level) < V(p, PL.MaxLevel) && x >= Need(p); Set(p, PL.Level, V(p, PL.Level) + 1)) x -= Need(p);
+		for (x += Column(p, PL.LevelExp); Column(p, PL.Level) < Column(p, PL.MaxLevel) && x >= Need(p); Set(p, PL.Level, Column(p, PL.Level) + 1)) x -= Need(p);
 		Set(p, PL.LevelExp, x);
 	}
 
 	int Grade(Row it)
 	{
-		int[] w = Enumerable.Range(1, 6).Select(g => N(it, "G" + g)).ToArray();
+		int[] w = Enumerable.Range(1, 6).Select(g => Field(it, "G" + g)).ToArray();
 		int x = m_rnd.Next(Math.Max(1, w.Sum()));
 		for (int g = 0; g < 6; g++) if ((x -= w[g]) < 0) return g + 1;
 		return 1;
@@ -67,13 +67,13 @@ public partial class GameServer
 
 	string[] Received(int item, int type, int count, int param = 0, int lic = 0, int grade = 0, string[] cab = null)
 	{
-		return R<eILSMSGReceiveItem>("ItemID", item, "ItemType", type, "LicenseID", lic, "Grade", grade, "CabinetType", cab?[1] ?? "0", "CabinetWearType", cab?[2] ?? "0", "CabinetPosType", cab?[3] ?? "0", "Count", count, "Param", param);
+		return Record<eILSMSGReceiveItem>("ItemID", item, "ItemType", type, "LicenseID", lic, "Grade", grade, "CabinetType", cab?[1] ?? "0", "CabinetWearType", cab?[2] ?? "0", "CabinetPosType", cab?[3] ?? "0", "Count", count, "Param", param);
 	}
 
 	string[] Give(Club c, CI f, int n)
 	{
 		c[f] += n;
-		return Received(N(m_listItem.Find(r => r["szKeyName"] == f.ToString()), "iID"), (int)f, n);
+		return Received(Field(m_listItem.Find(r => r["szKeyName"] == f.ToString()), "iID"), (int)f, n);
 	}
 
 	// Grants an item of the Item table by its szKeyType; the cards and cabinet items made land in c. A unit of GP, SP … is G1 of them,
@@ -82,31 +82,31 @@ public partial class GameServer
 	{
 		Row it = Item(id);
 		string t = it != null ? it["szKeyType"] : "";
-		int type = N(it, "iType");
+		int type = Field(it, "iType");
 		string[] card = { "card", "herocard", "expcard", "jokercard" }, equip = { "equip", "magicequip", "rareequip" };
 		if (Array.IndexOf(card, t) >= 0)
 			for (int i = 0; i < count; i++)
 			{
-				if (c.p.Count >= c[CI.PlayerCardMaxCount]) { Mail(c, "System", "100", id, 1); continue; }
-				int lic = m_listPlayer.Count > 0 ? N(m_listPlayer[m_rnd.Next(m_listPlayer.Count)], "iID") : m_rnd.Next(1, 100);
+				if (c.Players.Count >= c[CI.PlayerCardMaxCount]) { Mail(c, "System", "100", id, 1); continue; }
+				int lic = m_listPlayer.Count > 0 ? Field(m_listPlayer[m_rnd.Next(m_listPlayer.Count)], "iID") : m_rnd.Next(1, 100);
 				int k = Array.IndexOf(card, t);
 				string[] p = NewPlayer(c, lic, Grade(it), k < 2 ? 1000 : 999 + k, new[] { 1, 2, 11, 12 }[k]);
-				c.p.Add(p);
-				yield return Received(id, type, 1, V(p, PL.ID), lic, V(p, PL.Grade));
+				c.Players.Add(p);
+				yield return Received(id, type, 1, Column(p, PL.ID), lic, Column(p, PL.Grade));
 			}
 		else if (Array.IndexOf(equip, t) >= 0)
 			for (int i = 0; i < count; i++)
 			{
-				string[] e = R<eILSMSGCabinet>("ID", ++m_iSeq, "Type", Array.IndexOf(equip, t) + 1, "WearType", m_rnd.Next(1, 4), "PosType", m_rnd.Next(4), "Grade", Grade(it));
-				c.cab.Add(e);
-				yield return Received(id, type, 1, V(e, eILSMSGCabinet.ID), 0, V(e, eILSMSGCabinet.Grade), e);
+				string[] e = Record<eILSMSGCabinet>("ID", ++m_iSeq, "Type", Array.IndexOf(equip, t) + 1, "WearType", m_rnd.Next(1, 4), "PosType", m_rnd.Next(4), "Grade", Grade(it));
+				c.Cabinet.Add(e);
+				yield return Received(id, type, 1, Column(e, eILSMSGCabinet.ID), 0, Column(e, eILSMSGCabinet.Grade), e);
 			}
 		else
 		{
 			CI f = t == "GP" ? CI.GP : t == "SP" ? CI.SP : t == "MP" ? CI.MatchPointCount : t == "CP" ? CI.ConditionPointCount : t == "SlotExtent" ? CI.ExpansionPlayerCardCount
 				: t == "CabientExtent" ? CI.ExpansionCabinetCount : t == "ChangeClubName" ? CI.ChangeClubName : CI.Num;
 			if (f == CI.Num) c["I" + id] += count;
-			else c[f] += count * Math.Max(1, N(it, "G1") + (bBought ? N(it, "G2") : 0));
+			else c[f] += count * Math.Max(1, Field(it, "G1") + (bBought ? Field(it, "G2") : 0));
 			if (f == CI.ExpansionPlayerCardCount || f == CI.ExpansionCabinetCount) c[f + 2] += 5 * count;
 			yield return Received(id, type, count);
 		}
@@ -114,6 +114,6 @@ public partial class GameServer
 
 	void Mail(Club c, string from, string title, int item, int count, int param = 0)
 	{
-		c.mail.Add(R<eILSMSGMail>("ID", ++m_iSeq, "ClubID", c.Id, "SendUserName", from, "Title", title, "ItemID", item, "ItemCount", count, "Param", param, "RemainTime", Now + 7 * 86400));
+		c.Mails.Add(Record<eILSMSGMail>("ID", ++m_iSeq, "ClubID", c.Id, "SendUserName", from, "Title", title, "ItemID", item, "ItemCount", count, "Param", param, "RemainTime", Now + 7 * 86400));
 	}
 }

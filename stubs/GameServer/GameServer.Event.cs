@@ -12,16 +12,16 @@ public partial class GameServer
 
 	int Items(Club c) { return 5 + Played(c) - c["W:M"] - c["W:U"]; }
 
-	bool Has(Club c, int lic) { return c.p.Any(p => V(p, PL.License) % 10000 == lic); }
+	bool Has(Club c, int lic) { return c.Players.Any(p => Column(p, PL.License) % 10000 == lic); }
 
 	// A new round: event items are 5 plus one a match played, less those spent; the bingo card is nine players the club lacks, in random order.
 	Club Renew(Club c)
 	{
 		if (c["Week"] == Week) return c;
-		foreach (string k in c.n.Keys.Where(k => k.StartsWith("W:")).ToList()) c.n.Remove(k);
+		foreach (string k in c.Counters.Keys.Where(k => k.StartsWith("W:")).ToList()) c.Counters.Remove(k);
 		c["Week"] = Week;
 		c["W:M"] = Played(c);
-		int[] b = m_listPlayer.Select(r => N(r, "iID")).OrderBy(l => Has(c, l) ? 1 : 0).ThenBy(l => m_rnd.Next()).Take(9).ToArray();
+		int[] b = m_listPlayer.Select(r => Field(r, "iID")).OrderBy(l => Has(c, l) ? 1 : 0).ThenBy(l => m_rnd.Next()).Take(9).ToArray();
 		for (int i = 0; i < b.Length; i++) c["W:B" + i] = b[i];
 		return c;
 	}
@@ -47,7 +47,7 @@ public partial class GameServer
 	Rows Events(Club c)
 	{
 		Renew(c);
-		return new Rows { R<EV>("EventID", 1, "EventFlag", 1, "EventCool", RoundLeft, "EventExchageCool", Left(c["W:C"]), "EventUseCount", Items(c),
+		return new Rows { Record<EV>("EventID", 1, "EventFlag", 1, "EventCool", RoundLeft, "EventExchageCool", Left(c["W:C"]), "EventUseCount", Items(c),
 			"EventRankCount", c["W:R"], "EventReward", Flag(c["W:R"]) * (1 - c["W:T"])) };
 	}
 
@@ -62,11 +62,11 @@ public partial class GameServer
 
 	void RegisterEvent()
 	{
-		On("EventItemList", q => q.Put("EventList", Events(q.C)));
+		On("EventItemList", q => q.Put("EventList", Events(q.Club)));
 		On("EventItemExchange", q =>
 		{
-			Club c = Renew(q.C);
-			int t = q.I("ExchangeType") == 1 ? 1 : 0, cost = t == 1 ? 5 : 1;
+			Club c = Renew(q.Club);
+			int t = q.Number("ExchangeType") == 1 ? 1 : 0, cost = t == 1 ? 5 : 1;
 			if (c["W:C"] > Now || Items(c) < cost) return 1;
 			c["W:U"] += cost;
 			c["W:R"] += t == 1 ? 6 : 1;
@@ -74,10 +74,10 @@ public partial class GameServer
 			q["ReceiveItemList"] = Give(c, t == 1 ? 1 : 6, 1).ToList();
 			return q.Put("EventList", Events(c));
 		});
-		On("EventItemRankList", q => q.Put("EventRankerList", Rankers.Take(50).Select((o, i) => R<eILSMSGEventRanker>(Who(o, "Club", "Rank", i + 1, "EventCount", o["W:R"]))).ToList()));
+		On("EventItemRankList", q => q.Put("EventRankerList", Rankers.Take(50).Select((o, i) => Record<eILSMSGEventRanker>(Who(o, "Club", "Rank", i + 1, "EventCount", o["W:R"]))).ToList()));
 		On("EventItemRankReward", q =>
 		{
-			Club c = Renew(q.C);
+			Club c = Renew(q.Club);
 			if (c["W:R"] == 0 || c["W:T"] == 1) return 1;
 			c["W:T"] = 1;
 			int r = Rankers.IndexOf(c);
@@ -86,14 +86,14 @@ public partial class GameServer
 		});
 		On("BingoInfo", q =>
 		{
-			Club c = Renew(q.C);
+			Club c = Renew(q.Club);
 			q["BingoLineList"] = Enumerable.Range(0, 8).Select(l => new[] { l.ToString(), Line(c, l).ToString() }).ToList();
 			q["BingoPlayerList"] = Enumerable.Range(0, 9).Select(i => new[] { c["W:B" + i].ToString(), c["W:BC" + i].ToString() }).ToList();
 			return q.Put("BingoInfo", new[] { "1", RoundLeft.ToString() });
 		});
 		On("BingoLineComplete", q =>
 		{
-			Club c = Renew(q.C);
+			Club c = Renew(q.Club);
 			List<int> l = Enumerable.Range(0, 8).Where(i => Line(c, i) == 1).ToList();
 			if (l.Count == 0) return 1;
 			foreach (int i in l) { c["W:BL" + i] = 1; Mail(c, "Event", "107", 1, 1); }

@@ -13,14 +13,14 @@ public partial class GameServer
 	Dictionary<string, int> m_mapKey = new Dictionary<string, int>();
 
 	// A notice sent instead of the reply, or 0.
-	int Notice(Q q)
+	int Notice(Request q)
 	{
 		if (m_iMaintenance == 1) return (int)eILSMessage.ServerCheck;
-		if (q.I("Version") < m_iVersion) return (int)eILSMessage.VersionUpdate;
-		if (m_szBlocked.Contains(q.S("Account")) || q.C != null && m_mapAcc.Any(e => e.Value.Club == q.C.Id && m_szBlocked.Contains(e.Key))) return (int)eILSMessage.AccountBlock;
-		string key = q.F["LoginKey"];
-		if (q.C == null || key == null || key == q.C.Key) return 0;
-		return !m_mapKey.TryGetValue(key, out int id) ? (int)eILSMessage.AbnormalConnect : id == q.C.Id ? (int)eILSMessage.DuplicateLogin : (int)eILSMessage.AbnormalMessage;
+		if (q.Number("Version") < m_iVersion) return (int)eILSMessage.VersionUpdate;
+		if (m_szBlocked.Contains(q.Text("Account")) || q.Club != null && m_mapAcc.Any(e => e.Value.Club == q.Club.Id && m_szBlocked.Contains(e.Key))) return (int)eILSMessage.AccountBlock;
+		string key = q.Form["LoginKey"];
+		if (q.Club == null || key == null || key == q.Club.Key) return 0;
+		return !m_mapKey.TryGetValue(key, out int id) ? (int)eILSMessage.AbnormalConnect : id == q.Club.Id ? (int)eILSMessage.DuplicateLogin : (int)eILSMessage.AbnormalMessage;
 	}
 
 	// Coupons: code, type, reward item, count. A club uses a code once and one coupon of a type.
@@ -45,18 +45,18 @@ public partial class GameServer
 		{
 			int wr = c["LJoin"] == 1 ? Rank(c) : 0, ds = DSRank(c), area = c["Area"];
 			int[] ch = { 1 + Clubs.Count(o => o["Area"] == area && o["W6"] > c["W6"]), 1 + Clubs.Count(o => o["W6"] > c["W6"]), 1 + Clubs.Count(o => o["Area"] == area && o["CMax"] > c["CMax"]), 1 + Clubs.Count(o => o["CMax"] > c["CMax"]) };
-			m_mapLast[c.Id] = R<eILSMSGLastSeasonRankInfo>("ClubID", c.Id, "ATeamRank", 1 + Clubs.Count(o => ATLevel(o) > ATLevel(c)), "WorldRankingRank", wr, "DreamLeagueRank", ds, "ChallengeRank", area > 0 ? ch[2] : 0,
+			m_mapLast[c.Id] = Record<eILSMSGLastSeasonRankInfo>("ClubID", c.Id, "ATeamRank", 1 + Clubs.Count(o => ATLevel(o) > ATLevel(c)), "WorldRankingRank", wr, "DreamLeagueRank", ds, "ChallengeRank", area > 0 ? ch[2] : 0,
 				"ChallengeTotalRank", area > 0 ? ch[3] : 0, "Tournament512Rank", m_tour[0].ends == 0 ? TourRank(c, 0) : 0,
 				"Tournament1024Rank", m_tour[1].ends == 0 ? TourRank(c, 1) : 0);
-			m_mapNewDS[c.Id] = R<eILSMSGDreamLeagueNewSeason>("SeasonYear", Year, "SeasonRound", Round, "SeasonLeagueID", c[CI.DreamLeagueLeagueID], "SeasonGroupID", DSGroup(c), "SeasonRank", ds);
-			History(m_mapDSHistory, c).Insert(0, R<eILSMSGDreamLeagueSeasonHistory>("Year", Year, "Round", Round, "LeagueID", c[CI.DreamLeagueLeagueID], "GroupID", DSGroup(c), "Win", c["W4"], "Draw", c["D4"], "Lose", c["L4"], "Rank", ds));
+			m_mapNewDS[c.Id] = Record<eILSMSGDreamLeagueNewSeason>("SeasonYear", Year, "SeasonRound", Round, "SeasonLeagueID", c[CI.DreamLeagueLeagueID], "SeasonGroupID", DSGroup(c), "SeasonRank", ds);
+			History(m_mapDSHistory, c).Insert(0, Record<eILSMSGDreamLeagueSeasonHistory>("Year", Year, "Round", Round, "LeagueID", c[CI.DreamLeagueLeagueID], "GroupID", DSGroup(c), "Win", c["W4"], "Draw", c["D4"], "Lose", c["L4"], "Rank", ds));
 			if (wr > 0)
 			{
-				m_mapNewWR[c.Id] = R<eILSMSGWorldRankingNewSeason>("SeasonYear", Year, "SeasonRound", Round, "SeasonPoint", c[CI.WorldRankingPoint], "SeasonRank", wr);
-				History(m_mapHistory, c).Insert(0, R<eILSMSGWorldRankingSeasonHistory>("Year", Year, "Round", Round, "Point", c[CI.WorldRankingPoint], "Win", c["W1"], "Draw", c["D1"], "Lose", c["L1"], "Rank", wr));
+				m_mapNewWR[c.Id] = Record<eILSMSGWorldRankingNewSeason>("SeasonYear", Year, "SeasonRound", Round, "SeasonPoint", c[CI.WorldRankingPoint], "SeasonRank", wr);
+				History(m_mapHistory, c).Insert(0, Record<eILSMSGWorldRankingSeasonHistory>("Year", Year, "Round", Round, "Point", c[CI.WorldRankingPoint], "Win", c["W1"], "Draw", c["D1"], "Lose", c["L1"], "Rank", wr));
 			}
 			if (area > 0)
-				m_mapNewCH[c.Id] = R<eILSMSGChallengeNewSeason>("SeasonYear", Year, "SeasonRound", Round, "SeasonAreaID", area, "SeasonWin", c["W6"], "SeasonWinRank", ch[0], "SeasonWinTotalRank", ch[1],
+				m_mapNewCH[c.Id] = Record<eILSMSGChallengeNewSeason>("SeasonYear", Year, "SeasonRound", Round, "SeasonAreaID", area, "SeasonWin", c["W6"], "SeasonWinRank", ch[0], "SeasonWinTotalRank", ch[1],
 					"SeasonMaxCount", c["CMax"], "SeasonMaxCountRank", ch[2], "SeasonMaxCountTotalRank", ch[3]);
 			c["S:WR"] = Flag(wr);
 			c["S:DS"] = 1;
@@ -69,7 +69,7 @@ public partial class GameServer
 			foreach (string k in new[] { "W", "D", "L", "GF", "GA" }) foreach (int t in new[] { 1, 4, 6 }) c[k + t] = 0;
 			c["CCount"] = c["CMax"] = 0;
 			c[CI.WorldRankingPoint] = 1000;
-			foreach (string[] p in c.p) foreach (PL f in new[] { PL.DreamLeagueSeasonMatch, PL.WorldRankingSeasonMatch }) for (int i = 0; i < 3; i++) p[(int)f + i] = "0";
+			foreach (string[] p in c.Players) foreach (PL f in new[] { PL.DreamLeagueSeasonMatch, PL.WorldRankingSeasonMatch }) for (int i = 0; i < 3; i++) p[(int)f + i] = "0";
 		}
 		m_iSeason++;
 		m_iSeasonStart = Now;
@@ -90,7 +90,7 @@ public partial class GameServer
 
 	string[] TourRow(Club h, Club a, int[] s, int round)
 	{
-		return R<TR>(Who(h, "HomeClub", Who(a, "AwayClub", "ID", ++m_iSeq, "HomeScore", s?[0] ?? 0, "AwayScore", s?[1] ?? 0, "Round", round, "MatchTime", Stamp)));
+		return Record<TR>(Who(h, "HomeClub", Who(a, "AwayClub", "ID", ++m_iSeq, "HomeScore", s?[0] ?? 0, "AwayScore", s?[1] ?? 0, "Round", round, "MatchTime", Stamp)));
 	}
 
 	// At a season's end: an open registration with two clubs or more is drawn into 16 seats and played round by round, byes going through;
@@ -132,10 +132,10 @@ public partial class GameServer
 		o.ends = 0;
 		foreach (Club c in reg)
 		{
-			Row r = m_listTour.Find(x => N(x, "iType") == t && N(x, "iRank") == o.rank[c.Id]);
+			Row r = m_listTour.Find(x => Field(x, "iType") == t && Field(x, "iRank") == o.rank[c.Id]);
 			if (r == null) continue;
-			Mail(c, "Tournament", "100", N(m_listItem.Find(x => x["szKeyName"] == r["szKeyRewardItem"]), "iID"), N(r, "szKeyRewardCount"));
-			if (N(r, "szKeyRewardSP") > 0) Mail(c, "Tournament", "100", N(m_listItem.Find(x => x["szKeyName"] == "SP"), "iID"), N(r, "szKeyRewardSP"));
+			Mail(c, "Tournament", "100", Field(m_listItem.Find(x => x["szKeyName"] == r["szKeyRewardItem"]), "iID"), Field(r, "szKeyRewardCount"));
+			if (Field(r, "szKeyRewardSP") > 0) Mail(c, "Tournament", "100", Field(m_listItem.Find(x => x["szKeyName"] == "SP"), "iID"), Field(r, "szKeyRewardSP"));
 		}
 	}
 
@@ -146,42 +146,42 @@ public partial class GameServer
 		bool done = o.state == 3;
 		m_mapClub.TryGetValue(done ? o.winner : 0, out Club w);
 		m_mapClub.TryGetValue(done ? o.opp.GetValueOrDefault(c.Id) : 0, out Club m);
-		return R<T>(Who(m, "MatchClub", Who(w, "WinnerClub", "Type", t, "Open", o.state, "Join", Flag(c["TJ" + t]), "Round", done ? 2 : 0, "Rank", TourRank(c, t))));
+		return Record<T>(Who(m, "MatchClub", Who(w, "WinnerClub", "Type", t, "Open", o.state, "Join", Flag(c["TJ" + t]), "Round", done ? 2 : 0, "Rank", TourRank(c, t))));
 	}
 
 	void RegisterSeason()
 	{
 		On("ReceiveCoupon", q =>
 		{
-			string[] k = COUPON.FirstOrDefault(e => e[0] == q.S("CouponNumber").ToUpper());
+			string[] k = COUPON.FirstOrDefault(e => e[0] == q.Text("CouponNumber").ToUpper());
 			if (k == null) return 1;
-			if (q.C["CP:" + k[0]] == 1) return 2;
-			if (q.C["CPT:" + k[1]] == 1) return 3;
-			q.C["CP:" + k[0]] = q.C["CPT:" + k[1]] = 1;
-			Mail(q.C, "Coupon", "110", int.Parse(k[2]), int.Parse(k[3]));
+			if (q.Club["CP:" + k[0]] == 1) return 2;
+			if (q.Club["CPT:" + k[1]] == 1) return 3;
+			q.Club["CP:" + k[0]] = q.Club["CPT:" + k[1]] = 1;
+			Mail(q.Club, "Coupon", "110", int.Parse(k[2]), int.Parse(k[3]));
 			return 0;
 		});
 		On("NewSeasonAlarm NewDSSeasonAlarm NewInfinitySeasonAlarm", q =>
 		{
 			int i = q.Name == "NewSeasonAlarm" ? 0 : q.Name == "NewDSSeasonAlarm" ? 1 : 2;
-			if (!new[] { m_mapNewWR, m_mapNewDS, m_mapNewCH }[i].TryGetValue(q.C.Id, out string[] r)) return i < 2 ? 2 : -1000000;
-			q.C[new[] { "S:WR", "S:DS", "S:CH" }[i]] = 0;
+			if (!new[] { m_mapNewWR, m_mapNewDS, m_mapNewCH }[i].TryGetValue(q.Club.Id, out string[] r)) return i < 2 ? 2 : -1000000;
+			q.Club[new[] { "S:WR", "S:DS", "S:CH" }[i]] = 0;
 			return q.Put(new[] { "WorldRankingNewSeason", "DreamLeagueNewSeason", "ChallengeNewSeason" }[i], r);
 		});
 		On("ReviewAlarm", q =>
 		{
-			if (q.C["S:RV"] == 0) return 1;
-			q.C["S:RV"] = 0;
-			q.C["S:RVDone"] = 1;
+			if (q.Club["S:RV"] == 0) return 1;
+			q.Club["S:RV"] = 0;
+			q.Club["S:RVDone"] = 1;
 			return 0;
 		});
-		On("LeagueSeasonHistory", q => q.Put("LeagueSeasonHistoryList", History(m_mapHistory, q.C)));
-		On("DSLeagueSeasonHistory", q => q.Put("DSLeagueSeasonHistoryList", History(m_mapDSHistory, q.C)));
-		On("LastSeasonRankInfo", q => q.Put("LastSeasonRankInfo", m_mapLast.GetValueOrDefault(q.I("TargetClubID")) ?? R<eILSMSGLastSeasonRankInfo>("ClubID", q.I("TargetClubID"))));
-		On("TournamentInfo", q => q.Put("TournamentInfoList", Enumerable.Range(0, 2).Select(t => TourInfo<eILSMSGTournamentInfo>(q.C, t)).ToList()));
+		On("LeagueSeasonHistory", q => q.Put("LeagueSeasonHistoryList", History(m_mapHistory, q.Club)));
+		On("DSLeagueSeasonHistory", q => q.Put("DSLeagueSeasonHistoryList", History(m_mapDSHistory, q.Club)));
+		On("LastSeasonRankInfo", q => q.Put("LastSeasonRankInfo", m_mapLast.GetValueOrDefault(q.Number("TargetClubID")) ?? Record<eILSMSGLastSeasonRankInfo>("ClubID", q.Number("TargetClubID"))));
+		On("TournamentInfo", q => q.Put("TournamentInfoList", Enumerable.Range(0, 2).Select(t => TourInfo<eILSMSGTournamentInfo>(q.Club, t)).ToList()));
 		On("TournamentMatchResultList", q =>
 		{
-			Tour o = m_tour[Math.Clamp(q.I("TournamentType"), 0, 1)];
+			Tour o = m_tour[Math.Clamp(q.Number("TournamentType"), 0, 1)];
 			return q.Put("TournamentMatchResultList", o.state == 3 ? o.rows : new Rows());
 		});
 	}
