@@ -5,7 +5,7 @@ using AR = eILSMSGAuctionRegister;
 public partial class GameServer
 {
 	// An association: its info record, and its members' contribution by club id.
-	class Asc { public string[] r; public Dictionary<int, int> m = new Dictionary<int, int>(); }
+	class Asc { public string[] info; public Dictionary<int, int> members = new Dictionary<int, int>(); }
 
 	Dictionary<int, Asc> m_mapAsc = new Dictionary<int, Asc>();
 	Rows m_listAuction = new Rows(), m_listTender = new Rows();
@@ -15,36 +15,36 @@ public partial class GameServer
 
 	Asc MyAsc(Club c) { return m_mapAsc.TryGetValue(c[CI.AssociationID], out Asc a) ? a : null; }
 
-	static int Role(Asc a, Club c) { return a.r[(int)AI.LeaderClubID] == c.Record[0] ? 2 : a.r[(int)AI.SubLeaderClubID] == c.Record[0] ? 1 : 0; }
+	static int Role(Asc a, Club c) { return a.info[(int)AI.LeaderClubID] == c.Record[0] ? 2 : a.info[(int)AI.SubLeaderClubID] == c.Record[0] ? 1 : 0; }
 
-	int Limit(Asc a) { return Field(Row(m_listAscLevel, "iLevel", Column(a.r, AI.Level)), "iLimitMember"); }
+	int Limit(Asc a) { return Field(Row(m_listAscLevel, "iLevel", Column(a.info, AI.Level)), "iLimitMember"); }
 
 	void Join(Asc a, Club c)
 	{
-		a.m[c.Id] = 0;
-		c[CI.AssociationID] = Column(a.r, AI.ID);
-		c.Record[(int)CI.AssociationName] = a.r[(int)AI.Name];
-		c.Record[(int)CI.AssociationEmblem] = a.r[(int)AI.Emblem];
+		a.members[c.Id] = 0;
+		c[CI.AssociationID] = Column(a.info, AI.ID);
+		c.Record[(int)CI.AssociationName] = a.info[(int)AI.Name];
+		c.Record[(int)CI.AssociationEmblem] = a.info[(int)AI.Emblem];
 	}
 
 	void Leave(Asc a, Club c)
 	{
-		a.m.Remove(c.Id);
+		a.members.Remove(c.Id);
 		c[CI.AssociationID] = c[CI.AssociationEmblem] = 0;
 		c.Record[(int)CI.AssociationName] = "";
 		if (Role(a, c) == 1) Lead(a, null, AI.SubLeaderClubID);
-		if (Role(a, c) == 2) Lead(a, a.m.Count > 0 ? m_mapClub[a.m.Keys.First()] : null, AI.LeaderClubID);
-		if (a.m.Count == 0) m_mapAsc.Remove(Column(a.r, AI.ID));
+		if (Role(a, c) == 2) Lead(a, a.members.Count > 0 ? m_mapClub[a.members.Keys.First()] : null, AI.LeaderClubID);
+		if (a.members.Count == 0) m_mapAsc.Remove(Column(a.info, AI.ID));
 	}
 
 	static void Lead(Asc a, Club c, AI f)
 	{
 		object[] v = { c?.Id ?? 0, c?.Name ?? "", c?.Nation ?? "", c?[CI.Level] ?? 0, c?[CI.TeamEmblem] ?? 0 };
-		for (int i = 0; i < 5; i++) Set(a.r, f + i, v[i]);
+		for (int i = 0; i < 5; i++) Set(a.info, f + i, v[i]);
 	}
 
 	// The info record as sent, building buff times as seconds left.
-	string[] AscRow(Asc a) { Set(a.r, AI.MemberCount, a.m.Count); return a.r.Select((v, i) => i > (int)AI.FootballStadium && i < (int)AI.MemberCount && i % 2 == 0 ? Left(int.Parse(v)).ToString() : v).ToArray(); }
+	string[] AscRow(Asc a) { Set(a.info, AI.MemberCount, a.members.Count); return a.info.Select((v, i) => i > (int)AI.FootballStadium && i < (int)AI.MemberCount && i % 2 == 0 ? Left(int.Parse(v)).ToString() : v).ToArray(); }
 
 	// Gate of the association edits: 1 not in one, 2 not its leader (or, where sub = true, sub-leader).
 	static int Gate(Asc a, Club c, bool sub = false) { return a == null ? 1 : Role(a, c) < (sub ? 1 : 2) ? 2 : 0; }
@@ -54,8 +54,8 @@ public partial class GameServer
 
 	bool Spend(Asc a, int n)
 	{
-		if (Column(a.r, AI.Contribution) < n) return false;
-		Set(a.r, AI.Contribution, Column(a.r, AI.Contribution) - n);
+		if (Column(a.info, AI.Contribution) < n) return false;
+		Set(a.info, AI.Contribution, Column(a.info, AI.Contribution) - n);
 		return true;
 	}
 
@@ -79,18 +79,18 @@ public partial class GameServer
 			Asc a = MyAsc(q.Club);
 			q["AssociationInfoList"] = a == null ? new Rows() : new Rows { AscRow(a) };
 			// The asking club's own row first: the client reads it as its own.
-			return q.Put("AssociationMemberList", a == null ? new Rows() : a.m.Keys.OrderBy(k => k != q.Club.Id).Select(k => m_mapClub[k]).Select(o => Record<eILSMSGAssociationMember>(Who(o, "Club", "Leader", Flag(Role(a, o) / 2),
-				"SubLeader", Role(a, o) % 2, "Contribution", a.m[o.Id], "Attendance", 1 - o["D:Att"], "Donation", 1 - o["D:Don"]))).ToList());
+			return q.Put("AssociationMemberList", a == null ? new Rows() : a.members.Keys.OrderBy(k => k != q.Club.Id).Select(k => m_mapClub[k]).Select(o => Record<eILSMSGAssociationMember>(Who(o, "Club", "Leader", Flag(Role(a, o) / 2),
+				"SubLeader", Role(a, o) % 2, "Contribution", a.members[o.Id], "Attendance", 1 - o["D:Att"], "Donation", 1 - o["D:Don"]))).ToList());
 		});
 		On("AssociationMemberList", q => MyAsc(q.Club) == null ? 1 : m_mapHandler["AssociationInfo"](q));
-		On("AssociationSearchList", q => q.Put("AssociationInfoList", m_mapAsc.Values.Where(a => a.r[1].Contains(q.Text("SearchAssociationName"))).Select(AscRow).ToList()));
+		On("AssociationSearchList", q => q.Put("AssociationInfoList", m_mapAsc.Values.Where(a => a.info[1].Contains(q.Text("SearchAssociationName"))).Select(AscRow).ToList()));
 		On("AssociationFound", q =>
 		{
 			Club c = q.Club;
 			if (MyAsc(c) != null) return 1;
-			if (m_mapAsc.Values.Any(a => a.r[1] == q.Text("AssociationName"))) return 4;
+			if (m_mapAsc.Values.Any(a => a.info[1] == q.Text("AssociationName"))) return 4;
 			if (!Pay(c, CI.SP, 3000)) return 3;
-			Asc n = new Asc { r = Record<AI>("ID", ++m_iSeq, "Name", q.Text("AssociationName"), "FounderName", c.Name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd"), "Notice", "", "Introduce", "", "Level", 1, "Emblem", "") };
+			Asc n = new Asc { info = Record<AI>("ID", ++m_iSeq, "Name", q.Text("AssociationName"), "FounderName", c.Name, "CreateTime", DateTime.Now.ToString("yyyy-MM-dd"), "Notice", "", "Introduce", "", "Level", 1, "Emblem", "") };
 			Lead(n, c, AI.LeaderClubID);
 			m_mapAsc[m_iSeq] = n;
 			Join(n, c);
@@ -98,8 +98,8 @@ public partial class GameServer
 		});
 		On("AssociationClose", Led((q, a) =>
 		{
-			foreach (Club o in a.m.Keys.Select(k => m_mapClub[k]).ToList()) { Leave(a, o); Mail(o, a.r[1], "203", MailItem("Association_Mail"), 1); }
-			m_mapAsc.Remove(Column(a.r, AI.ID));
+			foreach (Club o in a.members.Keys.Select(k => m_mapClub[k]).ToList()) { Leave(a, o); Mail(o, a.info[1], "203", MailItem("Association_Mail"), 1); }
+			m_mapAsc.Remove(Column(a.info, AI.ID));
 			return 0;
 		}));
 		On("AssociationInvite", q =>
@@ -109,17 +109,17 @@ public partial class GameServer
 			if (o == null) return 1;
 			if (a == null) return 2;
 			if (Role(a, q.Club) == 0) return 3;
-			if (a.m.Count >= Limit(a)) return 4;
+			if (a.members.Count >= Limit(a)) return 4;
 			if (o[CI.AssociationID] != 0) return 5;
-			Mail(o, a.r[1], "201", MailItem("Association_Mail"), 1, Column(a.r, AI.ID));
+			Mail(o, a.info[1], "201", MailItem("Association_Mail"), 1, Column(a.info, AI.ID));
 			return 0;
 		});
 		On("AssociationJoin", q =>
 		{
 			if (MyAsc(q.Club) != null) return 2;
 			if (!m_mapAsc.TryGetValue(q.Number("JoinAssociationID"), out Asc a)) return 3;
-			if (a.m.Count >= Limit(a)) return 4;
-			Mail(m_mapClub[Column(a.r, AI.LeaderClubID)], q.Club.Name, "204", MailItem("Association_Mail"), 1, q.Club.Id);
+			if (a.members.Count >= Limit(a)) return 4;
+			Mail(m_mapClub[Column(a.info, AI.LeaderClubID)], q.Club.Name, "204", MailItem("Association_Mail"), 1, q.Club.Id);
 			return 0;
 		});
 		On("AssociationJoinAccept AssociationInviteAccept", q =>
@@ -130,7 +130,7 @@ public partial class GameServer
 			if (invite && o[CI.AssociationID] != 0) return 1;
 			int g = invite ? (a == null ? 2 : 0) : Gate(a, q.Club);
 			if (g != 0) return g;
-			if (a.m.Count >= Limit(a)) return 3;
+			if (a.members.Count >= Limit(a)) return 3;
 			if (o == null || o[CI.AssociationID] != 0) return 4;
 			Join(a, o);
 			return 0;
@@ -138,9 +138,9 @@ public partial class GameServer
 		On("AssociationExpulsion AssociationLeaderChange AssociationSubLeaderChange", Led((q, a) =>
 		{
 			int id = q.Number(q.Name == "AssociationExpulsion" ? "ExpulsionClubID" : "ChangeClubID");
-			if (!a.m.ContainsKey(id) || id == q.Club.Id) return 3;
+			if (!a.members.ContainsKey(id) || id == q.Club.Id) return 3;
 			Club o = m_mapClub[id];
-			if (q.Name == "AssociationExpulsion") { Leave(a, o); Mail(o, a.r[1], "202", MailItem("Association_Mail"), 1); }
+			if (q.Name == "AssociationExpulsion") { Leave(a, o); Mail(o, a.info[1], "202", MailItem("Association_Mail"), 1); }
 			else if (q.Name == "AssociationLeaderChange") { if (Role(a, o) == 1) Lead(a, null, AI.SubLeaderClubID); Lead(a, o, AI.LeaderClubID); }
 			else Lead(a, o, AI.SubLeaderClubID);
 			return 0;
@@ -150,20 +150,20 @@ public partial class GameServer
 			switch (q.Name)
 			{
 				case "AssociationLevelUp":
-					if (!Spend(a, 1000 * Column(a.r, AI.Level))) return 3;
-					Set(a.r, AI.Level, Column(a.r, AI.Level) + 1);
+					if (!Spend(a, 1000 * Column(a.info, AI.Level))) return 3;
+					Set(a.info, AI.Level, Column(a.info, AI.Level) + 1);
 					break;
 				case "AssociationNameChange":
-					if (m_mapAsc.Values.Any(x => x.r[1] == q.Text("ChangeAssociationName"))) return 3;
+					if (m_mapAsc.Values.Any(x => x.info[1] == q.Text("ChangeAssociationName"))) return 3;
 					if (!Spend(a, 500)) return 4;
-					a.r[1] = q.Text("ChangeAssociationName");
+					a.info[1] = q.Text("ChangeAssociationName");
 					break;
 				default:
 					string f = q.Name.Substring(11, q.Name.Length - 17);
-					a.r[(int)Enum.Parse<AI>(f)] = q.Text("ChangeAssociation" + f);
+					a.info[(int)Enum.Parse<AI>(f)] = q.Text("ChangeAssociation" + f);
 					break;
 			}
-			foreach (Club o in a.m.Keys.Select(k => m_mapClub[k])) { o.Record[(int)CI.AssociationName] = a.r[1]; o.Record[(int)CI.AssociationEmblem] = a.r[(int)AI.Emblem]; }
+			foreach (Club o in a.members.Keys.Select(k => m_mapClub[k])) { o.Record[(int)CI.AssociationName] = a.info[1]; o.Record[(int)CI.AssociationEmblem] = a.info[(int)AI.Emblem]; }
 			return 0;
 		}));
 		On("AssociationLeave", q => { if (MyAsc(q.Club) is not Asc a) return 1; Leave(a, q.Club); return 0; });
@@ -176,8 +176,8 @@ public partial class GameServer
 			if (q.Club[k] > 0) return 2;
 			if (k == "D:Don" && !Pay(q.Club, CI.SP, 1000 * type)) return 3;
 			q.Club[k] = 1;
-			a.m[q.Club.Id] += gain;
-			Set(a.r, AI.Contribution, Column(a.r, AI.Contribution) + gain);
+			a.members[q.Club.Id] += gain;
+			Set(a.info, AI.Contribution, Column(a.info, AI.Contribution) + gain);
 			return 0;
 		});
 		On("AssociationBuildingInfo", q =>
@@ -192,10 +192,10 @@ public partial class GameServer
 		{
 			int f = (int)AI.FootballStadium + 2 * (q.Number("BuildingType") - 1);
 			bool up = q.Name == "AssociationBuildingUpgrade";
-			if (up ? int.Parse(a.r[f]) >= 60 : int.Parse(a.r[f + 1]) > Now) return 3;
-			if (!Spend(a, up ? 500 * (int.Parse(a.r[f]) + 1) : 100 * (q.Number("BuildingBuffHourType") + 1))) return 4;
-			if (up) a.r[f] = (int.Parse(a.r[f]) + 1).ToString();
-			else a.r[f + 1] = (Now + 3600 * new[] { 6, 12, 24, 36, 48 }[q.Number("BuildingBuffHourType")]).ToString();
+			if (up ? int.Parse(a.info[f]) >= 60 : int.Parse(a.info[f + 1]) > Now) return 3;
+			if (!Spend(a, up ? 500 * (int.Parse(a.info[f]) + 1) : 100 * (q.Number("BuildingBuffHourType") + 1))) return 4;
+			if (up) a.info[f] = (int.Parse(a.info[f]) + 1).ToString();
+			else a.info[f + 1] = (Now + 3600 * new[] { 6, 12, 24, 36, 48 }[q.Number("BuildingBuffHourType")]).ToString();
 			return 0;
 		}, true));
 		// The shop's items (AssociationShop table), paid with the member's own contribution.
@@ -205,8 +205,8 @@ public partial class GameServer
 			Asc a = MyAsc(q.Club);
 			int price = Field(Row(m_listAscShop, "iID", q.Number("ItemID")), "iPrice");
 			if (a == null) return 1;
-			if (a.m[q.Club.Id] < price) return 2;
-			a.m[q.Club.Id] -= price;
+			if (a.members[q.Club.Id] < price) return 2;
+			a.members[q.Club.Id] -= price;
 			Give(q.Club, q.Number("ItemID"), 1).ToList();
 			return 0;
 		});

@@ -3,7 +3,7 @@ using MR = eILSMSGMatchResult;
 
 public partial class GameServer
 {
-	class Match { public string[] r; public int t, club, opp, picks; public bool done, clubExp, playerExp; }
+	class Match { public string[] result; public int type, club, opp, picks; public bool done, clubExp, playerExp; }
 
 	Dictionary<int, Match> m_mapMatch = new Dictionary<int, Match>();
 	static readonly int[] MP = { 10, 10, 1, 10, 10, 10, 7 }, CP = { 10, 10, 0, 0, 10, 10, 10 };
@@ -39,7 +39,7 @@ public partial class GameServer
 		return Who(o, "Club", new object[] { "Win", o["W" + t], "Draw", o["D" + t], "Lose", o["L" + t], "Goals", o["GF" + t], "Conceded", o["GA" + t] }.Concat(kv).ToArray());
 	}
 
-	IEnumerable<Match> MyMatches(Club c, int t) { return m_mapMatch.Values.Where(m => m.club == c.Id && m.t == t && m.done); }
+	IEnumerable<Match> MyMatches(Club c, int t) { return m_mapMatch.Values.Where(m => m.club == c.Id && m.type == t && m.done); }
 
 	// One of a shop's pack (its name shows the amount, e.g. "100 GP").
 	string[] Reward()
@@ -54,18 +54,18 @@ public partial class GameServer
 
 	int Result(Match m)
 	{
-		int h = int.Parse(m.r[(int)MR.HomeScore]), a = int.Parse(m.r[(int)MR.AwayScore]);
+		int h = int.Parse(m.result[(int)MR.HomeScore]), a = int.Parse(m.result[(int)MR.AwayScore]);
 		return Math.Sign(h - a);
 	}
 
 	void Settle(Request q, Match m)
 	{
 		Club c = q.Club;
-		Club o = Opp(m.t, m.opp);
-		Set(m.r, MR.HomeScore, q.Number("HomeScore"));
-		Set(m.r, MR.AwayScore, q.Number("AwayScore"));
+		Club o = Opp(m.type, m.opp);
+		Set(m.result, MR.HomeScore, q.Number("HomeScore"));
+		Set(m.result, MR.AwayScore, q.Number("AwayScore"));
 		m.done = true;
-		int res = Result(m), t = m.t;
+		int res = Result(m), t = m.type;
 		string k = res > 0 ? "W" : res == 0 ? "D" : "L";
 		c[k + t]++;
 		c["GF" + t] += q.Number("HomeScore");
@@ -88,7 +88,7 @@ public partial class GameServer
 					for (int j = 1; j <= 2; j++)
 						foreach (int f in new[] { rec + j, rec + 3 + j }) p[f] = (int.Parse(p[f]) + q.Number((j == 1 ? "RecordGoal" : "RecordAssist") + i)).ToString();
 		}
-		for (int s = 0; s < 3; s++) Array.Copy(Reward(), 0, m.r, (int)MR.RewardItem0 + 4 * s, 4);
+		for (int s = 0; s < 3; s++) Array.Copy(Reward(), 0, m.result, (int)MR.RewardItem0 + 4 * s, 4);
 		Count(c, "m1001");
 		if (res > 0) Count(c, "m1002", "m2000");
 	}
@@ -123,10 +123,10 @@ public partial class GameServer
 			if (t == (int)MT.WorldRanking) c["D:LM"]++;
 			// An arcade match names its stage (id step * 1000 + stage), an A-match its nation, as their screens name them; the others a club.
 			Club o = Opp(t, opp);
-			Match m = new Match { t = t, club = c.Id, opp = opp, r = Record<MR>("ID", ++m_iSeq, "HomeClubID", c.Id, "HomeClubName", c.Name, "HomeClubEmblem", c[CI.TeamEmblem], "AwayClubID", opp,
+			Match m = new Match { type = t, club = c.Id, opp = opp, result = Record<MR>("ID", ++m_iSeq, "HomeClubID", c.Id, "HomeClubName", c.Name, "HomeClubEmblem", c[CI.TeamEmblem], "AwayClubID", opp,
 				"AwayClubName", t == (int)MT.Arcade ? Text("player", opp % 1000) : t == (int)MT.AMatch ? Text("nation", opp) : o?.Name ?? "", "AwayClubEmblem", o?[CI.TeamEmblem] ?? 0, "MatchTime", Stamp) };
 			m_mapMatch[m_iSeq] = m;
-			return q.Put("MatchResultList", new Rows { m.r });
+			return q.Put("MatchResultList", new Rows { m.result });
 		});
 		On("MatchResult MatchResultClubExp MatchResultPlayerExp MatchResultRewardList MatchReward", q =>
 		{
@@ -141,7 +141,7 @@ public partial class GameServer
 				if (m.picks > 0 && !Pay(c, CI.GP, 10)) return 3;
 				m.picks++;
 				int s = (int)MR.RewardItem0 + 4 * Math.Clamp(q.Number("SelectNum"), 0, 2), sp = c[CI.SP];
-				q["ReceiveItemList"] = m.r[s] == "0" ? new Rows { Give(c, CI.SP, int.Parse(m.r[s + 2])) } : Give(c, int.Parse(m.r[s]), int.Parse(m.r[s + 2])).ToList();
+				q["ReceiveItemList"] = m.result[s] == "0" ? new Rows { Give(c, CI.SP, int.Parse(m.result[s + 2])) } : Give(c, int.Parse(m.result[s]), int.Parse(m.result[s + 2])).ToList();
 				c[CI.SP] = sp + Bonus(eILSBuffEventID.MatchResultSP, c[CI.SP] - sp);
 				return 0;
 			}
@@ -160,11 +160,11 @@ public partial class GameServer
 				m.playerExp = true;
 				q["PlayerList"] = Squad(c);
 			}
-			return q.Put("MatchResultList", new Rows { m.r });
+			return q.Put("MatchResultList", new Rows { m.result });
 		});
 		On("MatchGiveup", q => { q.Club["L" + q.Number("MatchType")]++; return 0; });
-		On("FriendlyMatchResultList", q => q.Put("MatchResultList", MyMatches(q.Club, 2).Select(m => m.r).ToList()));
-		On("LeagueHistory", q => q.Put("MatchHistoryList", MyMatches(q.Club, 1).Select(m => new[] { m.r[(int)MR.AwayClubID], m.r[(int)MR.AwayClubName], m.r[(int)MR.HomeScore], m.r[(int)MR.AwayScore], m.r[(int)MR.MatchTime] }).ToList()));
+		On("FriendlyMatchResultList", q => q.Put("MatchResultList", MyMatches(q.Club, 2).Select(m => m.result).ToList()));
+		On("LeagueHistory", q => q.Put("MatchHistoryList", MyMatches(q.Club, 1).Select(m => new[] { m.result[(int)MR.AwayClubID], m.result[(int)MR.AwayClubName], m.result[(int)MR.HomeScore], m.result[(int)MR.AwayScore], m.result[(int)MR.MatchTime] }).ToList()));
 
 		On("LeagueInfo", q =>
 		{
