@@ -222,7 +222,6 @@ public class ILSCtrlPopupExpAdd : ILSCtrl
 	{
 		m_playerIndex = idx;
 		m_fpCardDetail.CopyPlayerData( eDisplayCardType.Detail, m_playerIndex );
-        m_bIsMax = false;
 		SetObtainExp();
 		bWait = false;
     }
