@@ -232,15 +232,19 @@ public class ILSPanelLogin : ILSPanel
 		eILSPanel	ePanel	= ILSSingleton<ILSPanelManager>.inst.GetCurPanel();
 		if(ePanel == eILSPanel.Login) {
 			while(true) {
-				// timeOut is accumulated but never ends the loop; an empty UUID is retried every
-				// frame.
+				// An empty UUID is retried every frame for up to 10 seconds of waiting.
 				timeOut	+= (float)(1.0f * Time.deltaTime);
   
 				// Send the UUID as well to Create a New User Account in the web server
 				string	szAccount	= ILSSingleton<ILSAndroidManager>.inst.GetUUID();
 
-                // android api get the UUID of the device will return "" if no api is found due to (permissions etc.) and later it will proceed to login as a new user
+                // android api get the UUID of the device will return "" if no api is found due to (permissions etc.); then the guest login fails as a Google one does, and the buttons come back
                 if (szAccount.Length <= 0) {
+					if(timeOut > 10.0f) {
+						m_trmLogin[1].gameObject.SetActive(true);
+						ILSSingleton<ILSCtrlManager>.inst.ActivePopup(0, this.gameObject, ePopupType.Warning, ILSSingleton<ILSDataManager>.inst.GetPopupMessage("loginFail"));
+						yield break;
+					}
 					yield return null;
 				} else {
 					ILSSingleton<ILSAndroidManager>.inst.SetGuestLogin(1);

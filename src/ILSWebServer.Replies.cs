@@ -35,10 +35,10 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
             string iMessage = string.Empty;
             // The whole reply is parsed once here, and the same JsonData is handed to every C*
             // parser below. m_szRevMessage is cleared only after this parse and the Message check.
-            // An exception thrown before that point leaves it set, and the same text is parsed
-            // again on the next frame.
-            LitJson.JsonData json = LitJson.JsonMapper.ToObject(tempStr);
-            if (!ILSGlobal.JsonDataContainsKey(json, "Message"))
+            // Text that does not parse is treated as a reply without Message and dropped below.
+            LitJson.JsonData json = null;
+            try { json = LitJson.JsonMapper.ToObject(tempStr); } catch (LitJson.JsonException) { }
+            if (json == null || !ILSGlobal.JsonDataContainsKey(json, "Message"))
             {
                 bErrors = true;
             }
@@ -51,9 +51,9 @@ public partial class ILSWebServer : ILSSingleton<ILSWebServer>
                 }
             }
 
-            // A reply is unusable when Message is missing or empty. It is logged in raw form,
-            // including any prefix cut off above, and then dropped. RemoveRequest is not called
-            // for it, since no message type is known yet.
+            // A reply is unusable when it does not parse or Message is missing or empty. It is
+            // logged in raw form, including any prefix cut off above, and then dropped.
+            // RemoveRequest is not called for it, since no message type is known yet.
             if (bErrors)
             {
                 Debug.LogError(string.Format("szRevMessage: {0}", m_szRevMessage));

@@ -36,6 +36,10 @@ public class DataTests
 		Assert.Equal("That name is already taken.", cm.m_lblMessage.text);
 		Reply(web, eILSMessage.Login, 99);
 		Assert.Equal("2000099", cm.m_lblMessage.text);
+		// A proxy's page that does not parse is dropped, not parsed again every frame.
+		typeof(ILSWebServer).GetField("m_szRevMessage", Private).SetValue(web, "<style>p{color:red}</style>");
+		Engine.Step(0.1f);
+		Assert.Equal(string.Empty, typeof(ILSWebServer).GetField("m_szRevMessage", Private).GetValue(web));
 		Assert.Equal("noSuchKey", ILSDataManager.inst.GetPopupMessage("noSuchKey"));
 	}
 

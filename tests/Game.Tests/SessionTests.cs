@@ -52,6 +52,18 @@ public class SessionTests
 		Assert.True(Harness.Panel<ILSPanelLogin>(eILSPanel.Login).m_trmLogin[1].gameObject.activeSelf);
 	}
 
+	// A phone that gives no UUID: the guest login gives up after 10 seconds and the buttons come back.
+	[Fact]
+	public void AGuestLoginWithoutAUuidFails()
+	{
+		Harness.Boot();
+		System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, "uuid"), "");
+		Harness.Restart();
+		Harness.Run("click ILSCtrlPopupLanguage OnClickLanguage 1", "click ILSCtrlPopupLanguage OnClickOK", "click ILSPanelLogin OnClickGuestLogin", "wait 11");
+		Assert.Contains("Login failed.", Harness.Show());
+		Assert.True(Harness.Panel<ILSPanelLogin>(eILSPanel.Login).m_trmLogin[1].gameObject.activeSelf);
+	}
+
 	// The phone keeps its UUID, so a guest comes back to the same club.
 	[Fact]
 	public void AGuestComesBackToItsClub()
